@@ -268,7 +268,7 @@ namespace DaltaBex {
 
                             Filter += ")";
                             Strng = "SELECT TTItems.Id_Item, TTItems.IType, TTItems.INumber, TTItems.IName "
-                                    + "FROM TTItems left join TTArtefact on TTItems.Id_Item = TTArtefact.Id_Artefact where TTItems.IType = 'M' " + Filter + " order by TTItems.INumber";
+                                    + "FROM TTItems left join TTArtefact on TTItems.Id_Item = TTArtefact.Id_Artefact where TTItems.IType = 'A' " + Filter + " order by TTItems.INumber";
 
                             if (Pub.DataBase_Type.ToString() == "mySQL") {
                                 mycmd.CommandText = Strng;

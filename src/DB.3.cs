@@ -221,7 +221,6 @@ namespace DaltaBex
                             }
                             return -1;
                         }
-                        Pub.UnlockKey = "11111 - 222222222 - 33 - 44";
                     }
 
                     // Same case-insensitive duplicate rule as the mySQL branch, using @

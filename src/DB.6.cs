@@ -13,7 +13,7 @@ namespace DaltaBex
         /// <param name="item">Name of the item in the row (CItem) to be read</param>
         /// <param name="CloseMe">If true, closes the configuration database connection at the end (when no further reads take place).</param>
         /// <returns>String with the found value.</returns>
-        public static string ReadConfig(string item, bool CloseMe)
+        public static string ReadConfig(string item, bool CloseMe = false)
         {
             // Defaults are set first so that a database row overrides them; an item with no
             // default and no row returns an empty string. Folder defaults come back with the
@@ -46,7 +46,8 @@ namespace DaltaBex
                 FirebirdConfigConnection = new FbConnection(new FbConnectionStringBuilder
                 {
                     Database = Pub.FireBirdConfigLocation,
-                    ServerType = FbServerType.Embedded
+                    ServerType = FbServerType.Embedded,
+                    UserID = "SYSDBA"
                 }.ToString());
             }
 
@@ -85,14 +86,15 @@ namespace DaltaBex
         /// <param name="item">Name of the item in the row (CItem) to be changed, or added if not yet existing</param>
         /// <param name="value">Value to store</param>
         /// <param name="CloseMe">If true, closes the configuration database connection at the end (when no further writes take place).</param>
-        public static void WriteConfig(string item, string value, bool CloseMe)
+        public static void WriteConfig(string item, string value, bool CloseMe = false)
         {
             if (FirebirdConfigConnection == null)
             {
                 FirebirdConfigConnection = new FbConnection(new FbConnectionStringBuilder
                 {
                     Database = Pub.FireBirdConfigLocation,
-                    ServerType = FbServerType.Embedded
+                    ServerType = FbServerType.Embedded,
+                    UserID = "SYSDBA"
                 }.ToString());
             }
             // The same shared connection as in ReadConfig; it is opened only if it is not open

@@ -368,6 +368,7 @@ namespace DaltaBex
                 csb = new FbConnectionStringBuilder();
                 csb.Database = Pub.FireBirdLocation;
                 csb.ServerType = FbServerType.Embedded;
+                csb.UserID = "SYSDBA";
                 csb.Charset = "UTF8";
 
                 // FbConnection.CreateDatabase is called only when the file is absent. An existing
@@ -375,8 +376,12 @@ namespace DaltaBex
                 FileInfo tempFile = new System.IO.FileInfo(Pub.FireBirdLocation);
                 if (tempFile.Exists == false)
                 {
-                    // If the database does not exists - create it
+                    // If the database does not exists - create it. The client takes the connection
+                    // charset as the file's default one; UTF8 there puts the wide varchar columns
+                    // past Firebird's 64 KB row, so the file gets none and the connection UTF8.
+                    csb.Charset = "NONE";
                     FbConnection.CreateDatabase(csb.ToString());
+                    csb.Charset = "UTF8";
                 }
 
                 // Only FbException is caught here. Any other exception type leaves the method

@@ -83,6 +83,8 @@ namespace DaltaBex
 						{
 							return false;
 						}
+						// The file exists now; the FileInfo read before still says it does not.
+						fileInfo.Refresh();
 					}
 					else
 					{
@@ -103,6 +105,7 @@ namespace DaltaBex
 					FbConnectionStringBuilder fbConnectionStringBuilder = new FbConnectionStringBuilder();
 					fbConnectionStringBuilder.Database = Pub.FireBirdLocation;
 					fbConnectionStringBuilder.ServerType = FbServerType.Embedded;
+					fbConnectionStringBuilder.UserID = "SYSDBA";
 					FirebirdConnection = new FbConnection(fbConnectionStringBuilder.ToString());
 					FirebirdConnection.Open();
 					if (Pub.formMain != null)

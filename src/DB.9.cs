@@ -64,6 +64,7 @@ namespace DaltaBex
             FbConnectionStringBuilder databaseBuilder = new FbConnectionStringBuilder();
             databaseBuilder.Database = olbBibliography;
             databaseBuilder.ServerType = FbServerType.Embedded;
+            databaseBuilder.UserID = "SYSDBA";
 
             try
             {
@@ -161,6 +162,7 @@ namespace DaltaBex
             databaseBuilder.Database = oldSites;
             // The same builder is reused; only the database path changes.
             databaseBuilder.ServerType = FbServerType.Embedded;
+            databaseBuilder.UserID = "SYSDBA";
             try
             {
                 oldFirebirdConnection = new FbConnection(databaseBuilder.ToString());
@@ -403,6 +405,7 @@ namespace DaltaBex
             databaseBuilder = new FbConnectionStringBuilder();
             databaseBuilder.Database = oldDB;
             databaseBuilder.ServerType = FbServerType.Embedded;
+            databaseBuilder.UserID = "SYSDBA";
             try
             {
                 oldFirebirdConnection = new FbConnection(databaseBuilder.ToString());

@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Linq;
 
-using Ini;
 
 
 

@@ -1013,7 +1013,7 @@ namespace DaltaBex
 
             // Registration runs on every start, whether or not the database opened, and after the
             // image read and the background fetch have been started.
-            LicenseManager mylicense = new LicenseManager();
+            GdPicture9.LicenseManager mylicense = new GdPicture9.LicenseManager();
             mylicense.RegisterKEY("YOUR-GDPICTURE-PRO-LICENSE-KEY");                    // GdPicturePro version
             mylicense.RegisterKEY("YOUR-GDVIEWER-LICENSE-KEY");                         // GdViewer  version
 

@@ -275,7 +275,7 @@ namespace DaltaBex
       olv.ExpandAll();
       // Empty text leaves the filter null, which removes both the filter and the highlighting.
       if (!string.IsNullOrEmpty(txt))
-        modelFilter = TextMatchFilter.Contains((ObjectListView) olv, (IEnumerable<string>) new string[1]
+        modelFilter = TextMatchFilter.Contains((ObjectListView) olv, new string[1]
         {
           txt
         });

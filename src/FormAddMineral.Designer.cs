@@ -1,0 +1,25 @@
+namespace DaltaBex
+{
+    partial class FormAddMineral
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.ClientSize = new System.Drawing.Size(400, 300);
+            this.Name = "FormAddMineral";
+            this.Text = "FormAddMineral";
+            this.ResumeLayout(false);
+        }
+    }
+}

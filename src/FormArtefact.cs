@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+
+namespace DaltaBex
+{
+    public partial class FormArtefact : Form
+    {
+        public FormArtefact()
+        {
+            InitializeComponent();
+        }
+
+        public void UpdateBibliography()
+        {
+        }
+
+        public void UpdateGroups()
+        {
+        }
+
+        public void RefreshSite(string Id_Site)
+        {
+        }
+
+        public void refreshStorage(string Id_Storage)
+        {
+        }
+    }
+}

@@ -1,0 +1,135 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+namespace DaltaBex.Tests
+{
+    public class DataLayerTests
+    {
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
+        public void EachKindIsAddedReadUpdatedAndDeleted(string engine)
+        {
+            TestDb.Use(engine);
+
+            long f = TestDb.AddItem('F', "F-1", "trilobite");
+            TTFossil.AddNew(new TTFossil { Id_Fossil = f, FGenus = "Phacops" }, false);
+            long m = TestDb.AddItem('M', "M-1");
+            DB.addMineral(new TTMineral { Id_Mineral = m, MName = "Quartz", MFormula = "SiO2" });
+            long a = TestDb.AddItem('A', "A-1");
+            TTArtefact.AddNew(new TTArtefact { Id_Artefact = a, AType = "Axe" }, false);
+            long r = TestDb.AddItem('R', "R-1", "granite");
+            TTRock.AddNew(new TTRock { Id_Rock = r, RGroup = "Plutonic" }, false);
+
+            TTItem item = new TTItem();
+            TTFossil fossil = new TTFossil();
+            Assert.True(DB.ReadFossil(f.ToString(), item, fossil) > 0);
+            Assert.Equal(("F-1", "trilobite", "Phacops"), (item.INumber, item.IName, fossil.FGenus));
+            TTMineral mineral = new TTMineral();
+            Assert.True(DB.ReadMineral(m.ToString(), new TTItem(), mineral) > 0);
+            Assert.Equal("SiO2", mineral.MFormula);
+            TTArtefact artefact = new TTArtefact();
+            Assert.True(DB.ReadArtefact(a.ToString(), new TTItem(), artefact) > 0);
+            Assert.Equal("Axe", artefact.AType);
+            TTItem rockItem = new TTItem();
+            TTRock rock = new TTRock();
+            Assert.True(DB.ReadRock(r.ToString(), rockItem, rock) > 0);
+            Assert.Equal("Plutonic", rock.RGroup);
+
+            rockItem.IName = "basalt";
+            rockItem.IRating = 4;
+            TTItem.Update(rockItem, false);
+            rock.RGroup = "Volcanic";
+            TTRock.Update(rock, false);
+            mineral.MColor = "white";
+            DB.UpdateMineral(mineral);
+            TTItem back = new TTItem();
+            TTRock rockBack = new TTRock();
+            DB.ReadRock(r.ToString(), back, rockBack);
+            Assert.Equal(("basalt", (short)4, "Volcanic"), (back.IName, back.IRating, rockBack.RGroup));
+            TTMineral mineralBack = new TTMineral();
+            DB.ReadMineral(m.ToString(), new TTItem(), mineralBack);
+            Assert.Equal("white", mineralBack.MColor);
+
+            DB.DeleteRock(r);
+            DB.DeleteItem(r);
+            Assert.Equal(0, DB.get_ID_From_INumber("R-1"));
+            Assert.Equal(3, DB.GetNbrOfItems());
+        }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
+        public void SiteGroupStorageBibliographyAndImageBelongToAnItem(string engine)
+        {
+            TestDb.Use(engine);
+            long id = TestDb.AddItem('F', "F-7");
+
+            long site = TTSite.AddNew(new TTSite { SName = "Quarry", SCountry = "Belgium" }, false);
+            TTSite readSite = new TTSite();
+            Assert.True(DB.ReadSite(site.ToString(), readSite) > 0);
+            Assert.Equal(("Quarry", "Belgium"), (readSite.SName, readSite.SCountry));
+
+            long group = TTGroup.AddNew(new TTGroup { GroupName = "Trilobites" }, false);
+            Assert.True(TTGroup_Item.AddNew(new TTGroup_Item { Id_Item = id, Id_Group = group }, false));
+            List<TTGroup> groups = new List<TTGroup>();
+            DB.ReadGroups(id, groups);
+            Assert.Equal("Trilobites", groups.Single().GroupName);
+
+            TTStorage place = new TTStorage { StorageRoom = "Attic", StorageCabinet = "C1", StorageDrawer = "D3" };
+            TTStorage.AddNew(place, false);
+            TTStorage readPlace = new TTStorage { Id_Storage = place.Id_Storage };
+            DB.ReadStorage(readPlace);
+            Assert.Equal(("Attic", "C1", "D3"), (readPlace.StorageRoom, readPlace.StorageCabinet, readPlace.StorageDrawer));
+
+            long bib = TTbibliography.AddNew(new TTbibliography { BAuthor = "Barrande", BTitle = "Systeme silurien", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" }, false);
+            Assert.True(DB.addBiblio_Item(new TTBiblio_Item { Id_Item = id, Id_Bibliography = bib, Biblio_Info = "p. 12", Id_Type = "Item" }));
+            List<TTbibliography> bibs = new List<TTbibliography>();
+            DB.ReadBibliographies(id, bibs, "Item");
+            Assert.Equal("Barrande", bibs.Single().BAuthor);
+
+            byte[] bytes = { 1, 2, 3, 4, 5 };
+            TTImage.AddNew(new TTImage { Id_Item = id, Image = bytes, ImageExif = "", ImageComment = "" }, false);
+            Assert.Equal(bytes, TTImage.ReadFirstImage(id, false));
+        }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
+        public void SearchFindsAnItemByAWordOfItsName(string engine)
+        {
+            TestDb.Use(engine);
+            TestDb.AddItem('R', "R-1", "Pink granite");
+            TTRock.AddNew(new TTRock { Id_Rock = DB.get_ID_From_INumber("R-1") }, false);
+            long a = TestDb.AddItem('A', "A-1", "Bronze axe");
+            TTArtefact.AddNew(new TTArtefact { Id_Artefact = a }, false);
+            Pub.olvSearches.Clear();
+
+            DB.Search("granite axe", false, false, true, true);
+
+            Assert.Equal(new[] { "A-1", "R-1" }, Pub.olvSearches.Select(s => s.DT_Number).OrderBy(n => n));
+        }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
+        public void WithoutAKeyTheHundredAndFirstItemIsRefused(string engine)
+        {
+            TestDb.Use(engine);
+            for (int i = 1; i <= 100; i++)
+            {
+                Assert.True(TestDb.AddItem('F', "F-" + i) > 0);
+            }
+
+            Assert.Equal(-1, TestDb.AddItem('F', "F-101"));
+            Assert.Equal(100, DB.GetNbrOfItems());
+            Assert.Equal("", Pub.UnlockKey);
+            Assert.Contains(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>(), form => (string)form.Tag == "FormKey");
+            foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+            {
+                form.Dispose();
+            }
+        }
+    }
+}
