@@ -14,7 +14,8 @@ namespace DaltaBex.Tests
     /// </summary>
     public static class TestDb
     {
-        public const string MySql = "Server=127.0.0.1;Database=d;Uid=u;Pwd=p;Pooling=false";
+        // DALTABEX_TEST_DB names another database of the same server, for test runs side by side.
+        public static readonly string MySql = "Server=127.0.0.1;Database=" + (Environment.GetEnvironmentVariable("DALTABEX_TEST_DB") ?? "d") + ";Uid=u;Pwd=p;Pooling=false";
 
         public static void Use(string engine)
         {
