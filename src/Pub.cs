@@ -795,7 +795,7 @@ namespace DaltaBex
                 PaleonticaApiLocation = DB.ReadConfig("PaleonticaApiLocation");
                 PaleonticaApiTaxonomy = DB.ReadConfig("PaleonticaApiTaxonomy");
                 PaleonticaApiGetPeriod = DB.ReadConfig("PaleonticaApiGetPeriod");
-                PaleonticaApiPutFile = DB.ReadConfig("PaleonticaApiPutfile", true);
+                PaleonticaApiPutFile = DB.ReadConfig("PaleonticaApiPutFile", true);
             }
             catch { }
 

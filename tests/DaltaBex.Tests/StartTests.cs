@@ -1,0 +1,129 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace DaltaBex.Tests
+{
+    /// <summary>
+    /// The start runs the built program as its own process (its files are found beside the exe),
+    /// from a copy in a new folder: its settings file is then "app\zaltalix_8_config.fdb" in that
+    /// folder's parent, and the catalogue and log.txt go to the working folder.
+    /// </summary>
+    public class StartTests
+    {
+        static string CopyProgram()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "daltabex_start_" + Guid.NewGuid().ToString("N"));
+            string app = Path.Combine(root, "app");
+            Directory.CreateDirectory(Path.Combine(app, "Languages"));
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string f in Directory.GetFiles(bin, "*.dll").Concat(Directory.GetFiles(bin, "DaltaBex.exe*")))
+            {
+                File.Copy(f, Path.Combine(app, Path.GetFileName(f)));
+            }
+            File.Copy(Path.Combine(bin, "Languages", "English.txt"), Path.Combine(app, "Languages", "English.txt"));
+            return app;
+        }
+
+        /// <summary>
+        /// Runs the program until its main window has loaded (FormMain_Load logs its size), then
+        /// ends it; returns the log.
+        /// </summary>
+        static string RunProgram(string app)
+        {
+            Process p = Process.Start(new ProcessStartInfo("mono", "DaltaBex.exe") { WorkingDirectory = app, UseShellExecute = false });
+            string log = Path.Combine(app, "log.txt");
+            for (int i = 0; i < 120 && !(File.Exists(log) && File.ReadAllText(log).Contains("main size")); i++)
+            {
+                Thread.Sleep(500);
+            }
+            bool running = !p.WaitForExit(1000);
+            p.Kill();
+            p.WaitForExit();
+            Assert.True(running);
+            return File.ReadAllText(log);
+        }
+
+        static string ConfigFile(string app)
+        {
+            return Path.Combine(Path.GetDirectoryName(app), "app\\zaltalix_8_config.fdb");
+        }
+
+        /// <summary>
+        /// A connection string to a file of the copy that keeps no pooled attachment, so that the
+        /// program's process can open the file after the test; a new file gets no default charset,
+        /// as DB.createDB makes it.
+        /// </summary>
+        static string Unpooled(string file)
+        {
+            return new FbConnectionStringBuilder { Database = file, ServerType = FbServerType.Embedded, UserID = "SYSDBA", Charset = "NONE", Pooling = false }.ToString();
+        }
+
+        [Fact]
+        public void TheProgramStartsOnANewDatabase()
+        {
+            string app = CopyProgram();
+            FbConnection.CreateDatabase(Unpooled(Path.Combine(app, "Zaltalix_8.fdb")));
+
+            string log = RunProgram(app);
+
+            Assert.Contains("Starting application...", log);
+            Assert.Contains("Firebird SQL database : Zaltalix_8.fdb", log);
+            Assert.Contains("Setting Language : English", log);
+            Assert.Contains(ConfigFile(app), Directory.GetFiles(Path.GetDirectoryName(app)));
+        }
+
+        [Fact]
+        public void SettingsComeBackAtTheNextStart()
+        {
+            string app = CopyProgram();
+            FbConnection.CreateDatabase(Unpooled(Path.Combine(app, "Zaltalix_8.fdb")));
+            RunProgram(app);
+            DB.FirebirdConfigConnection = new FbConnection(Unpooled(ConfigFile(app)));
+            DB.WriteConfig("NameCollection", "Ammonites of the Jura");
+            DB.WriteConfig("PaleonticaAddress", "https://example.org");
+            DB.WriteConfig("PaleonticaApiPutFile", "/upload/", true);
+            DB.FirebirdConfigConnection = null;
+
+            RunProgram(app);
+
+            Pub.FireBirdConfigLocation = ConfigFile(app);
+            Assert.Equal("Ammonites of the Jura", DB.ReadConfig("NameCollection"));
+            Assert.Equal("/upload/", DB.ReadConfig("PaleonticaApiPutFile", true));
+            DB.FirebirdConfigConnection = null;
+        }
+
+        [Fact]
+        public void AWrongKeyIsRefusedAndNotStored()
+        {
+            DB.FirebirdConfigConnection = null;
+            Pub.FireBirdConfigLocation = Path.Combine(Path.GetTempPath(), "daltabex_config_" + Guid.NewGuid().ToString("N") + ".fdb");
+            DB.OpenConfigDB(Pub.FireBirdConfigLocation);
+            Pub.UnlockKey = "";
+            System.Windows.Forms.Timer closeWarning = new System.Windows.Forms.Timer { Interval = 300 };
+            bool warned = false;
+            closeWarning.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    warned = true;
+                    f.Close();
+                }
+            };
+            closeWarning.Start();
+
+            Assert.False(Pub.CheckKey("ABCDE - 123456789 - 12 - 34"));
+
+            closeWarning.Dispose();
+            Assert.True(warned);
+            Assert.Equal("", Pub.UnlockKey);
+            Assert.Equal("", DB.ReadConfig("UnlockKey", true));
+            DB.FirebirdConfigConnection = null;
+        }
+    }
+}
