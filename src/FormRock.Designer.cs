@@ -884,6 +884,7 @@ namespace DaltaBex {
             this.textBoxComments.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.textBoxComments.Size = new System.Drawing.Size(689, 260);
             this.textBoxComments.TabIndex = 37;
+            this.textBoxComments.TextChanged += new System.EventHandler(this.textBoxComments_TextChanged_1);
             //
             // Bibliography
             // 
@@ -934,7 +935,11 @@ namespace DaltaBex {
             // 
             this.AllowDrop = true;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // None, not Font: Mono draws "Microsoft Sans Serif" with a larger font, so Font scaling
+            // grew the window and its controls, and FormRock_Load then scaled them once more
+            // against 1046 x 700, which put the right-hand controls outside the window. At 96 dpi
+            // on Windows the Font scaling factor is 1, so nothing changes there.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.Silver;
             this.ClientSize = new System.Drawing.Size(1030, 661);
             this.Controls.Add(this.tabControlData);

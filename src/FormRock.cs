@@ -153,8 +153,10 @@ namespace DaltaBex {
                     return;
                 case "RenameRock":
                     // The rename is flagged as a change. Activated then rewrites the number label
-                    // from myItem.
+                    // from myItem; the title follows too, as the main window finds the window's
+                    // item by its title.
                     TTItem.Rename(myItem, true);
+                    this.Text = myItem.INumber.ToString();
                     myItem.IIsChanged = true;
                     FormRock_Activated(sender , e);
 
@@ -722,6 +724,11 @@ namespace DaltaBex {
             if (flowLayoutPanelcollectingsite.Controls.Count == 1) {
                 labelDragDropSite.Visible = true;
                 labelDragDropSite.Size = new System.Drawing.Size(250, 20);
+                // The site control took the item off its site in the database; the item held here
+                // must follow, or the next save puts the site back. Not while a reload clears it.
+                if (!myItem.IFirstLoad) {
+                    myItem.Id_Site = 0;
+                }
             }
         }
 
@@ -1017,7 +1024,8 @@ namespace DaltaBex {
                 if (itemParam[0] == "Bibliography") {
                     foreach (Control c in flowLayoutPanelBibliography.Controls) {
                         if (c.GetType().Name.ToString() == "myBibLabel") {
-                            if (((myBibLabel)c)._tag.Split(':')[0] == itemParam[1]) {
+                            // The label tag is "Bibliography:<Id_Bibliography>:...", so the id is part 1.
+                            if (((myBibLabel)c)._tag.Split(':')[1] == itemParam[1]) {
                                 MessageBox.Show("This bibliography is alread linked with this item " + this.Text.ToString() + ".", "Zaltalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 return;
                             }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 
 namespace DaltaBex
@@ -55,8 +56,25 @@ namespace DaltaBex
         MessageBox.Show(value, Pub.lll["main_rename"].ToString().Replace("{0}", TTItem.INumber.ToString()), MessageBoxButtons.OK, MessageBoxIcon.Warning);
         return TTItem.Id_Item;
       }
+      string oldNumber = TTItem.INumber;
       TTItem.INumber = value;
       TTItem.INumber_Upper = value.ToUpper();
+      // The lists and the trees find an item's row by its number: they get the new one, or the
+      // next refresh of the item adds a second row beside the old.
+      foreach (olvFossil o in Pub.olvFossils) if (o.DTNumber == oldNumber) o.DTNumber = value;
+      foreach (olvMineral o in Pub.olvMinerals) if (o.DTNumber == oldNumber) o.DTNumber = value;
+      foreach (olvArtefact o in Pub.olvArtefacts) if (o.DTNumber == oldNumber) o.DTNumber = value;
+      foreach (olvRock o in Pub.olvRocks) if (o.DTNumber == oldNumber) o.DTNumber = value;
+      foreach (DataTable t in new[] { Pub.DT_Sites, Pub.DT_Sites_Nbr, Pub.DT_Groups, Pub.DT_Groups_Nbr, Pub.DT_Storage, Pub.DT_Storage_Nbr })
+      {
+        foreach (DataRow r in t.Rows)
+        {
+          if (r[2].ToString() == oldNumber && r[0].ToString().EndsWith(":" + TTItem.Id_Item.ToString()))
+          {
+            r[2] = value;
+          }
+        }
+      }
       return Update(TTItem, CloseIt);
     }
 
