@@ -46,7 +46,8 @@ namespace DaltaBex
                 IEnterer = Pub.NameEnterer
             };
             long id = TTItem.AddNew(myItem, false);
-            // -1: refused by DB.addItem (the item limit, which also opens the key window).
+            // -1: refused by DB.addItem (the item limit, which also opens the key window); 0: the
+            // database could not be opened.
             if (id <= 0)
             {
                 labelMessage.Text = string.Format("The rock {0} was not added.", number);
