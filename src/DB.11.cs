@@ -152,7 +152,7 @@ namespace DaltaBex
             {
                 string sqlText = null;
                 // Zero means "no clash". A lookup that finds nothing and a lookup that fails both
-                // end up here.
+                // end up here. Finding the group itself (a change of case only) is no clash either.
                 Int64 Id_Group_Existing = 0;
                 if (Pub.DataBase_Type.ToString() == "mySQL")
                 {
@@ -172,7 +172,7 @@ namespace DaltaBex
                         Id_Group_Existing = Convert.ToInt64(myCommand.ExecuteScalar().ToString());
                     }
                     catch { Id_Group_Existing = 0; }
-                    if (Id_Group_Existing > 0)
+                    if (Id_Group_Existing > 0 && Id_Group_Existing.ToString() != Id_Group.ToString())
                     {
                         if (MessageBox.Show("WARNING : A group with the name '" + GroupName.ToString() + "' already exists." + System.Environment.NewLine + "Do you want to merge the items of the 2 groups together?", "ZaltaLix", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                         {
@@ -243,7 +243,7 @@ namespace DaltaBex
                         Id_Group_Existing = Convert.ToInt64(myCommand.ExecuteScalar().ToString());
                     }
                     catch { Id_Group_Existing = 0; }
-                    if (Id_Group_Existing > 0)
+                    if (Id_Group_Existing > 0 && Id_Group_Existing.ToString() != Id_Group.ToString())
                     {
                         if (MessageBox.Show("WARNING : A group with the name '" + GroupName.ToString() + "' already exists." + System.Environment.NewLine + "Do you want to merge the items of the 2 groups together?", "ZaltaLix", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                         {

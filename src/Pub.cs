@@ -1313,17 +1313,17 @@ namespace DaltaBex
             }
             if (item_nbr == "*" && group_nbr != "*")
             {
-                // --- Groups ---
-                foreach (DataRow r in DT_Groups.Rows)
+                // --- Groups --- (every item row of the group, not only the first)
+                for (int x = DT_Groups.Rows.Count; x > 0; x--)
                 {
-                    string[] ParentId = r["ParentId"].ToString().Split(':');
-                    if (ParentId.Length > 1 && ParentId[1].ToString() == group_nbr.ToString()) { r.Delete(); break; }
+                    string[] ParentId = DT_Groups.Rows[x - 1]["ParentId"].ToString().Split(':');
+                    if (ParentId.Length > 1 && ParentId[1].ToString() == group_nbr.ToString()) { DT_Groups.Rows[x - 1].Delete(); }
                 }
                 // --- Groups_Nbr ---
-                foreach (DataRow r in DT_Groups_Nbr.Rows)
+                for (int x = DT_Groups_Nbr.Rows.Count; x > 0; x--)
                 {
-                    string[] ParentId = r["ParentId"].ToString().Split(':');
-                    if (ParentId.Length > 1 && ParentId[1].ToString() == group_nbr.ToString()) { r.Delete(); break; }
+                    string[] ParentId = DT_Groups_Nbr.Rows[x - 1]["ParentId"].ToString().Split(':');
+                    if (ParentId.Length > 1 && ParentId[1].ToString() == group_nbr.ToString()) { DT_Groups_Nbr.Rows[x - 1].Delete(); }
                 }
                 // --- Groups ---
                 foreach (DataRow r in DT_Groups.Rows)
