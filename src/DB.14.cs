@@ -872,8 +872,7 @@ namespace DaltaBex
             closeDB();
         }
         /// <summary>
-        /// Removes only the TTBibliography row. Links in TTBiblio_Item are removed separately
-        /// through DeleteBiblio_Item.
+        /// Removes the TTBibliography row and every link to it in TTBiblio_Item (items and sites).
         /// </summary>
         public static void DeleteBibliography(string bib)
         {
@@ -889,6 +888,8 @@ namespace DaltaBex
                     myCommand.CommandText = "DELETE FROM TTBibliography WHERE Id_Bibliography=?Id_Bibliography;";
                     myCommand.Parameters.AddWithValue("?Id_Bibliography", bib);
                     myCommand.ExecuteNonQuery();
+                    myCommand.CommandText = "DELETE FROM TTBiblio_Item WHERE Id_Bibliography=?Id_Bibliography;";
+                    myCommand.ExecuteNonQuery();
                 }
                 catch
                 {
@@ -902,6 +903,8 @@ namespace DaltaBex
                     myCommand = new FbCommand("", FirebirdConnection);
                     myCommand.CommandText = "DELETE FROM TTBibliography WHERE Id_Bibliography=@Id_Bibliography;";
                     myCommand.Parameters.AddWithValue("@Id_Bibliography", bib);
+                    myCommand.ExecuteNonQuery();
+                    myCommand.CommandText = "DELETE FROM TTBiblio_Item WHERE Id_Bibliography=@Id_Bibliography;";
                     myCommand.ExecuteNonQuery();
 
                 }

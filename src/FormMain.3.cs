@@ -653,13 +653,12 @@ namespace DaltaBex
 						string Id = row[0].ToString();
 						DB.DeleteBibliography(Id);
 						Pub.RemoveItemFromBibliographyDatatables(Id);
-						// The loop stops at the first open form that has a Tag. Disposing a form
-						// removes it from OpenForms, so the enumeration must not continue after
-						// Dispose.
+						// Disposing a form removes it from OpenForms, so the enumeration must
+						// not continue after Dispose.
 						foreach (Form f in AllForms)
 						{
 							if(f.Tag==null) continue;
-							if(f.Tag.ToString() != "FormBibliography") break;
+							if(f.Tag.ToString() != "FormBibliography") continue;
 							f.Dispose(); 
 							break;
 						}

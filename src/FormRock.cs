@@ -1017,7 +1017,7 @@ namespace DaltaBex {
                 if (itemParam[0] == "Bibliography") {
                     foreach (Control c in flowLayoutPanelBibliography.Controls) {
                         if (c.GetType().Name.ToString() == "myBibLabel") {
-                            if (((myBibLabel)c)._tag.Split(':')[0] == itemParam[1]) {
+                            if (((myBibLabel)c)._tag.Split(':')[1] == itemParam[1]) {
                                 MessageBox.Show("This bibliography is alread linked with this item " + this.Text.ToString() + ".", "Zaltalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 return;
                             }
