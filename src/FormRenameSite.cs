@@ -1,13 +1,76 @@
 using System;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace DaltaBex
 {
+    /// <summary>
+    /// Renames one site. AccessibleDescription is the key of the selected row of the sites tree,
+    /// "Site:&lt;id&gt;"; the main window disposes an open rename window and opens a new one.
+    /// </summary>
     public partial class FormRenameSite : Form
     {
+        TTSite mySite = new TTSite();
+
+        // The key of the site now shown, compared with AccessibleDescription in Activated.
+        string shownKey = "";
+
         public FormRenameSite()
         {
             InitializeComponent();
+            this.Text = Pub.lll["site_rename"].ToString();
+            buttonRename.Text = Pub.lll["site_rename"].ToString();
+        }
+
+        private void FormRenameSite_Activated(object sender, EventArgs e)
+        {
+            if (shownKey == this.AccessibleDescription)
+            {
+                return;
+            }
+            shownKey = this.AccessibleDescription;
+            mySite = new TTSite();
+            DB.ReadSite(shownKey.Split(':')[1], mySite);
+            textBoxName.Text = mySite.SName;
+        }
+
+        private void buttonRename_Click(object sender, EventArgs e)
+        {
+            if (textBoxName.Text.Trim() == "")
+            {
+                return;
+            }
+            RenameSiteFolder(mySite.SName, textBoxName.Text.Trim());
+            mySite.SName = textBoxName.Text.Trim();
+            DB.UpdateSite(mySite);
+            Pub.UpdateDTSites(mySite);
+            Close();
+        }
+
+        /// <summary>
+        /// The pictures of a site are kept in the folder SitesFolder\&lt;site name&gt;: a renamed
+        /// site takes its folder along, unless a folder of the new name is there already.
+        /// </summary>
+        internal static void RenameSiteFolder(string oldName, string newName)
+        {
+            if (oldName == newName || oldName.Trim() == "" || newName.Trim() == "")
+            {
+                return;
+            }
+            try
+            {
+                string folder = Regex.Replace(Pub.SitesFolder, "<AppPath>", Path.GetDirectoryName(Application.ExecutablePath), RegexOptions.IgnoreCase);
+                string oldFolder = Path.Combine(folder, oldName);
+                string newFolder = Path.Combine(folder, newName);
+                if (Directory.Exists(oldFolder) && !Directory.Exists(newFolder))
+                {
+                    Directory.Move(oldFolder, newFolder);
+                }
+            }
+            catch
+            {
+            }
         }
     }
 }

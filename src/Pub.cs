@@ -1228,6 +1228,22 @@ namespace DaltaBex
             {
                 DT_Sites.Rows.Add("Site:" + mySite.Id_Site.ToString(), "0", mySite.SName.ToString(), mySite.SCountry.ToString(), "");
             }
+            // DT_Sites_Nbr keeps the same site rows: the record windows find a site's name there.
+            found = false;
+            foreach (DataRow r in DT_Sites_Nbr.Rows)
+            {
+                if (r["Id_Site"].ToString() == "Site:" + mySite.Id_Site.ToString() && r["ParentId"].ToString() == "0")
+                {
+                    found = true;
+                    r.SetField<string>("olvSiteName", mySite.SName.ToString());
+                    r.SetField<string>("SCountry", mySite.SCountry.ToString());
+                    break;
+                }
+            }
+            if (found == false)
+            {
+                DT_Sites_Nbr.Rows.Add("Site:" + mySite.Id_Site.ToString(), "0", mySite.SName.ToString(), "0", mySite.SCountry.ToString());
+            }
 
         }
 
@@ -1378,14 +1394,17 @@ namespace DaltaBex
                 foreach (DataRow r in DT_Sites.Rows)
                 {
                     string[] IdSite = r["Id_Site"].ToString().Split(':');
-                    if (IdSite.Length > 1 && IdSite[1].ToString() == site_nbr.ToString()) { r.Delete(); break; }
+                    if (IdSite.Length > 1 && IdSite[0] == "Site" && IdSite[1].ToString() == site_nbr.ToString()) { r.Delete(); break; }
                 }
                 // --- Sites_Nbr ---
                 foreach (DataRow r in DT_Sites_Nbr.Rows)
                 {
                     string[] IdSite = r["Id_Site"].ToString().Split(':');
-                    if (IdSite.Length > 1 && IdSite[1].ToString() == site_nbr.ToString()) { r.Delete(); break; }
+                    if (IdSite.Length > 1 && IdSite[0] == "Site" && IdSite[1].ToString() == site_nbr.ToString()) { r.Delete(); break; }
                 }
+                // The site's item rows go with it (a new site may get the same id).
+                foreach (DataRow r in DT_Sites.Select("ParentId = 'Site:" + site_nbr + "'")) { r.Delete(); }
+                foreach (DataRow r in DT_Sites_Nbr.Select("ParentId = 'Site:" + site_nbr + "'")) { r.Delete(); }
             }
 
             if (!Pub.dict_refresh.ContainsKey("SIT:1")) { Pub.dict_refresh.Add("SIT:1", "1"); } // verversing
@@ -1937,7 +1956,7 @@ namespace DaltaBex
                             DB.DeleteSite_From_Item(SiteToDelete[1].ToString(), "*");
                             DB.DeleteSite(SiteToDelete[1].ToString());
                             RemoveItemFromSitesDatatables(SiteToDelete[1].ToString(), "*");
-                            string path = Path.Combine(Application.StartupPath, "Sites", site_name);
+                            string path = Path.Combine(Regex.Replace(SitesFolder, "<AppPath>", Path.GetDirectoryName(Application.ExecutablePath), RegexOptions.IgnoreCase), site_name);
                             if (Directory.Exists(path))
                             {
                                 Directory.Delete(path, true);
