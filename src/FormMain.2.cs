@@ -306,10 +306,12 @@ namespace DaltaBex
                         Pub.DisableEnableMenuStrip(me, "ExportSite", true);
                     }
 
-                    // Record rows alone enable printing only.
+                    // Record rows alone enable printing, and deleting, which detaches them from
+                    // their site (Pub.DeleteSite).
                     if (s > 0)
                     {
                         Pub.DisableEnableMenuStrip(me, "PrintSite", true);
+                        Pub.DisableEnableMenuStrip(me, "DeleteSite", true);
                     }
 
                     // Open, Rename and linking to a record need exactly one site. With two or more

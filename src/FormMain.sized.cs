@@ -148,11 +148,12 @@ namespace DaltaBex
                         Pub.DisableEnableContextMenuItem(thisCm, "DeleteSite", true);
                         Pub.DisableEnableContextMenuItem(thisCm, "ExportSite", true);
                     }
-                    // Record rows in the sites tree allow printing even when no site row itself is
-                    // selected.
+                    // Record rows in the sites tree allow printing and deleting (detaching them
+                    // from their site) even when no site row itself is selected.
                     if (p > 0)
                     {
                         Pub.DisableEnableContextMenuItem(thisCm, "PrintSite", true);
+                        Pub.DisableEnableContextMenuItem(thisCm, "DeleteSite", true);
                     }
                     // Opening and renaming need exactly one site. Each open record window, found
                     // by its Tag, enables the matching "add site" item. If several windows of one

@@ -45,6 +45,14 @@ namespace DaltaBex
             mySite.SName = textBoxName.Text.Trim();
             DB.UpdateSite(mySite);
             Pub.UpdateDTSites(mySite);
+            // An open window of this site would write the old name back when it is left.
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f.Tag != null && f.Tag.ToString() == "FormSite" && f.AccessibleDescription == mySite.Id_Site.ToString())
+                {
+                    ((FormSite)f).ReadAgain();
+                }
+            }
             Close();
         }
 

@@ -153,6 +153,14 @@ namespace DaltaBex
         }
 
         /// <summary>
+        /// Makes the next Activated read the site again: its name was changed elsewhere.
+        /// </summary>
+        internal void ReadAgain()
+        {
+            shownId = "";
+        }
+
+        /// <summary>
         /// Lists the bibliography entries linked to the site shown ("Site" links).
         /// </summary>
         public void UpdateBibliography()

@@ -195,6 +195,9 @@ namespace DaltaBex.Tests
             DB.populateSitesList();
             Directory.CreateDirectory(Path.Combine(Pub.SitesFolder, "Quarry"));
             File.WriteAllText(Path.Combine(Pub.SitesFolder, "Quarry", "a.jpg"), "");
+            FormSite open = new FormSite { Tag = "FormSite", AccessibleDescription = id.ToString() };
+            open.Show();
+            Call(open, "FormSite_Activated", open, EventArgs.Empty);
             using (FormRenameSite f = new FormRenameSite { Tag = "FormRenameSite", AccessibleDescription = "Site:" + id })
             {
                 f.Show();
@@ -204,6 +207,10 @@ namespace DaltaBex.Tests
                 name.Text = "Old quarry";
                 Call(f, "buttonRename_Click", f, EventArgs.Empty);
             }
+            // The open site window shows the new name when it is activated again.
+            Call(open, "FormSite_Activated", open, EventArgs.Empty);
+            Assert.Equal("Old quarry", open.Text);
+            open.Dispose();
             TTSite back = new TTSite();
             DB.ReadSite(id.ToString(), back);
             Assert.Equal("Old quarry", back.SName);
@@ -239,6 +246,30 @@ namespace DaltaBex.Tests
 
             Assert.Equal(new[] { "Site:" + quarry, "Fossil:2" }, Pub.DT_Sites.Rows.Cast<DataRow>().Select(r => r["Id_Site"].ToString()));
             Assert.Equal(new[] { "Site:" + quarry, "Fossil:2" }, Pub.DT_Sites_Nbr.Rows.Cast<DataRow>().Select(r => r["Id_Site"].ToString()));
+        }
+
+        [Fact]
+        public void DeleteIsOfferedForItemRowsOfTheSitesTreeAlone()
+        {
+            Start("FireBird");
+            TTItem item = new TTItem();
+            DB.ReadItem(TestDb.AddItem('F', "F-1").ToString(), item);
+            item.Id_Site = Site("Quarry");
+            DB.UpdateItem(item);
+            DB.populateSitesList();
+            ToolStripMenuItem delete = new ToolStripMenuItem { Tag = "DeleteSite" };
+            ToolStripDropDownButton actions = new ToolStripDropDownButton();
+            actions.DropDownItems.Add(delete);
+            MenuStrip strip = new MenuStrip { Tag = "MenuSite" };
+            strip.Items.Add(actions);
+            using (Form host = new Form())
+            {
+                FormMain main = MainWindow(host);
+                Select(main, "Fossil:" + item.Id_Item);
+                Call(main, "menuStrip_Click", strip, EventArgs.Empty);
+            }
+            Assert.True(delete.Enabled);
+            strip.Dispose();
         }
 
         [Fact]
