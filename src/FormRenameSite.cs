@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace DaltaBex
@@ -41,7 +39,6 @@ namespace DaltaBex
             {
                 return;
             }
-            RenameSiteFolder(mySite.SName, textBoxName.Text.Trim());
             mySite.SName = textBoxName.Text.Trim();
             DB.UpdateSite(mySite);
             Pub.UpdateDTSites(mySite);
@@ -54,31 +51,6 @@ namespace DaltaBex
                 }
             }
             Close();
-        }
-
-        /// <summary>
-        /// The pictures of a site are kept in the folder SitesFolder\&lt;site name&gt;: a renamed
-        /// site takes its folder along, unless a folder of the new name is there already.
-        /// </summary>
-        internal static void RenameSiteFolder(string oldName, string newName)
-        {
-            if (oldName == newName || oldName.Trim() == "" || newName.Trim() == "")
-            {
-                return;
-            }
-            try
-            {
-                string folder = Regex.Replace(Pub.SitesFolder, "<AppPath>", Path.GetDirectoryName(Application.ExecutablePath), RegexOptions.IgnoreCase);
-                string oldFolder = Path.Combine(folder, oldName);
-                string newFolder = Path.Combine(folder, newName);
-                if (Directory.Exists(oldFolder) && !Directory.Exists(newFolder))
-                {
-                    Directory.Move(oldFolder, newFolder);
-                }
-            }
-            catch
-            {
-            }
         }
     }
 }

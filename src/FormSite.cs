@@ -126,7 +126,6 @@ namespace DaltaBex
             {
                 return;
             }
-            FormRenameSite.RenameSiteFolder(mySite.SName, textBoxName.Text);
             mySite.SName = textBoxName.Text;
             mySite.STown = textBoxTown.Text;
             mySite.SDepartment = textBoxDepartment.Text;

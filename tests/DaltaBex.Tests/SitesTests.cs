@@ -188,13 +188,11 @@ namespace DaltaBex.Tests
         }
 
         [Fact]
-        public void RenamingASiteSavesItsNameShowsItInTheTreeAndTakesItsPicturesAlong()
+        public void RenamingASiteSavesItsNameAndShowsItInTheTree()
         {
             Start("FireBird");
             long id = Site("Quarry");
             DB.populateSitesList();
-            Directory.CreateDirectory(Path.Combine(Pub.SitesFolder, "Quarry"));
-            File.WriteAllText(Path.Combine(Pub.SitesFolder, "Quarry", "a.jpg"), "");
             FormSite open = new FormSite { Tag = "FormSite", AccessibleDescription = id.ToString() };
             open.Show();
             Call(open, "FormSite_Activated", open, EventArgs.Empty);
@@ -215,7 +213,6 @@ namespace DaltaBex.Tests
             DB.ReadSite(id.ToString(), back);
             Assert.Equal("Old quarry", back.SName);
             Assert.Equal("Old quarry", Row(Pub.DT_Sites, "Site:" + id)["olvSiteName"].ToString());
-            Assert.True(File.Exists(Path.Combine(Pub.SitesFolder, "Old quarry", "a.jpg")));
         }
 
         /// <summary>
