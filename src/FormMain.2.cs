@@ -147,6 +147,7 @@ namespace DaltaBex
                         Pub.DisableEnableMenuStrip(me, "AddNewArtefact", true);
                         Pub.DisableEnableMenuStrip(me, "DeleteArtefact", false);
                         Pub.DisableEnableMenuStrip(me, "PrintArtefact", false);
+                        Pub.DisableEnableMenuStrip(me, "AddArtefact2Site", false);
                         Pub.DisableEnableMenuStrip(me, "ExportArtefact", false);
                         Pub.DisableEnableMenuStrip(me, "ImportArtefact", true);
                         if (olvArtefacts.SelectedObjects.Count == 1)
