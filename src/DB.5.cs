@@ -124,6 +124,10 @@ namespace DaltaBex
 									"", // D
 									""); // E
 								break;
+							case "R":
+								Pub.DT_Sites.Rows.Add("Rock:" + drdSite["Id_Item"].ToString(), "Site:" + drdSite["Id_Site"].ToString(), drdSite["INumber"].ToString(), "", "", "", drdSite["IName"].ToString());
+								Pub.DT_Sites_Nbr.Rows.Add("Rock:" + drdSite["Id_Item"].ToString(), "Site:" + drdSite["Id_Site"].ToString(), drdSite["INumber"].ToString(), "", "");
+								break;
 						}
 					}
 					drdSite.Close();

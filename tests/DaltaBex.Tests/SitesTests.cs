@@ -297,10 +297,12 @@ namespace DaltaBex.Tests
             Assert.Equal("Site:1", Row(Pub.DT_Sites, "Rock:" + rock)["ParentId"]);
         }
 
-        [Fact]
-        public void PrintSiteQueuesTheItemsOfTheSite()
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
+        public void PrintSiteQueuesTheItemsOfTheSite(string engine)
         {
-            Start("FireBird");
+            Start(engine);
             long quarry = Site("Quarry");
             foreach (string number in new[] { "F-1", "R-1" })
             {
