@@ -10,9 +10,9 @@ namespace DaltaBex
     {
         /// <summary>
         /// The record windows and the DB layer leave keys in Pub.dict_refresh for what they
-        /// changed: "ROC:&lt;Id_Item&gt;" for a rock, "GRO:1", "SIT:1" and "STO:1" for the item
-        /// counts of the group, site and storage trees. They are handled, and taken out, when the
-        /// main window is activated; a key no case knows stays for later.
+        /// changed: "FOS:", "MIN:", "ART:" or "ROC:&lt;Id_Item&gt;" for an item, "GRO:1", "SIT:1"
+        /// and "STO:1" for the item counts of the group, site and storage trees. They are handled,
+        /// and taken out, when the main window is activated; a key no case knows stays for later.
         /// </summary>
         private void FormMain_Activated(object sender, EventArgs e)
         {
@@ -21,6 +21,9 @@ namespace DaltaBex
                 string[] k = key.Split(':');
                 switch (k[0])
                 {
+                    case "FOS": RefreshItemRow<TTFossil>(k[1], DB.ReadFossil, Pub.UpdateDTFossils, olvFossils2, Pub.olvFossils); break;
+                    case "MIN": RefreshItemRow<TTMineral>(k[1], DB.ReadMineral, Pub.UpdateDTMinerals, olvMinerals, Pub.olvMinerals); break;
+                    case "ART": RefreshItemRow<TTArtefact>(k[1], DB.ReadArtefact, Pub.UpdateDTArtefacts, olvArtefacts, Pub.olvArtefacts); break;
                     case "ROC": RefreshItemRow<TTRock>(k[1], DB.ReadRock, Pub.UpdateDTRocks, olvRocks2, Pub.olvRocks); break;
                     case "GRO": Pub.UpdateGroup_ItemCount(); break;
                     case "SIT": Pub.UpdateSites_ItemCount(); break;
