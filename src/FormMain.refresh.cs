@@ -21,11 +21,9 @@ namespace DaltaBex
                 string[] k = key.Split(':');
                 switch (k[0])
                 {
-                    case "FOS": RefreshItemRow<TTFossil>(k[1], DB.ReadFossil, Pub.UpdateDTFossils, olvFossils2, Pub.olvFossils); break;
-                    case "MIN": RefreshItemRow<TTMineral>(k[1], DB.ReadMineral, Pub.UpdateDTMinerals, olvMinerals, Pub.olvMinerals); break;
-                    case "ART": RefreshItemRow<TTArtefact>(k[1], DB.ReadArtefact, Pub.UpdateDTArtefacts, olvArtefacts, Pub.olvArtefacts); break;
                     case "ROC": RefreshItemRow<TTRock>(k[1], DB.ReadRock, Pub.UpdateDTRocks, olvRocks2, Pub.olvRocks); break;
                     case "FOS": RefreshItemRow<TTFossil>(k[1], DB.ReadFossil, Pub.UpdateDTFossils, olvFossils2, Pub.olvFossils); break;
+                    case "MIN": RefreshItemRow<TTMineral>(k[1], DB.ReadMineral, Pub.UpdateDTMinerals, olvMinerals, Pub.olvMinerals); break;
                     case "ART": RefreshItemRow<TTArtefact>(k[1], DB.ReadArtefact, Pub.UpdateDTArtefacts, olvArtefacts, Pub.olvArtefacts); break;
                     case "GRO": Pub.UpdateGroup_ItemCount(); break;
                     case "SIT": Pub.UpdateSites_ItemCount(); break;
