@@ -63,11 +63,38 @@ namespace DaltaBex
         /// </summary>
         private void buttonPrint_Click(object sender, EventArgs e)
         {
+            if (PrinterSettings.InstalledPrinters.Count == 0)
+            {
+                ShowPagesWithoutPrinter();
+                return;
+            }
             printDocument1.PrintController = new StandardPrintController();
             printPreviewDialog1.ShowDialog();
-            if (PrinterSettings.InstalledPrinters.Count == 0) return;
             printDocument1.PrintController = new StandardPrintController();
             if (printDialog1.ShowDialog() == DialogResult.OK) printDocument1.Print();
+        }
+
+        /// <summary>
+        /// The preview classes draw nothing without a printer ("No printers are installed"): the
+        /// A4 pages are drawn on bitmaps and shown in a window of their own instead.
+        /// </summary>
+        private void ShowPagesWithoutPrinter()
+        {
+            Form preview = new Form { Text = printPreviewDialog1.Text, Size = new Size(880, 900), StartPosition = FormStartPosition.CenterScreen };
+            FlowLayoutPanel pages = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false };
+            preview.Controls.Add(pages);
+            nextItem = 0;
+            while (nextItem < Pub.SelectedPrintItems.Count)
+            {
+                Bitmap page = new Bitmap(827, 1169);
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    DrawPage(g, new Rectangle(100, 100, 627, 969));
+                }
+                pages.Controls.Add(new PictureBox { Image = page, Size = page.Size, BorderStyle = BorderStyle.FixedSingle });
+            }
+            preview.Show();
         }
 
         private void buttonClose_Click(object sender, EventArgs e)
