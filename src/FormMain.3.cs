@@ -319,7 +319,7 @@ namespace DaltaBex
 					if (AlreadyOpen == false)
 					{
 						FormAddMineral frm = new FormAddMineral();
-						frm.Tag = "FormAddmineral";
+						frm.Tag = "FormAddMineral";
 						frm.Show();
 						frm.Activate();
 					}

@@ -22,6 +22,7 @@ namespace DaltaBex
                 switch (k[0])
                 {
                     case "ROC": RefreshItemRow<TTRock>(k[1], DB.ReadRock, Pub.UpdateDTRocks, olvRocks2, Pub.olvRocks); break;
+                    case "MIN": RefreshItemRow<TTMineral>(k[1], DB.ReadMineral, Pub.UpdateDTMinerals, olvMinerals, Pub.olvMinerals); break;
                     case "GRO": Pub.UpdateGroup_ItemCount(); break;
                     case "SIT": Pub.UpdateSites_ItemCount(); break;
                     case "STO": Pub.UpdateStorage_ItemCount(); break;
