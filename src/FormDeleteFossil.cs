@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace DaltaBex
@@ -36,58 +35,7 @@ namespace DaltaBex
 
         private void buttonDelete_Click(object sender, EventArgs e)
         {
-            foreach (string number in Pub.SelectedFossils)
-            {
-                long id = DB.get_ID_From_INumber(number);
-                if (id <= 0)
-                {
-                    continue;
-                }
-
-                // The fossil window goes first, so that what it still holds is saved before the
-                // rows are deleted and not after.
-                List<Form> windows = new List<Form>();
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Tag != null && f.Tag.ToString() == "FormFossil" && f.AccessibleDescription == id.ToString())
-                    {
-                        windows.Add(f);
-                    }
-                }
-                foreach (Form f in windows)
-                {
-                    f.Close();
-                }
-
-                TTItem myItem = new TTItem();
-                DB.ReadItem(id.ToString(), myItem);
-                List<TTGroup> groups = new List<TTGroup>();
-                DB.ReadGroups(id, groups);
-
-                DB.DeleteImagesAll(id);
-                DB.DeleteGroup_item("*", id.ToString());
-                DB.DeleteBiblio_Item("*", id.ToString(), "Item");
-                DB.DeleteFossil(id);
-                DB.DeleteItem(id);
-
-                // One link at a time, as in FormDeleteRock: the "*" forms also match a group or
-                // site row whose own id equals the item id.
-                foreach (TTGroup g in groups)
-                {
-                    Pub.RemoveItemFromGroupDatatables(g.Id_Group.ToString(), id.ToString());
-                }
-                if (myItem.Id_Site != 0)
-                {
-                    Pub.RemoveItemFromSitesDatatables(myItem.Id_Site.ToString(), id.ToString());
-                }
-                Pub.RemoveItemFromStorageDatatables(id.ToString());
-                Pub.olvFossils.RemoveAll(o => o.DTNumber == number);
-                // The main window shows Pub.olvFossils again when it is activated.
-                if (!Pub.dict_refresh.ContainsKey("FOS:" + id.ToString()))
-                {
-                    Pub.dict_refresh.Add("FOS:" + id.ToString(), id.ToString());
-                }
-            }
+            FormDeleteRock.DeleteItems(Pub.SelectedFossils, "FormFossil", DB.DeleteFossil, number => Pub.olvFossils.RemoveAll(o => o.DTNumber == number), "FOS");
             Close();
         }
 

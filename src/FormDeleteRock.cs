@@ -36,7 +36,19 @@ namespace DaltaBex
 
         private void buttonDelete_Click(object sender, EventArgs e)
         {
-            foreach (string number in Pub.SelectedRocks)
+            DeleteItems(Pub.SelectedRocks, "FormRock", DB.DeleteRock, number => Pub.olvRocks.RemoveAll(o => o.DTNumber == number), "ROC");
+            Close();
+        }
+
+        /// <summary>
+        /// The delete of the four delete windows: each item number of the list is deleted with its
+        /// images, links and its row of the kind's table (deleteKind), its record window (windowTag)
+        /// is closed, its row taken out of the kind's list (removeRow) and refreshKey
+        /// ("ROC", "FOS", "MIN", "ART") asks the main window to show the list again.
+        /// </summary>
+        internal static void DeleteItems(List<string> numbers, string windowTag, Action<long> deleteKind, Action<string> removeRow, string refreshKey)
+        {
+            foreach (string number in numbers)
             {
                 long id = DB.get_ID_From_INumber(number);
                 if (id <= 0)
@@ -44,12 +56,12 @@ namespace DaltaBex
                     continue;
                 }
 
-                // The rock window goes first, so that what it still holds is saved before the
+                // The record window goes first, so that what it still holds is saved before the
                 // rows are deleted and not after.
                 List<Form> windows = new List<Form>();
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.Tag != null && f.Tag.ToString() == "FormRock" && f.AccessibleDescription == id.ToString())
+                    if (f.Tag != null && f.Tag.ToString() == windowTag && f.AccessibleDescription == id.ToString())
                     {
                         windows.Add(f);
                     }
@@ -67,7 +79,7 @@ namespace DaltaBex
                 DB.DeleteImagesAll(id);
                 DB.DeleteGroup_item("*", id.ToString());
                 DB.DeleteBiblio_Item("*", id.ToString(), "Item");
-                DB.DeleteRock(id);
+                deleteKind(id);
                 DB.DeleteItem(id);
 
                 // The tree rows are removed one link at a time: the "*" forms of these calls also
@@ -81,14 +93,13 @@ namespace DaltaBex
                     Pub.RemoveItemFromSitesDatatables(myItem.Id_Site.ToString(), id.ToString());
                 }
                 Pub.RemoveItemFromStorageDatatables(id.ToString());
-                Pub.olvRocks.RemoveAll(o => o.DTNumber == number);
-                // The main window shows Pub.olvRocks again when it is activated.
-                if (!Pub.dict_refresh.ContainsKey("ROC:" + id.ToString()))
+                removeRow(number);
+                // The main window shows its list again when it is activated.
+                if (!Pub.dict_refresh.ContainsKey(refreshKey + ":" + id.ToString()))
                 {
-                    Pub.dict_refresh.Add("ROC:" + id.ToString(), id.ToString());
+                    Pub.dict_refresh.Add(refreshKey + ":" + id.ToString(), id.ToString());
                 }
             }
-            Close();
         }
 
         private void buttonClose_Click(object sender, EventArgs e)
