@@ -26,69 +26,19 @@ namespace DaltaBex
 
         private void buttonAdd_Click(object sender, EventArgs e)
         {
-            string number = textBoxNumber.Text.Trim();
-            if (number == "")
+            if (FormAddRock.AddItem(textBoxNumber, textBoxName, labelMessage, 'A', "artefact", AddArtefact, "ART", "FormArtefact", () => new FormArtefact()))
             {
-                return;
+                Close();
             }
-            if (DB.get_ID_From_INumber(number) > 0)
-            {
-                labelMessage.Text = string.Format("The number {0} is already in use.", number);
-                return;
-            }
+        }
 
-            TTItem myItem = new TTItem
-            {
-                INumber = number,
-                INumber_Upper = number.ToUpper(),
-                IName = textBoxName.Text.Trim(),
-                IType = 'A',
-                IEnterer = Pub.NameEnterer
-            };
-            long id = TTItem.AddNew(myItem, false);
-            // -1: refused by DB.addItem (the item limit, which also opens the key window); 0: the
-            // database could not be opened.
-            if (id <= 0)
-            {
-                labelMessage.Text = string.Format("The artefact {0} was not added.", number);
-                return;
-            }
+        private static void AddArtefact(long id, TTItem myItem)
+        {
             TTArtefact myArtefact = new TTArtefact { Id_Artefact = id };
             TTArtefact.AddNew(myArtefact, true);
 
-            Pub.Last_Artefact_Number = number;
+            Pub.Last_Artefact_Number = myItem.INumber;
             Pub.UpdateDTArtefacts(myItem, myArtefact);
-            // The main window shows the new row of Pub.olvArtefacts when it is activated.
-            if (!Pub.dict_refresh.ContainsKey("ART:" + id.ToString()))
-            {
-                Pub.dict_refresh.Add("ART:" + id.ToString(), id.ToString());
-            }
-
-            OpenArtefact(id);
-            Close();
-        }
-
-        /// <summary>
-        /// As the main window does: the one artefact window is pointed at the artefact, or a new
-        /// one opens.
-        /// </summary>
-        private static void OpenArtefact(long id)
-        {
-            foreach (Form f in Application.OpenForms)
-            {
-                if (f.Tag != null && f.Tag.ToString() == "FormArtefact")
-                {
-                    Pub.CloseAllImages();
-                    f.AccessibleDescription = id.ToString();
-                    f.Activate();
-                    return;
-                }
-            }
-            FormArtefact formArtefact = new FormArtefact();
-            formArtefact.Tag = "FormArtefact";
-            formArtefact.AccessibleDescription = id.ToString();
-            formArtefact.Show();
-            formArtefact.Activate();
         }
 
         private void buttonClose_Click(object sender, EventArgs e)

@@ -27,69 +27,19 @@ namespace DaltaBex
 
         private void buttonAdd_Click(object sender, EventArgs e)
         {
-            string number = textBoxNumber.Text.Trim();
-            if (number == "")
+            if (FormAddRock.AddItem(textBoxNumber, textBoxName, labelMessage, 'F', "fossil", AddFossil, "FOS", "FormFossil", () => new FormFossil()))
             {
-                return;
+                Close();
             }
-            if (DB.get_ID_From_INumber(number) > 0)
-            {
-                labelMessage.Text = string.Format("The number {0} is already in use.", number);
-                return;
-            }
+        }
 
-            TTItem myItem = new TTItem
-            {
-                INumber = number,
-                INumber_Upper = number.ToUpper(),
-                IName = textBoxName.Text.Trim(),
-                IType = 'F',
-                IEnterer = Pub.NameEnterer
-            };
-            long id = TTItem.AddNew(myItem, false);
-            // -1: refused by DB.addItem (the item limit, which also opens the key window); 0: the
-            // database could not be opened.
-            if (id <= 0)
-            {
-                labelMessage.Text = string.Format("The fossil {0} was not added.", number);
-                return;
-            }
+        private static void AddFossil(long id, TTItem myItem)
+        {
             TTFossil myFossil = new TTFossil { Id_Fossil = id };
             TTFossil.AddNew(myFossil, true);
 
-            Pub.Last_Fossil_Number = number;
+            Pub.Last_Fossil_Number = myItem.INumber;
             Pub.UpdateDTFossils(myItem, myFossil);
-            // The main window shows the new row of Pub.olvFossils when it is activated.
-            if (!Pub.dict_refresh.ContainsKey("FOS:" + id.ToString()))
-            {
-                Pub.dict_refresh.Add("FOS:" + id.ToString(), id.ToString());
-            }
-
-            OpenFossil(id);
-            Close();
-        }
-
-        /// <summary>
-        /// As the main window does: the one fossil window is pointed at the fossil, or a new one
-        /// opens.
-        /// </summary>
-        private static void OpenFossil(long id)
-        {
-            foreach (Form f in Application.OpenForms)
-            {
-                if (f.Tag != null && f.Tag.ToString() == "FormFossil")
-                {
-                    Pub.CloseAllImages();
-                    f.AccessibleDescription = id.ToString();
-                    f.Activate();
-                    return;
-                }
-            }
-            FormFossil formFossil = new FormFossil();
-            formFossil.Tag = "FormFossil";
-            formFossil.AccessibleDescription = id.ToString();
-            formFossil.Show();
-            formFossil.Activate();
         }
 
         private void buttonClose_Click(object sender, EventArgs e)

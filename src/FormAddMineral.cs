@@ -27,71 +27,21 @@ namespace DaltaBex
 
         private void buttonAdd_Click(object sender, EventArgs e)
         {
-            string number = textBoxNumber.Text.Trim();
-            if (number == "")
+            if (FormAddRock.AddItem(textBoxNumber, textBoxName, labelMessage, 'M', "mineral", AddMineral, "MIN", "FormMineral", () => new FormMineral()))
             {
-                return;
+                Close();
             }
-            if (DB.get_ID_From_INumber(number) > 0)
-            {
-                labelMessage.Text = string.Format("The number {0} is already in use.", number);
-                return;
-            }
+        }
 
-            TTItem myItem = new TTItem
-            {
-                INumber = number,
-                INumber_Upper = number.ToUpper(),
-                IName = textBoxName.Text.Trim(),
-                IType = 'M',
-                IEnterer = Pub.NameEnterer
-            };
-            long id = TTItem.AddNew(myItem, false);
-            // -1: refused by DB.addItem (the item limit, which also opens the key window); 0: the
-            // database could not be opened.
-            if (id <= 0)
-            {
-                labelMessage.Text = string.Format("The mineral {0} was not added.", number);
-                return;
-            }
+        private static void AddMineral(long id, TTItem myItem)
+        {
             // The name goes to both tables, as the mineral window keeps it.
             TTMineral myMineral = new TTMineral { Id_Mineral = id, MName = myItem.IName };
             DB.addMineral(myMineral);
             DB.closeDB();
 
-            Pub.Last_Mineral_Number = number;
+            Pub.Last_Mineral_Number = myItem.INumber;
             Pub.UpdateDTMinerals(myItem, myMineral);
-            // The main window shows the new row of Pub.olvMinerals when it is activated.
-            if (!Pub.dict_refresh.ContainsKey("MIN:" + id.ToString()))
-            {
-                Pub.dict_refresh.Add("MIN:" + id.ToString(), id.ToString());
-            }
-
-            OpenMineral(id);
-            Close();
-        }
-
-        /// <summary>
-        /// As the main window does: the one mineral window is pointed at the mineral, or a new one
-        /// opens.
-        /// </summary>
-        private static void OpenMineral(long id)
-        {
-            foreach (Form f in Application.OpenForms)
-            {
-                if (f.Tag != null && f.Tag.ToString() == "FormMineral")
-                {
-                    Pub.CloseAllImages();
-                    f.AccessibleDescription = id.ToString();
-                    f.Activate();
-                    return;
-                }
-            }
-            FormMineral formMineral = new FormMineral();
-            formMineral.Tag = "FormMineral";
-            formMineral.AccessibleDescription = id.ToString();
-            formMineral.Show();
-            formMineral.Activate();
         }
 
         private void buttonClose_Click(object sender, EventArgs e)

@@ -26,15 +26,39 @@ namespace DaltaBex
 
         private void buttonAdd_Click(object sender, EventArgs e)
         {
+            if (AddItem(textBoxNumber, textBoxName, labelMessage, 'R', "rock", AddRock, "ROC", "FormRock", () => new FormRock()))
+            {
+                Close();
+            }
+        }
+
+        private static void AddRock(long id, TTItem myItem)
+        {
+            TTRock myRock = new TTRock { Id_Rock = id };
+            TTRock.AddNew(myRock, true);
+
+            Pub.Last_Rock_Number = myItem.INumber;
+            Pub.UpdateDTRocks(myItem, myRock);
+        }
+
+        /// <summary>
+        /// The add of the four add windows: the number and name are read from the window, a number
+        /// in use or a refused item is told in labelMessage and gives false; otherwise addKind adds
+        /// the kind's row, keeps the last number and puts the new row in the kind's list, refreshKey
+        /// ("ROC", "FOS", "MIN", "ART") asks the main window to show it, and the new item opens in
+        /// its record window (windowTag, newWindow).
+        /// </summary>
+        internal static bool AddItem(TextBox textBoxNumber, TextBox textBoxName, Label labelMessage, char type, string kind, Action<long, TTItem> addKind, string refreshKey, string windowTag, Func<Form> newWindow)
+        {
             string number = textBoxNumber.Text.Trim();
             if (number == "")
             {
-                return;
+                return false;
             }
             if (DB.get_ID_From_INumber(number) > 0)
             {
                 labelMessage.Text = string.Format("The number {0} is already in use.", number);
-                return;
+                return false;
             }
 
             TTItem myItem = new TTItem
@@ -42,7 +66,7 @@ namespace DaltaBex
                 INumber = number,
                 INumber_Upper = number.ToUpper(),
                 IName = textBoxName.Text.Trim(),
-                IType = 'R',
+                IType = type,
                 IEnterer = Pub.NameEnterer
             };
             long id = TTItem.AddNew(myItem, false);
@@ -50,44 +74,19 @@ namespace DaltaBex
             // database could not be opened.
             if (id <= 0)
             {
-                labelMessage.Text = string.Format("The rock {0} was not added.", number);
-                return;
+                labelMessage.Text = string.Format("The {0} {1} was not added.", kind, number);
+                return false;
             }
-            TTRock myRock = new TTRock { Id_Rock = id };
-            TTRock.AddNew(myRock, true);
+            addKind(id, myItem);
 
-            Pub.Last_Rock_Number = number;
-            Pub.UpdateDTRocks(myItem, myRock);
-            // The main window shows the new row of Pub.olvRocks when it is activated.
-            if (!Pub.dict_refresh.ContainsKey("ROC:" + id.ToString()))
+            // The main window shows the new row of the kind's list when it is activated.
+            if (!Pub.dict_refresh.ContainsKey(refreshKey + ":" + id.ToString()))
             {
-                Pub.dict_refresh.Add("ROC:" + id.ToString(), id.ToString());
+                Pub.dict_refresh.Add(refreshKey + ":" + id.ToString(), id.ToString());
             }
 
-            OpenRock(id);
-            Close();
-        }
-
-        /// <summary>
-        /// As the main window does: the one rock window is pointed at the rock, or a new one opens.
-        /// </summary>
-        private static void OpenRock(long id)
-        {
-            foreach (Form f in Application.OpenForms)
-            {
-                if (f.Tag != null && f.Tag.ToString() == "FormRock")
-                {
-                    Pub.CloseAllImages();
-                    f.AccessibleDescription = id.ToString();
-                    f.Activate();
-                    return;
-                }
-            }
-            FormRock formRock = new FormRock();
-            formRock.Tag = "FormRock";
-            formRock.AccessibleDescription = id.ToString();
-            formRock.Show();
-            formRock.Activate();
+            Pub.OpenRecordWindow(id, windowTag, newWindow);
+            return true;
         }
 
         private void buttonClose_Click(object sender, EventArgs e)

@@ -43,7 +43,7 @@ namespace DaltaBex
 
         /// <summary>
         /// As olvFossils2_DoubleClick: the one window of that Tag is pointed at the item, or a new
-        /// one is opened.
+        /// one is opened (Pub.OpenRecordWindow).
         /// </summary>
         private void OpenRecordWindow(string number, string tag, Func<Form> newForm)
         {
@@ -52,21 +52,7 @@ namespace DaltaBex
             {
                 return;
             }
-            foreach (Form frm in Application.OpenForms)
-            {
-                if (frm.Tag != null && frm.Tag.ToString() == tag)
-                {
-                    Pub.CloseAllImages();
-                    frm.AccessibleDescription = aId.ToString();
-                    frm.Activate();
-                    return;
-                }
-            }
-            Form f = newForm();
-            f.Tag = tag;
-            f.AccessibleDescription = aId.ToString();
-            f.Show();
-            f.Activate();
+            Pub.OpenRecordWindow(aId, tag, newForm);
         }
 
         /// <summary>

@@ -1583,6 +1583,30 @@ namespace DaltaBex
             }
         }
 
+        /// <summary>
+        /// The one record window of that Tag is pointed at the item (its AccessibleDescription,
+        /// read again when it is activated), or a new one is opened; as the main window's lists and
+        /// the add windows open an item.
+        /// </summary>
+        public static void OpenRecordWindow(long id, string tag, Func<Form> newForm)
+        {
+            foreach (Form frm in Application.OpenForms)
+            {
+                if (frm.Tag != null && frm.Tag.ToString() == tag)
+                {
+                    CloseAllImages();
+                    frm.AccessibleDescription = id.ToString();
+                    frm.Activate();
+                    return;
+                }
+            }
+            Form f = newForm();
+            f.Tag = tag;
+            f.AccessibleDescription = id.ToString();
+            f.Show();
+            f.Activate();
+        }
+
 
         public static Boolean CheckKey(string key)
         {
