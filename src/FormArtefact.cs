@@ -1,8 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
-using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
@@ -46,72 +42,11 @@ namespace DaltaBex {
         }
 
         public void UpdateGroups() {
-
-            List<TTGroup> groupobjects = new List<TTGroup>();
-
-            DB.ReadGroups(myItem.Id_Item, groupobjects);
-
-            int grouppos = 0;
-
-            if (groupobjects.Count() == 0) {
-                labelDragDropGroups.Visible = true;
-                Size mSize = flowLayoutPanelGroups.Size;
-                mSize.Width = mSize.Width - 10;
-                labelDragDropGroups.Size = mSize;
-            }
-
-            // Backwards, as Dispose removes the control from the collection; the placeholder
-            // label inside the panel stays.
-            for (int i = flowLayoutPanelGroups.Controls.Count; i > 0; i--) {
-                if (flowLayoutPanelGroups.Controls[i - 1].GetType().Name.ToString() == "myGroupLabel") {
-                    flowLayoutPanelGroups.Controls[i - 1].Dispose();
-                }
-            }
-
-            foreach (TTGroup k in groupobjects) {
-                grouppos = grouppos + 1;
-                grouplabel[grouppos]             = new myGroupLabel();
-                grouplabel[grouppos]._groupName  = k.GroupName.ToString();
-                grouplabel[grouppos]._tag        = k.Id_Group.ToString() + ":" + myItem.Id_Item.ToString();
-
-                flowLayoutPanelGroups.Controls.Add(grouplabel[grouppos]);
-                labelDragDropGroups.Visible = false;
-                labelDragDropGroups.Size = new Size(0, 57);
-            }
+            RecordWindow.ShowGroups(flowLayoutPanelGroups, labelDragDropGroups, myItem.Id_Item, grouplabel);
         }
 
         public void UpdateBibliography() {
-
-            List<TTbibliography> biblioobjects = new List<TTbibliography>();
-
-            DB.ReadBibliographies(myItem.Id_Item, biblioobjects, "Item");
-
-            int biblopos = 0;
-
-            if (biblioobjects.Count() == 0) {
-                labelDragDropBibliography.Visible = true;
-                Size mSize = flowLayoutPanelBibliography.Size;
-                mSize.Width = mSize.Width - 10;
-                labelDragDropBibliography.Size = mSize;
-            }
-
-            for (int i = flowLayoutPanelBibliography.Controls.Count; i > 0; i--) {
-                if (flowLayoutPanelBibliography.Controls[i - 1].GetType().Name.ToString() == "myBibLabel") {
-                    flowLayoutPanelBibliography.Controls[i - 1].Dispose();
-                }
-            }
-
-            foreach (TTbibliography k in biblioobjects) {
-                biblopos = biblopos + 1;
-                biblabel[biblopos]                  = new myBibLabel();
-                biblabel[biblopos]._bibAuthor       = k.BAuthor.ToString();
-                biblabel[biblopos]._bibTitle        = k.BTitle.ToString();
-                biblabel[biblopos]._bibPageNumber   = k.BPageNumber.ToString();
-                biblabel[biblopos]._tag             = "Bibliography:" + k.Id_Bibliography.ToString() + ":" + myItem.Id_Item.ToString() + ":Item";
-
-                flowLayoutPanelBibliography.Controls.Add(biblabel[biblopos]);
-                labelDragDropBibliography.Visible = false;
-            }
+            RecordWindow.ShowBibliography(flowLayoutPanelBibliography, labelDragDropBibliography, myItem.Id_Item, biblabel);
         }
 
         protected void UserControl_ImageMoveClick(object sender, EventArgs e) {
@@ -119,126 +54,25 @@ namespace DaltaBex {
         }
 
         public void displayImages() {
-            List<TTImage> imgobjects = new List<TTImage>();
-            DB.ReadImages(myItem.Id_Item, imgobjects);
-            int ipos = 0;
-
-            flowLayoutPanel2.Controls.Clear();
-            flowLayoutPanel2.Refresh();
-
-            foreach (TTImage k in imgobjects) {
-                ipos = ipos + 1;
-                if (ipos == 1) {
-                    labelDragDropImages.Visible = false;
-                }
-                // GDI+ needs the stream open for as long as the Image built from it is used.
-                MemoryStream b = new MemoryStream(k.Image);
-                imagebox[ipos] = new myImage();
-                imagebox[ipos]._tag = k.Id_Image.ToString();
-                imagebox[ipos]._INumber = myItem.INumber.ToString();
-                imagebox[ipos]._ItemNumber = myItem.Id_Item.ToString();
-                imagebox[ipos]._size = new System.Drawing.Size(Convert.ToInt32(flowLayoutPanel2.Height.ToString()) + 10, Convert.ToInt32(flowLayoutPanel2.Height.ToString()) - 10);
-                imagebox[ipos]._image = Image.FromStream(b);
-                imagebox[ipos]._order = k.ImageOrder.ToString();
-                imagebox[ipos]._sizeMode = PictureBoxSizeMode.Zoom;
-
-                imagebox[ipos].ImageMoveClick += UserControl_ImageMoveClick;
-
-                if (ipos == imgobjects.Count) {
-                    imagebox[ipos]._lastimage = false;
-                } else {
-                    imagebox[ipos]._lastimage = true;
-                }
-                flowLayoutPanel2.Controls.Add(imagebox[ipos]);
-            }
-
-            if (ipos == 0) {
-                Size mSize = flowLayoutPanel2.Size;
-                mSize.Width = mSize.Width - 10;
-                mSize.Height = mSize.Height - 10;
-                labelDragDropImages.Size = mSize;
-                labelDragDropImages.Visible = true;
-            }
+            RecordWindow.ShowImages(flowLayoutPanel2, labelDragDropImages, myItem, imagebox, UserControl_ImageMoveClick);
         }
 
         private void flowLayoutPanelGroups_DragEnter(object sender, DragEventArgs e) {
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null) {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Group") {
-                    e.Effect = DragDropEffects.Copy;
-                    return;
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Group");
         }
 
         private void flowLayoutPanelGroups_DragDrop(object sender, DragEventArgs e) {
-
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null) {
-
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Group") {
-
-                    foreach (Control c in flowLayoutPanelGroups.Controls) {
-                        if (c.GetType().Name.ToString() == "myGroupLabel") {
-                            if (((myGroupLabel)c)._tag.Split(':')[0] == itemParam[1]) {
-                                MessageBox.Show("The item " + this.Text.ToString() + " already belongs to this group.", "Zaltalix", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                return;
-                            }
-                        }
-                    }
-
-                    if (labelDragDropGroups.Visible) {
-                        labelDragDropGroups.Visible = false;
-                    }
-
-                    myGroupLabel groupobj = new myGroupLabel();
-
-                    foreach (DataRow r in Pub.DT_Groups_Nbr.Rows) {
-                        if (r["Id_Group"].ToString().Split(':')[1] == itemParam[1].ToString() && r["ParentId"].ToString() == "0") {
-                            groupobj._groupName = r["olvColumnGroupName"].ToString();
-                            groupobj._tag = itemParam[1].ToString() + ":" + myItem.Id_Item.ToString();
-
-                            flowLayoutPanelGroups.Controls.Add(groupobj);
-
-                            if (DB.addGroup_Item(new TTGroup_Item() { Id_Item = Convert.ToInt64(labelId_Item.Text.ToString()), Id_Group = Convert.ToInt64(itemParam[1].ToString()) })) {
-                                Pub.DT_Groups.Rows.Add(new object[] { "Artefact:" + labelId_Item.Text.ToString(), r["Id_Group"].ToString(), myItem.INumber.ToString(), myItem.IName.ToString() });
-                                Pub.DT_Groups_Nbr.Rows.Add(new object[] { "Artefact:" + labelId_Item.Text.ToString(), r["Id_Group"].ToString(), myItem.INumber.ToString(), "" });
-
-                                if (!Pub.dict_refresh.ContainsKey("GRO:1")) {
-                                    Pub.dict_refresh.Add("GRO:1", "1");
-                                }
-                            }
-                            e.Effect = DragDropEffects.None;
-                            return;
-                        }
-                    }
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DropGroup(this, e, flowLayoutPanelGroups, labelDragDropGroups, myItem, labelId_Item.Text.ToString(), "Artefact", "Zaltalix");
         }
 
         private void flowLayoutPanel2_DragEnter(object sender, DragEventArgs e) {
-            if (Pub.CheckIfImage(e)) {
-                e.Effect = DragDropEffects.Copy;
-            } else {
-                e.Effect = DragDropEffects.None;
-            }
+            RecordWindow.ImagesDragEnter(e);
         }
 
         private void flowLayoutPanel2_DragDrop(object sender, DragEventArgs e) {
-            if (Pub.CheckIfImage(e)) {
-                // Pub.CheckIfImage has seen the copy effect and the "FileName" array; the paths
-                // are read from FileDrop.
-                Pub.readImageFiles((string[])e.Data.GetData(DataFormats.FileDrop), myItem);
+            if (RecordWindow.DropImages(e, myItem)) {
                 displayImages();
             }
-            e.Effect = DragDropEffects.None;
         }
 
         private void labelDragDropImages_DragDrop(object sender, DragEventArgs e) {
@@ -254,13 +88,7 @@ namespace DaltaBex {
         }
 
         private void flowLayoutPanel2_DoubleClick(object sender, EventArgs e) {
-            // FileName is cleared before the dialog opens, so a cancelled dialog reads nothing.
-            openFileDialog1.FileName = "";
-            openFileDialog1.Filter = "*.gif,*.jpg,*.jpeg,*.png|*.gif;*.jpg;*.jpeg;*.png";
-            openFileDialog1.Multiselect = true;
-            openFileDialog1.ShowDialog();
-            if (openFileDialog1.FileName != "") {
-                Pub.readImageFiles(openFileDialog1.FileNames, myItem);
+            if (RecordWindow.ChooseImages(openFileDialog1, myItem)) {
                 displayImages();
             }
         }
@@ -542,16 +370,7 @@ namespace DaltaBex {
         }
 
         private void flowLayoutPanelcollectingsite_DragEnter(object sender, DragEventArgs e) {
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null) {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Site") {
-                    e.Effect = DragDropEffects.Copy;
-                    return;
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Site");
         }
 
         private void labelDragDropSite_DragEnter(object sender, DragEventArgs e) {
@@ -559,16 +378,7 @@ namespace DaltaBex {
         }
 
         private void flowLayoutPanelcollectingsite_DragDrop(object sender, DragEventArgs e) {
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null) {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Site") {
-                    RefreshSite(itemParam[1].ToString());
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.Drop(e, "Site", RefreshSite);
         }
 
         private void labelDragDropSite_DragDrop(object sender, DragEventArgs e) {
@@ -576,86 +386,11 @@ namespace DaltaBex {
         }
 
         public void RefreshSite(string siteId) {
-
-            for (int i = flowLayoutPanelcollectingsite.Controls.Count; i > 0; i--) {
-                if (flowLayoutPanelcollectingsite.Controls[i - 1].GetType().Name.ToString() == "myCollectingSite") {
-                    flowLayoutPanelcollectingsite.Controls[i - 1].Dispose();
-                }
-            }
-
-            // The item's old row in the sites tree is found by the window title (the item
-            // number); break, as the delete of a new row takes it out of Rows.
-            foreach (DataRow r in Pub.DT_Sites.Rows) {
-                if (r["olvSiteName"].ToString() == this.Text.ToString()) {
-                    r.Delete();
-                    break;
-                }
-            }
-
-            foreach (DataRow r in Pub.DT_Sites_Nbr.Rows) {
-                if (r["olvSiteName"].ToString() == this.Text.ToString()) {
-                    r.Delete();
-                    break;
-                }
-            }
-
-            if (labelDragDropSite.Visible) {
-                labelDragDropSite.Visible = false;
-                labelDragDropSite.Size = new System.Drawing.Size(0, 81);
-            }
-
-            mySite = new myCollectingSite();
-
-            foreach (DataRow r in Pub.DT_Sites_Nbr.Rows) {
-                if (r["Id_Site"].ToString().Split(':')[1] == siteId.ToString() && r["ParentId"].ToString() == "0") {
-                    mySite._collectingSite = r["olvSiteName"].ToString();
-                    if (r["SCountry"].ToString().Trim() != "") {
-                        mySite._collectingSite = mySite._collectingSite + ", " + r["SCountry"].ToString();
-                    }
-                    mySite._tag = "CollectingSite:" + siteId.ToString() + ":" + myItem.Id_Item.ToString();
-                    flowLayoutPanelcollectingsite.Controls.Add(mySite);
-
-                    // The site GPS is only used when the item has none.
-                    if (textBoxGPS.Text.ToString().Trim() == "") {
-                        textBoxGPS.Text = DB.get_SiteGPS_From_Id(Convert.ToInt64(siteId.ToString()));
-                        myItem.IGPS = textBoxGPS.Text;
-                    }
-
-                    // Saved at once, so the site link holds even if the window never loses focus.
-                    myItem.Id_Site = Convert.ToInt64(siteId.ToString());
-                    DB.UpdateItem(myItem);
-                    Pub.DT_Sites.Rows.Add(new object[] {"Artefact:" + myItem.Id_Item.ToString(),
-                                                        "Site:" + myItem.Id_Site.ToString(),
-                                                        myItem.INumber.ToString(),
-                                                        "",
-                                                        "",
-                                                        "",
-                                                        myItem.IName.ToString()});
-                    Pub.DT_Sites_Nbr.Rows.Add(new object[] { "Artefact:" + myItem.Id_Item.ToString(),
-                                                                "Site:" + myItem.Id_Site.ToString(),
-                                                            myItem.INumber.ToString(),
-                                                            "",
-                                                            ""});
-                    if (!Pub.dict_refresh.ContainsKey("SIT:1")) {
-                        Pub.dict_refresh.Add("SIT:1", "1");
-                    }
-                    break;
-                }
-            }
+            RecordWindow.SetSite(this, flowLayoutPanelcollectingsite, labelDragDropSite, textBoxGPS, myItem, siteId, "Artefact");
         }
 
         private void myStorage1_DragEnter(object sender, DragEventArgs e) {
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null) {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Storage") {
-                    e.Effect = DragDropEffects.Copy;
-                    return;
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Storage");
         }
 
         private void groupBoxStorage_DragEnter(object sender, DragEventArgs e) {
@@ -663,52 +398,11 @@ namespace DaltaBex {
         }
 
         private void myStorage1_DragDrop(object sender, DragEventArgs e) {
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null) {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Storage") {
-                    refreshStorage(itemParam[1].ToString());
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.Drop(e, "Storage", refreshStorage);
         }
 
         public void refreshStorage(string idStorage) {
-            // DT_Storage and DT_Storage_Nbr stay row-aligned, so the same index goes from both.
-            for (int i = Pub.DT_Storage.Rows.Count - 1; i >= 0; i--) {
-                var values = Pub.DT_Storage.Rows[i][0].ToString().Split(':');
-
-                if (values[0].ToString() != "Storage") {
-                    if (values[1].ToString() == myItem.Id_Item.ToString()) {
-                        Pub.DT_Storage.Rows[i].Delete();
-                        Pub.DT_Storage_Nbr.Rows[i].Delete();
-                        break;
-                    }
-                }
-            }
-
-            // Written to the database at once instead of waiting for Deactivate.
-            myItem.Id_Storage = Convert.ToInt64(idStorage.ToString());
-            DB.UpdateItem(myItem);
-            myStorage.Id_Storage = myItem.Id_Storage;
-            DB.ReadStorage(myStorage);
-
-            myStorage1.TextBoxRoom = myStorage.StorageRoom.ToString();
-            myStorage1.TextBoxCabinet = myStorage.StorageCabinet.ToString();
-            myStorage1.TextBoxDrawer = myStorage.StorageDrawer.ToString();
-            myStorage1.myStorageTag = "Storage:" + myItem.Id_Item.ToString() + ":" + myStorage.Id_Storage.ToString();
-
-            Pub.DT_Storage.Rows.Add(new object[] { "Artefact:" + myItem.Id_Item.ToString(),
-                                                "Storage:" + myItem.Id_Storage.ToString(),
-                                                myItem.INumber.ToString(), myItem.IName.ToString() });
-            Pub.DT_Storage_Nbr.Rows.Add(new object[] { "Artefact:" + myItem.Id_Item.ToString(),
-                                                "Storage:" + myItem.Id_Storage.ToString(),
-                                                myItem.INumber.ToString(), myItem.IName.ToString() });
-            if (!Pub.dict_refresh.ContainsKey("STO:1")) {
-                Pub.dict_refresh.Add("STO:1", "1");
-            }
+            RecordWindow.SetStorage(myItem, myStorage, myStorage1, idStorage, "Artefact");
         }
 
         private void flowLayoutPanelBibliography_ControlRemoved(object sender, ControlEventArgs e) {
@@ -719,60 +413,11 @@ namespace DaltaBex {
         }
 
         private void flowLayoutPanelBibliography_DragDrop(object sender, DragEventArgs e) {
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null) {
-
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Bibliography") {
-                    foreach (Control c in flowLayoutPanelBibliography.Controls) {
-                        if (c.GetType().Name.ToString() == "myBibLabel") {
-                            if (((myBibLabel)c)._tag.Split(':')[1] == itemParam[1]) {
-                                MessageBox.Show("This bibliography is alread linked with this item " + this.Text.ToString() + ".", "Zaltalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                return;
-                            }
-                        }
-                    }
-
-                    if (labelDragDropBibliography.Visible) {
-                        labelDragDropBibliography.Visible = false;
-                    }
-                    myBibLabel groupobj = new myBibLabel();
-
-                    foreach (DataRow r in Pub.DT_Bibliography.Rows) {
-                        if (r["Id_Bibliography"].ToString() == itemParam[1].ToString()) {
-                            groupobj._bibAuthor = r["DTAuthor"].ToString();
-                            groupobj._bibTitle = r["DTTitle"].ToString();
-                            groupobj._tag = "Bibliography:" + itemParam[1].ToString() + ":" + myItem.Id_Item.ToString() + ":Item";
-
-                            flowLayoutPanelBibliography.Controls.Add(groupobj);
-
-                            DB.addBiblio_Item(new TTBiblio_Item() {
-                                Id_Item = Convert.ToInt64(labelId_Item.Text.ToString()),
-                                Id_Bibliography = Convert.ToInt64(itemParam[1].ToString()),
-                                Id_Type = "Item"
-                            });
-                            e.Effect = DragDropEffects.None;
-                            return;
-                        }
-                    }
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DropBibliography(this, e, flowLayoutPanelBibliography, labelDragDropBibliography, myItem, labelId_Item.Text.ToString(), "Zaltalix");
         }
 
         private void flowLayoutPanelBibliography_DragEnter(object sender, DragEventArgs e) {
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null) {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Bibliography") {
-                    e.Effect = DragDropEffects.Copy;
-                    return;
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Bibliography");
         }
 
         private void labelDragDropBibliography_DragDrop(object sender, DragEventArgs e) {
@@ -796,28 +441,9 @@ namespace DaltaBex {
         }
 
         private void FormArtefact_Load(object sender, EventArgs e) {
-            this.AllowDrop = true;
-            if (Pub.FrmArtefactPosition.IsEmpty == false) {
-                Location = Pub.FrmArtefactPosition;
-            }
-
             // The first open records the size and the control geometry in Pub.ArtefactControls as
             // the baseline; later opens take the size saved in FormClosing and rescale.
-            if (Pub.FrmArtefactSize.IsEmpty) {
-                Pub.FrmArtefactSize = Size;
-                Pub.FrmArtefactOriginalSize = new Size(1046, 700);
-
-                Pub.ArtefactControls.Clear();
-                Pub.ControlsGetSizeAndPosition(Pub.ArtefactControls, this);
-
-                if (Pub.FrmArtefactSize != Pub.FrmArtefactOriginalSize) {
-                    Pub.ArtefactControls[0].size = Pub.FrmArtefactOriginalSize;
-                    Rtf.ResizeControls(this, Pub.ArtefactControls);
-                }
-            } else {
-                Size = Pub.FrmArtefactSize;
-                Rtf.ResizeControls(this, Pub.ArtefactControls);
-            }
+            RecordWindow.Load(this, ref Pub.FrmArtefactPosition, ref Pub.FrmArtefactSize, ref Pub.FrmArtefactOriginalSize, Pub.ArtefactControls);
 
             Rtf.AddMenuItems(richTextBoxReferences);
 
@@ -915,19 +541,7 @@ namespace DaltaBex {
                     }
 
                     // An Id_Storage of zero means no storage place; the box is emptied then.
-                    if (myItem.Id_Storage != 0) {
-                        myStorage.Id_Storage = myItem.Id_Storage;
-                        DB.ReadStorage(myStorage);
-                        myStorage1.TextBoxRoom = myStorage.StorageRoom.ToString();
-                        myStorage1.TextBoxCabinet = myStorage.StorageCabinet.ToString();
-                        myStorage1.TextBoxDrawer = myStorage.StorageDrawer.ToString();
-                        myStorage1.myStorageTag = "Storage:" + myItem.Id_Item.ToString() + ":" + myStorage.Id_Storage.ToString();
-                    } else {
-                        myStorage1.TextBoxRoom = "";
-                        myStorage1.TextBoxCabinet = "";
-                        myStorage1.TextBoxDrawer = "";
-                        myStorage1.myStorageTag = "";
-                    }
+                    RecordWindow.ShowStorage(myItem, myStorage, myStorage1);
 
                     UpdateGroups();
 

@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -34,34 +31,10 @@ namespace DaltaBex
 
         private void FormFossil_Load(object sender, EventArgs e)
         {
-            this.AllowDrop = true;
-            if (Pub.FrmFossilPosition.IsEmpty == false)
-            {
-                Location = Pub.FrmFossilPosition;
-            }
-
             // As in FormRock_Load: the first open records the control geometry in
             // Pub.FossilControls as the baseline; later opens take the size kept at closing and
             // rescale against it.
-            if (Pub.FrmFossilSize.IsEmpty)
-            {
-                Pub.FrmFossilSize = Size;
-                Pub.FrmFossilOriginalSize = new Size(1046, 700);
-
-                Pub.FossilControls.Clear();
-                Pub.ControlsGetSizeAndPosition(Pub.FossilControls, this);
-
-                if (Pub.FrmFossilSize != Pub.FrmFossilOriginalSize)
-                {
-                    Pub.FossilControls[0].size = Pub.FrmFossilOriginalSize;
-                    Rtf.ResizeControls(this, Pub.FossilControls);
-                }
-            }
-            else
-            {
-                Size = Pub.FrmFossilSize;
-                Rtf.ResizeControls(this, Pub.FossilControls);
-            }
+            RecordWindow.Load(this, ref Pub.FrmFossilPosition, ref Pub.FrmFossilSize, ref Pub.FrmFossilOriginalSize, Pub.FossilControls);
 
             Rtf.AddMenuItems(richTextBoxReferences);
 
@@ -179,22 +152,7 @@ namespace DaltaBex
                         }
                     }
 
-                    if (myItem.Id_Storage != 0)
-                    {
-                        myStorage.Id_Storage = myItem.Id_Storage;
-                        DB.ReadStorage(myStorage);
-                        myStorage1.TextBoxRoom = myStorage.StorageRoom.ToString();
-                        myStorage1.TextBoxCabinet = myStorage.StorageCabinet.ToString();
-                        myStorage1.TextBoxDrawer = myStorage.StorageDrawer.ToString();
-                        myStorage1.myStorageTag = "Storage:" + myItem.Id_Item.ToString() + ":" + myStorage.Id_Storage.ToString();
-                    }
-                    else
-                    {
-                        myStorage1.TextBoxRoom = "";
-                        myStorage1.TextBoxCabinet = "";
-                        myStorage1.TextBoxDrawer = "";
-                        myStorage1.myStorageTag = "";
-                    }
+                    RecordWindow.ShowStorage(myItem, myStorage, myStorage1);
 
                     UpdateGroups();
                     UpdateBibliography();
@@ -298,73 +256,12 @@ namespace DaltaBex
 
         public void UpdateGroups()
         {
-            List<TTGroup> groupobjects = new List<TTGroup>();
-            DB.ReadGroups(myItem.Id_Item, groupobjects);
-
-            if (groupobjects.Count() == 0)
-            {
-                labelDragDropGroups.Visible = true;
-                Size mSize = flowLayoutPanelGroups.Size;
-                mSize.Width = mSize.Width - 10;
-                labelDragDropGroups.Size = mSize;
-            }
-
-            for (int i = flowLayoutPanelGroups.Controls.Count; i > 0; i--)
-            {
-                if (flowLayoutPanelGroups.Controls[i - 1].GetType().Name.ToString() == "myGroupLabel")
-                {
-                    flowLayoutPanelGroups.Controls[i - 1].Dispose();
-                }
-            }
-
-            int grouppos = 0;
-            foreach (TTGroup k in groupobjects)
-            {
-                grouppos = grouppos + 1;
-                grouplabel[grouppos] = new myGroupLabel();
-                grouplabel[grouppos]._groupName = k.GroupName.ToString();
-                grouplabel[grouppos]._tag = k.Id_Group.ToString() + ":" + myItem.Id_Item.ToString();
-
-                flowLayoutPanelGroups.Controls.Add(grouplabel[grouppos]);
-                labelDragDropGroups.Visible = false;
-                labelDragDropGroups.Size = new Size(0, 57);
-            }
+            RecordWindow.ShowGroups(flowLayoutPanelGroups, labelDragDropGroups, myItem.Id_Item, grouplabel);
         }
 
         public void UpdateBibliography()
         {
-            List<TTbibliography> biblioobjects = new List<TTbibliography>();
-            DB.ReadBibliographies(myItem.Id_Item, biblioobjects, "Item");
-
-            if (biblioobjects.Count() == 0)
-            {
-                labelDragDropBibliography.Visible = true;
-                Size mSize = flowLayoutPanelBibliography.Size;
-                mSize.Width = mSize.Width - 10;
-                labelDragDropBibliography.Size = mSize;
-            }
-
-            for (int i = flowLayoutPanelBibliography.Controls.Count; i > 0; i--)
-            {
-                if (flowLayoutPanelBibliography.Controls[i - 1].GetType().Name.ToString() == "myBibLabel")
-                {
-                    flowLayoutPanelBibliography.Controls[i - 1].Dispose();
-                }
-            }
-
-            int biblopos = 0;
-            foreach (TTbibliography k in biblioobjects)
-            {
-                biblopos = biblopos + 1;
-                biblabel[biblopos] = new myBibLabel();
-                biblabel[biblopos]._bibAuthor = k.BAuthor.ToString();
-                biblabel[biblopos]._bibTitle = k.BTitle.ToString();
-                biblabel[biblopos]._bibPageNumber = k.BPageNumber.ToString();
-                biblabel[biblopos]._tag = "Bibliography:" + k.Id_Bibliography.ToString() + ":" + myItem.Id_Item.ToString() + ":Item";
-
-                flowLayoutPanelBibliography.Controls.Add(biblabel[biblopos]);
-                labelDragDropBibliography.Visible = false;
-            }
+            RecordWindow.ShowBibliography(flowLayoutPanelBibliography, labelDragDropBibliography, myItem.Id_Item, biblabel);
         }
 
         protected void UserControl_ImageMoveClick(object sender, EventArgs e)
@@ -374,54 +271,12 @@ namespace DaltaBex
 
         public void displayImages()
         {
-            List<TTImage> imgobjects = new List<TTImage>();
-            DB.ReadImages(myItem.Id_Item, imgobjects);
-            int ipos = 0;
-
-            flowLayoutPanel2.Controls.Clear();
-            flowLayoutPanel2.Refresh();
-
-            foreach (TTImage k in imgobjects)
-            {
-                ipos = ipos + 1;
-                if (ipos == 1)
-                {
-                    labelDragDropImages.Visible = false;
-                }
-                MemoryStream b = new MemoryStream(k.Image);
-                imagebox[ipos] = new myImage();
-                imagebox[ipos]._tag = k.Id_Image.ToString();
-                imagebox[ipos]._INumber = myItem.INumber.ToString();
-                imagebox[ipos]._ItemNumber = myItem.Id_Item.ToString();
-                imagebox[ipos]._size = new Size(flowLayoutPanel2.Height + 10, flowLayoutPanel2.Height - 10);
-                imagebox[ipos]._image = Image.FromStream(b);
-                imagebox[ipos]._order = k.ImageOrder.ToString();
-                imagebox[ipos]._sizeMode = PictureBoxSizeMode.Zoom;
-                imagebox[ipos].ImageMoveClick += UserControl_ImageMoveClick;
-                imagebox[ipos]._lastimage = ipos != imgobjects.Count;
-                flowLayoutPanel2.Controls.Add(imagebox[ipos]);
-            }
-
-            if (ipos == 0)
-            {
-                Size mSize = flowLayoutPanel2.Size;
-                mSize.Width = mSize.Width - 10;
-                mSize.Height = mSize.Height - 10;
-                labelDragDropImages.Size = mSize;
-                labelDragDropImages.Visible = true;
-            }
+            RecordWindow.ShowImages(flowLayoutPanel2, labelDragDropImages, myItem, imagebox, UserControl_ImageMoveClick);
         }
 
         private void flowLayoutPanel2_DragEnter(object sender, DragEventArgs e)
         {
-            if (Pub.CheckIfImage(e))
-            {
-                e.Effect = DragDropEffects.Copy;
-            }
-            else
-            {
-                e.Effect = DragDropEffects.None;
-            }
+            RecordWindow.ImagesDragEnter(e);
         }
 
         /// <summary>
@@ -430,23 +285,16 @@ namespace DaltaBex
         /// </summary>
         private void flowLayoutPanel2_DragDrop(object sender, DragEventArgs e)
         {
-            if (Pub.CheckIfImage(e))
+            if (RecordWindow.DropImages(e, myItem))
             {
-                Pub.readImageFiles((string[])e.Data.GetData(DataFormats.FileDrop), myItem);
                 displayImages();
             }
-            e.Effect = DragDropEffects.None;
         }
 
         private void flowLayoutPanel2_DoubleClick(object sender, EventArgs e)
         {
-            openFileDialog1.FileName = "";
-            openFileDialog1.Filter = "*.gif,*.jpg,*.jpeg,*.png|*.gif;*.jpg;*.jpeg;*.png";
-            openFileDialog1.Multiselect = true;
-            openFileDialog1.ShowDialog();
-            if (openFileDialog1.FileName != "")
+            if (RecordWindow.ChooseImages(openFileDialog1, myItem))
             {
-                Pub.readImageFiles(openFileDialog1.FileNames, myItem);
                 displayImages();
             }
         }
@@ -461,66 +309,12 @@ namespace DaltaBex
 
         private void flowLayoutPanelGroups_DragEnter(object sender, DragEventArgs e)
         {
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null && item.ToString().Split(':')[0] == "Group")
-            {
-                e.Effect = DragDropEffects.Copy;
-                return;
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Group");
         }
 
         private void flowLayoutPanelGroups_DragDrop(object sender, DragEventArgs e)
         {
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null)
-            {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Group")
-                {
-                    foreach (Control c in flowLayoutPanelGroups.Controls)
-                    {
-                        if (c.GetType().Name.ToString() == "myGroupLabel")
-                        {
-                            if (((myGroupLabel)c)._tag.Split(':')[0] == itemParam[1])
-                            {
-                                MessageBox.Show("The item " + this.Text.ToString() + " already belongs to this group.", "Zaltalix", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                return;
-                            }
-                        }
-                    }
-
-                    labelDragDropGroups.Visible = false;
-                    myGroupLabel groupobj = new myGroupLabel();
-
-                    foreach (DataRow r in Pub.DT_Groups_Nbr.Rows)
-                    {
-                        if (r["Id_Group"].ToString().Split(':')[1] == itemParam[1].ToString() && r["ParentId"].ToString() == "0")
-                        {
-                            groupobj._groupName = r["olvColumnGroupName"].ToString();
-                            groupobj._tag = itemParam[1].ToString() + ":" + myItem.Id_Item.ToString();
-
-                            flowLayoutPanelGroups.Controls.Add(groupobj);
-
-                            if (DB.addGroup_Item(new TTGroup_Item() { Id_Item = myItem.Id_Item, Id_Group = Convert.ToInt64(itemParam[1].ToString()) }))
-                            {
-                                Pub.DT_Groups.Rows.Add(new object[] { "Fossil:" + myItem.Id_Item.ToString(), r["Id_Group"].ToString(), myItem.INumber.ToString(), myItem.IName.ToString() });
-                                Pub.DT_Groups_Nbr.Rows.Add(new object[] { "Fossil:" + myItem.Id_Item.ToString(), r["Id_Group"].ToString(), myItem.INumber.ToString(), "" });
-
-                                if (!Pub.dict_refresh.ContainsKey("GRO:1"))
-                                {
-                                    Pub.dict_refresh.Add("GRO:1", "1");
-                                }
-                            }
-                            e.Effect = DragDropEffects.None;
-                            return;
-                        }
-                    }
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DropGroup(this, e, flowLayoutPanelGroups, labelDragDropGroups, myItem, myItem.Id_Item.ToString(), "Fossil", "Zaltalix");
         }
 
         private void flowLayoutPanelGroups_ControlRemoved(object sender, ControlEventArgs e)
@@ -538,63 +332,12 @@ namespace DaltaBex
 
         private void flowLayoutPanelBibliography_DragEnter(object sender, DragEventArgs e)
         {
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null && item.ToString().Split(':')[0] == "Bibliography")
-            {
-                e.Effect = DragDropEffects.Copy;
-                return;
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Bibliography");
         }
 
         private void flowLayoutPanelBibliography_DragDrop(object sender, DragEventArgs e)
         {
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null)
-            {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Bibliography")
-                {
-                    foreach (Control c in flowLayoutPanelBibliography.Controls)
-                    {
-                        if (c.GetType().Name.ToString() == "myBibLabel")
-                        {
-                            if (((myBibLabel)c)._tag.Split(':')[1] == itemParam[1])
-                            {
-                                MessageBox.Show("This bibliography is alread linked with this item " + this.Text.ToString() + ".", "Zaltalix", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                return;
-                            }
-                        }
-                    }
-
-                    labelDragDropBibliography.Visible = false;
-                    myBibLabel bibobj = new myBibLabel();
-
-                    foreach (DataRow r in Pub.DT_Bibliography.Rows)
-                    {
-                        if (r["Id_Bibliography"].ToString() == itemParam[1].ToString())
-                        {
-                            bibobj._bibAuthor = r["DTAuthor"].ToString();
-                            bibobj._bibTitle = r["DTTitle"].ToString();
-                            bibobj._tag = "Bibliography:" + itemParam[1].ToString() + ":" + myItem.Id_Item.ToString() + ":Item";
-
-                            flowLayoutPanelBibliography.Controls.Add(bibobj);
-
-                            DB.addBiblio_Item(new TTBiblio_Item()
-                            {
-                                Id_Item = myItem.Id_Item,
-                                Id_Bibliography = Convert.ToInt64(itemParam[1].ToString()),
-                                Id_Type = "Item"
-                            });
-                            e.Effect = DragDropEffects.None;
-                            return;
-                        }
-                    }
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DropBibliography(this, e, flowLayoutPanelBibliography, labelDragDropBibliography, myItem, myItem.Id_Item.ToString(), "Zaltalix");
         }
 
         private void flowLayoutPanelBibliography_ControlRemoved(object sender, ControlEventArgs e)
@@ -607,27 +350,12 @@ namespace DaltaBex
 
         private void flowLayoutPanelcollectingsite_DragEnter(object sender, DragEventArgs e)
         {
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null && item.ToString().Split(':')[0] == "Site")
-            {
-                e.Effect = DragDropEffects.Copy;
-                return;
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Site");
         }
 
         private void flowLayoutPanelcollectingsite_DragDrop(object sender, DragEventArgs e)
         {
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null)
-            {
-                string[] itemParam = item.ToString().Split(':');
-                if (itemParam[0] == "Site")
-                {
-                    RefreshSite(itemParam[1].ToString());
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.Drop(e, "Site", RefreshSite);
         }
 
         /// <summary>
@@ -654,90 +382,17 @@ namespace DaltaBex
         /// </summary>
         public void RefreshSite(string Id_Site)
         {
-            for (int i = flowLayoutPanelcollectingsite.Controls.Count; i > 0; i--)
-            {
-                if (flowLayoutPanelcollectingsite.Controls[i - 1].GetType().Name.ToString() == "myCollectingSite")
-                {
-                    flowLayoutPanelcollectingsite.Controls[i - 1].Dispose();
-                }
-            }
-
-            foreach (DataRow r in Pub.DT_Sites.Rows)
-            {
-                if (r["olvSiteName"].ToString() == this.Text.ToString())
-                {
-                    r.Delete();
-                    break;
-                }
-            }
-            foreach (DataRow r in Pub.DT_Sites_Nbr.Rows)
-            {
-                if (r["olvSiteName"].ToString() == this.Text.ToString())
-                {
-                    r.Delete();
-                    break;
-                }
-            }
-
-            labelDragDropSite.Visible = false;
-            labelDragDropSite.Size = new Size(0, 81);
-
-            mySite = new myCollectingSite();
-
-            foreach (DataRow r in Pub.DT_Sites_Nbr.Rows)
-            {
-                if (r["Id_Site"].ToString().Split(':')[1] == Id_Site.ToString() && r["ParentId"].ToString() == "0")
-                {
-                    mySite._collectingSite = r["olvSiteName"].ToString();
-                    if (r["SCountry"].ToString().Trim() != "")
-                    {
-                        mySite._collectingSite = mySite._collectingSite + ", " + r["SCountry"].ToString();
-                    }
-                    mySite._tag = "CollectingSite:" + Id_Site.ToString() + ":" + myItem.Id_Item.ToString();
-                    flowLayoutPanelcollectingsite.Controls.Add(mySite);
-
-                    if (textBoxGPS.Text.ToString().Trim() == "")
-                    {
-                        textBoxGPS.Text = DB.get_SiteGPS_From_Id(Convert.ToInt64(Id_Site.ToString()));
-                        myItem.IGPS = textBoxGPS.Text;
-                    }
-
-                    myItem.Id_Site = Convert.ToInt64(Id_Site.ToString());
-                    DB.UpdateItem(myItem);
-                    Pub.DT_Sites.Rows.Add(new object[] { "Fossil:" + myItem.Id_Item.ToString(), "Site:" + myItem.Id_Site.ToString(), myItem.INumber.ToString(), "", "", "", myItem.IName.ToString() });
-                    Pub.DT_Sites_Nbr.Rows.Add(new object[] { "Fossil:" + myItem.Id_Item.ToString(), "Site:" + myItem.Id_Site.ToString(), myItem.INumber.ToString(), "", "" });
-                    if (!Pub.dict_refresh.ContainsKey("SIT:1"))
-                    {
-                        Pub.dict_refresh.Add("SIT:1", "1");
-                    }
-                    break;
-                }
-            }
+            RecordWindow.SetSite(this, flowLayoutPanelcollectingsite, labelDragDropSite, textBoxGPS, myItem, Id_Site, "Fossil");
         }
 
         private void myStorage1_DragEnter(object sender, DragEventArgs e)
         {
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null && item.ToString().Split(':')[0] == "Storage")
-            {
-                e.Effect = DragDropEffects.Copy;
-                return;
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Storage");
         }
 
         private void myStorage1_DragDrop(object sender, DragEventArgs e)
         {
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null)
-            {
-                string[] itemParam = item.ToString().Split(':');
-                if (itemParam[0] == "Storage")
-                {
-                    refreshStorage(itemParam[1].ToString());
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.Drop(e, "Storage", refreshStorage);
         }
 
         /// <summary>
@@ -746,33 +401,7 @@ namespace DaltaBex
         /// </summary>
         public void refreshStorage(string Id_Storage)
         {
-            for (int i = Pub.DT_Storage.Rows.Count - 1; i >= 0; i--)
-            {
-                var values = Pub.DT_Storage.Rows[i][0].ToString().Split(':');
-                if (values[0].ToString() != "Storage" && values[1].ToString() == myItem.Id_Item.ToString())
-                {
-                    Pub.DT_Storage.Rows[i].Delete();
-                    Pub.DT_Storage_Nbr.Rows[i].Delete();
-                    break;
-                }
-            }
-
-            myItem.Id_Storage = Convert.ToInt64(Id_Storage.ToString());
-            DB.UpdateItem(myItem);
-            myStorage.Id_Storage = myItem.Id_Storage;
-            DB.ReadStorage(myStorage);
-
-            myStorage1.TextBoxRoom = myStorage.StorageRoom.ToString();
-            myStorage1.TextBoxCabinet = myStorage.StorageCabinet.ToString();
-            myStorage1.TextBoxDrawer = myStorage.StorageDrawer.ToString();
-            myStorage1.myStorageTag = "Storage:" + myItem.Id_Item.ToString() + ":" + myStorage.Id_Storage.ToString();
-
-            Pub.DT_Storage.Rows.Add(new object[] { "Fossil:" + myItem.Id_Item.ToString(), "Storage:" + myItem.Id_Storage.ToString(), myItem.INumber.ToString(), myItem.IName.ToString() });
-            Pub.DT_Storage_Nbr.Rows.Add(new object[] { "Fossil:" + myItem.Id_Item.ToString(), "Storage:" + myItem.Id_Storage.ToString(), myItem.INumber.ToString(), myItem.IName.ToString() });
-            if (!Pub.dict_refresh.ContainsKey("STO:1"))
-            {
-                Pub.dict_refresh.Add("STO:1", "1");
-            }
+            RecordWindow.SetStorage(myItem, myStorage, myStorage1, Id_Storage, "Fossil");
         }
 
         private void SetLanguage()

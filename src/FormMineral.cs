@@ -1,8 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
-using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
@@ -47,82 +43,10 @@ namespace DaltaBex {
             myItem.IRating = Convert.ToInt16(myRating1.myValue.ToString());
         }
         public void UpdateGroups() {
-
-            List<TTGroup> groupobjects = new List<TTGroup>();
-
-            DB.ReadGroups(myItem.Id_Item, groupobjects);
-
-            int grouppos = 0;
-
-            if (groupobjects.Count() == 0){
-                labelDragDropGroups.Visible = true;
-                Size mSize = flowLayoutPanelGroups.Size;
-                mSize.Width = mSize.Width - 10;
-                labelDragDropGroups.Size = mSize;
-            }
-
-            // The loop runs backwards because Dispose removes the control from the collection and
-            // shifts later indexes. Only myGroupLabel controls go, so the placeholder label inside
-            // the panel survives.
-            for (int i = flowLayoutPanelGroups.Controls.Count; i >0; i--) {
-
-                if (flowLayoutPanelGroups.Controls[i - 1].GetType().Name.ToString() == "myGroupLabel") {
-                    flowLayoutPanelGroups.Controls[i - 1].Dispose();
-                }
-            }
-            grouppos = 0;
-
-            foreach (TTGroup k in groupobjects) {
-                grouppos = grouppos + 1;
-                // Slot 0 of grouplabel is never used, so the array holds at most 99 labels.
-                grouplabel[grouppos]             = new myGroupLabel();
-                grouplabel[grouppos]._groupName  = k.GroupName.ToString();
-                // The tag format "<Id_Group>:<Id_Item>" is what the duplicate check in
-                // flowLayoutPanelGroups_DragDrop splits on.
-                grouplabel[grouppos]._tag        = k.Id_Group.ToString() + ":" + myItem.Id_Item.ToString();
-
-                flowLayoutPanelGroups.Controls.Add(grouplabel[grouppos]);
-                labelDragDropGroups.Visible = false;
-                labelDragDropGroups.Size = new Size(0, 57);
-            }
-
+            RecordWindow.ShowGroups(flowLayoutPanelGroups, labelDragDropGroups, myItem.Id_Item, grouplabel);
         }
         public void UpdateBibliography() {
-
-            List<TTbibliography> biblioobjects = new List<TTbibliography>();
-
-            DB.ReadBibliographies(myItem.Id_Item, biblioobjects, "Item");
-
-            int biblopos = 0;
-
-            if (biblioobjects.Count() == 0) {
-                labelDragDropBibliography.Visible = true;
-                Size mSize = flowLayoutPanelBibliography.Size;
-                mSize.Width = mSize.Width - 10;
-                labelDragDropBibliography.Size = mSize;
-            }
-
-            // Runs backwards for the same reason as in UpdateGroups: disposing removes the control
-            // and shifts the indexes.
-            for (int i = flowLayoutPanelBibliography.Controls.Count; i > 0; i--) {
-                if (flowLayoutPanelBibliography.Controls[i - 1].GetType().Name.ToString() == "myBibLabel") {
-                    flowLayoutPanelBibliography.Controls[i - 1].Dispose();
-                }
-            }
-
-            biblopos = 0;
-            foreach (TTbibliography k in biblioobjects) {
-                biblopos = biblopos + 1;
-                biblabel[biblopos]                  = new myBibLabel();
-                biblabel[biblopos]._bibAuthor       = k.BAuthor.ToString();
-                biblabel[biblopos]._bibTitle        = k.BTitle.ToString();
-                biblabel[biblopos]._bibPageNumber   = k.BPageNumber.ToString();
-                // Tag format is "Bibliography:<Id_Bibliography>:<Id_Item>:Item".
-                biblabel[biblopos]._tag             = "Bibliography:" + k.Id_Bibliography.ToString() + ":" + myItem.Id_Item.ToString() + ":Item";
-
-                flowLayoutPanelBibliography.Controls.Add(biblabel[biblopos]);
-                labelDragDropBibliography.Visible = false;
-            }
+            RecordWindow.ShowBibliography(flowLayoutPanelBibliography, labelDragDropBibliography, myItem.Id_Item, biblabel);
         }
 
         protected void UserControl_ImageMoveClick(object sender, EventArgs e) {
@@ -130,124 +54,14 @@ namespace DaltaBex {
             displayImages();
         }
         public void displayImages() {
-            List<TTImage> imgobjects = new List<TTImage>();
-            DB.ReadImages(myItem.Id_Item, imgobjects);
-            int ipos = 0;
-
-            flowLayoutPanel2.Controls.Clear();
-            flowLayoutPanel2.Refresh();
-            
-            foreach (TTImage k in imgobjects) {
-                ipos = ipos + 1;
-                if (ipos == 1) {
-                    labelDragDropImages.Visible = false;
-                }
-                // GDI+ needs the stream to stay open for as long as the Image built from it is
-                // used, so the stream is not disposed here.
-                MemoryStream b = new MemoryStream(k.Image);
-                imagebox[ipos] = new myImage();
-                imagebox[ipos]._tag = k.Id_Image.ToString();
-                imagebox[ipos]._INumber = myItem.INumber.ToString();
-                imagebox[ipos]._ItemNumber = myItem.Id_Item.ToString();
-                // The box size follows the panel height. For example, a panel 164 high gives boxes
-                // of 174 by 154, so the images must be rebuilt whenever the panel is resized.
-                imagebox[ipos]._size = new System.Drawing.Size(Convert.ToInt32(flowLayoutPanel2.Height.ToString()) + 10, Convert.ToInt32(flowLayoutPanel2.Height.ToString()) - 10);
-                imagebox[ipos]._image = Image.FromStream(b);
-                imagebox[ipos]._order = k.ImageOrder.ToString();
-                imagebox[ipos]._sizeMode = PictureBoxSizeMode.Zoom;
-               
-                imagebox[ipos].ImageMoveClick += UserControl_ImageMoveClick;
-
-                // _lastimage is false only for the final image and true for every earlier one.
-                if ( ipos == imgobjects.Count) {
-                    imagebox[ipos]._lastimage = false;
-                } else {
-                    imagebox[ipos]._lastimage = true;
-                }
-                flowLayoutPanel2.Controls.Add(imagebox[ipos]);
-            }
-
-            if (ipos == 0) {
-                Size mSize = flowLayoutPanel2.Size;
-                mSize.Width = mSize.Width - 10;
-                mSize.Height = mSize.Height - 10;
-                labelDragDropImages.Size = mSize;
-                labelDragDropImages.Visible = true;
-            }
+            RecordWindow.ShowImages(flowLayoutPanel2, labelDragDropImages, myItem, imagebox, UserControl_ImageMoveClick);
         }
 
         private void flowLayoutPanelGroups_DragEnter(object sender, DragEventArgs e) {
-
-            // Drag payloads are strings of the form "Kind:Id". Only a "Group" payload is accepted
-            // here.
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null) {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Group") {
-                    e.Effect = DragDropEffects.Copy;
-                    return;
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Group");
         }
         private void flowLayoutPanelGroups_DragDrop(object sender, DragEventArgs e) {
-
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null) {
-
-                // The payload must contain a colon, because itemParam[1] is read without a length
-                // check.
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Group") {
-
-                    // The dropped id is compared with the group id, which is the first part of
-                    // each label tag.
-                    foreach (Control c in flowLayoutPanelGroups.Controls) {
-                        if (c.GetType().Name.ToString() == "myGroupLabel") {
-                            if (((myGroupLabel)c)._tag.Split(':')[0] == itemParam[1]) {
-                                MessageBox.Show("The item " + this.Text.ToString() + " already belongs to this group.", "DaltaBex", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                return;
-                            }
-                        }
-                    }
-
-                    if (labelDragDropGroups.Visible) {
-                        labelDragDropGroups.Visible = false;
-                    }
-
-                    myGroupLabel groupobj = new myGroupLabel();
-
-                    // Id_Group in DT_Groups_Nbr has the form "Kind:Id", so part 1 is compared with
-                    // the dropped id. Only top-level rows (ParentId "0") are used.
-                    foreach (DataRow r in Pub.DT_Groups_Nbr.Rows) {
-                        if (r["Id_Group"].ToString().Split(':')[1] == itemParam[1].ToString() && r["ParentId"].ToString() == "0") {
-                            groupobj._groupName = r["olvColumnGroupName"].ToString();
-                            groupobj._tag = itemParam[1].ToString() + ":" + myItem.Id_Item.ToString();
-
-                            flowLayoutPanelGroups.Controls.Add(groupobj);
-
-                            // The item id comes from labelId_Item, which Activated fills, and it
-                            // must be numeric for Convert.ToInt64.
-                            if (DB.addGroup_Item(new TTGroup_Item() { Id_Item = Convert.ToInt64(labelId_Item.Text.ToString()), Id_Group = Convert.ToInt64(itemParam[1].ToString()) })){
-                                Pub.DT_Groups.Rows.Add(new object[] { "Mineral:" + labelId_Item.Text.ToString(), r["Id_Group"].ToString(), myItem.INumber.ToString(), myItem.IName.ToString() });
-                                Pub.DT_Groups_Nbr.Rows.Add(new object[] { "Mineral:" + labelId_Item.Text.ToString(), r["Id_Group"].ToString(), myItem.INumber.ToString(), "" });
-
-                                if (!Pub.dict_refresh.ContainsKey("GRO:1")) {
-                                    Pub.dict_refresh.Add("GRO:1", "1");
-                                }
-                            }
-                            // Setting the effect in DragDrop reports None back to the drag
-                            // source's DoDragDrop call.
-                            e.Effect = DragDropEffects.None;
-                            return;
-                        }
-                    }
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DropGroup(this, e, flowLayoutPanelGroups, labelDragDropGroups, myItem, labelId_Item.Text.ToString(), "Mineral", "DaltaBex");
         }
            
         private void textBoxWeight_TextChanged(object sender, EventArgs e) {
@@ -257,29 +71,12 @@ namespace DaltaBex {
             myItem.IWeight = textBoxWeight.Text;
         }
         private void flowLayoutPanel2_DragEnter(object sender, DragEventArgs e) {
-           if (Pub.CheckIfImage(e)) {
-                e.Effect = DragDropEffects.Copy;    
-            } else {
-                e.Effect = DragDropEffects.None;
-            }
+            RecordWindow.ImagesDragEnter(e);
         }
         private void flowLayoutPanel2_DragDrop(object sender, DragEventArgs e) {
-            if (Pub.CheckIfImage(e)) {
-                if ((e.AllowedEffect & DragDropEffects.Copy) == DragDropEffects.Copy) {
-                    // The drop is handled only when the "FileName" data is an array. The file
-                    // paths are then read from FileDrop.
-                    var item = e.Data.GetData("FileName");
-                    if (item is Array) {
-                        string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
-                        readFiles(files);
-                    }
-                }
+            if (RecordWindow.DropImages(e, myItem)) {
+                displayImages();
             }
-            e.Effect = DragDropEffects.None;
-        }
-        private void readFiles(string[] files) {
-            Pub.readImageFiles(files, myItem);
-            displayImages();
         }
         private void labelDragDropImages_DragDrop(object sender, DragEventArgs e) {
             flowLayoutPanel2_DragDrop(sender, e);
@@ -439,17 +236,7 @@ namespace DaltaBex {
         }
 
         private void flowLayoutPanelcollectingsite_DragEnter(object sender, DragEventArgs e) {
-
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null) {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Site") {
-                    e.Effect = DragDropEffects.Copy;
-                    return;
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Site");
         }
 
         private void labelDragDropSite_DragEnter(object sender, DragEventArgs e) {
@@ -457,95 +244,10 @@ namespace DaltaBex {
         }
 
         private void flowLayoutPanelcollectingsite_DragDrop(object sender, DragEventArgs e) {
-
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null) {
-
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Site") {
-                    RefreshSite(itemParam[1].ToString());
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.Drop(e, "Site", RefreshSite);
         }
         public void RefreshSite(string siteId) {
-
-            for (int i = flowLayoutPanelcollectingsite.Controls.Count; i > 0; i--) {
-
-                if (flowLayoutPanelcollectingsite.Controls[i - 1].GetType().Name.ToString() == "myCollectingSite") {
-                    flowLayoutPanelcollectingsite.Controls[i - 1].Dispose();
-                }
-            }
-
-            // Matches on the window title, which Activated sets to the item number. The break is
-            // needed because deleting a freshly added DataRow removes it from Rows, and continuing
-            // the foreach would then fail.
-            foreach (DataRow r in Pub.DT_Sites.Rows) {
-                if (r["olvSiteName"].ToString() == this.Text.ToString()) {
-                    r.Delete();
-                    break;
-                }
-            }
-
-            foreach (DataRow r in Pub.DT_Sites_Nbr.Rows) {
-                if (r["olvSiteName"].ToString() == this.Text.ToString()) {
-                    r.Delete();
-                    break;
-                }
-            }
-
-            if (labelDragDropSite.Visible) {
-                labelDragDropSite.Visible = false;
-                labelDragDropSite.Size = new System.Drawing.Size(0, 81);
-            }
-
-            mySite = new myCollectingSite();
-
-            foreach (DataRow r in Pub.DT_Sites_Nbr.Rows) {
-                // Id_Site in DT_Sites_Nbr has the form "Kind:Id", so part 1 is compared with the
-                // dropped id. Only top-level rows (ParentId "0") are used, and the first match
-                // wins.
-                if (r["Id_Site"].ToString().Split(':')[1] == siteId.ToString() && r["ParentId"].ToString() == "0") {
-                    mySite._collectingSite = r["olvSiteName"].ToString();
-                    // The label reads "Name, Country" when a country is set, and just "Name"
-                    // otherwise.
-                    if (r["SCountry"].ToString().Trim() != "") {
-                        mySite._collectingSite = mySite._collectingSite + ", " + r["SCountry"].ToString();
-                    }
-                    mySite._tag = "CollectingSite:" + siteId.ToString() + ":" + myItem.Id_Item.ToString();
-                    flowLayoutPanelcollectingsite.Controls.Add(mySite);
-
-                    // The site GPS is only used when the item has none. IFirstLoad is false here,
-                    // so the TextChanged handler also marks the item changed.
-                    if (textBoxGPS.Text.ToString().Trim() == "") {
-                        textBoxGPS.Text = DB.get_SiteGPS_From_Id(Convert.ToInt64(siteId.ToString()));
-                        myItem.IGPS = textBoxGPS.Text;
-                    }
-
-                    myItem.Id_Site = Convert.ToInt64(siteId.ToString());
-                    // Saved immediately, so the site link persists even if the window never loses
-                    // focus. The "SIT:1" key below asks the site views to refresh.
-                    DB.UpdateItem(myItem);
-                    Pub.DT_Sites.Rows.Add(new object[] {"Mineral:" + myItem.Id_Item.ToString(), 
-                                                        "Site:" + myItem.Id_Site.ToString(), 
-                                                        myItem.INumber.ToString(),
-                                                        "",
-                                                        "",
-                                                        "",
-                                                        myItem.IName.ToString()});
-                    Pub.DT_Sites_Nbr.Rows.Add(new object[] { "Mineral:" + myItem.Id_Item.ToString(),
-                                                                "Site:" + myItem.Id_Site.ToString(),
-                                                            myItem.INumber.ToString(),
-                                                            "",
-                                                            ""});
-                    if (!Pub.dict_refresh.ContainsKey("SIT:1")) {
-                        Pub.dict_refresh.Add("SIT:1", "1");
-                    }
-                    break;
-                }
-            }
+            RecordWindow.SetSite(this, flowLayoutPanelcollectingsite, labelDragDropSite, textBoxGPS, myItem, siteId, "Mineral");
         }
 
         private void labelDragDropSite_DragDrop(object sender, DragEventArgs e) {
@@ -553,19 +255,7 @@ namespace DaltaBex {
         }
 
         private void myStorage1_DragEnter(object sender, DragEventArgs e) {
-
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null) {
-
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Storage") {
-                    e.Effect = DragDropEffects.Copy;
-                    return;
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Storage");
         }
 
         private void groupBoxStorage_DragEnter(object sender, DragEventArgs e) {
@@ -573,57 +263,11 @@ namespace DaltaBex {
         }
 
         private void myStorage1_DragDrop(object sender, DragEventArgs e) {
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null) {
-
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Storage") {
-                    refreshStorage(itemParam[1].ToString());
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.Drop(e, "Storage", refreshStorage);
         }
 
         public void refreshStorage(string idStorage) {
-            // DT_Storage and DT_Storage_Nbr must stay row-aligned, because the same index is
-            // deleted from both. Only the first non-storage row whose id part matches this item is
-            // removed. The first column must contain a colon, or values[1] throws.
-            for (int i = Pub.DT_Storage.Rows.Count - 1; i >= 0; i--) {
-                var values = Pub.DT_Storage.Rows[i][0].ToString().Split(':');
-
-                if (values[0].ToString() != "Storage") {
-                    if (values[1].ToString() == myItem.Id_Item.ToString()) {
-                        Pub.DT_Storage.Rows[i].Delete();
-                        Pub.DT_Storage_Nbr.Rows[i].Delete();
-                        i = 0;
-                        break;
-                    }
-                }
-            }
-
-            // idStorage must be numeric, or Convert.ToInt64 throws. The item is written to the
-            // database right away instead of waiting for Deactivate.
-            myItem.Id_Storage = Convert.ToInt64(idStorage.ToString());
-            DB.UpdateItem(myItem);
-            myStorage.Id_Storage = myItem.Id_Storage;
-            DB.ReadStorage(myStorage);
-
-            myStorage1.TextBoxRoom = myStorage.StorageRoom.ToString();
-            myStorage1.TextBoxCabinet = myStorage.StorageCabinet.ToString();
-            myStorage1.TextBoxDrawer = myStorage.StorageDrawer.ToString();
-            myStorage1.myStorageTag = "Storage:" + myItem.Id_Item.ToString() + ":" + myStorage.Id_Storage.ToString();
-
-            Pub.DT_Storage.Rows.Add(new object[] { "Mineral:" + myItem.Id_Item.ToString(),
-                                                "Storage:" + myItem.Id_Storage.ToString(),
-                                                myItem.INumber.ToString(), myItem.IName.ToString() });
-            Pub.DT_Storage_Nbr.Rows.Add(new object[] { "Mineral:" + myItem.Id_Item.ToString(),
-                                                "Storage:" + myItem.Id_Storage.ToString(),
-                                                myItem.INumber.ToString(), myItem.IName.ToString() });
-            if (!Pub.dict_refresh.ContainsKey("STO:1")) {
-                Pub.dict_refresh.Add("STO:1", "1");
-            }
+            RecordWindow.SetStorage(myItem, myStorage, myStorage1, idStorage, "Mineral");
         }
 
         private void textBoxComments_TextChanged_1(object sender, EventArgs e) {
@@ -684,25 +328,14 @@ namespace DaltaBex {
         }
 
         private void labelDragDropImages_DoubleClick(object sender, EventArgs e) {
-            // FileName is cleared before the dialog opens, so a cancelled dialog leaves it empty
-            // and nothing is read.
-            openFileDialog1.FileName = "";
-            openFileDialog1.Filter = "*.gif,*.jpg,*.jpeg,*.png|*.gif;*.jpg;*.jpeg;*.png";
-            openFileDialog1.Multiselect = true;
-            openFileDialog1.ShowDialog();
-            if (openFileDialog1.FileName != "") {
-                readFiles(openFileDialog1.FileNames);
+            if (RecordWindow.ChooseImages(openFileDialog1, myItem)) {
+                displayImages();
             }
         }
 
         private void flowLayoutPanel2_DoubleClick(object sender, EventArgs e) {
-
-            openFileDialog1.FileName = "";
-            openFileDialog1.Filter = "*.gif,*.jpg,*.jpeg,*.png|*.gif;*.jpg;*.jpeg;*.png";
-            openFileDialog1.Multiselect = true;
-            openFileDialog1.ShowDialog();
-            if (openFileDialog1.FileName != "") {
-                readFiles(openFileDialog1.FileNames);
+            if (RecordWindow.ChooseImages(openFileDialog1, myItem)) {
+                displayImages();
             }
         }
 
@@ -715,62 +348,11 @@ namespace DaltaBex {
         }
 
         private void flowLayoutPanelBibliography_DragDrop(object sender, DragEventArgs e) {
-            object item = e.Data.GetData(typeof(System.String));
-
-            if (item != null) {
-
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Bibliography") {
-                    foreach (Control c in flowLayoutPanelBibliography.Controls) {
-                        if (c.GetType().Name.ToString() == "myBibLabel") {
-                            // The label tag is "Bibliography:<Id_Bibliography>:...", so the id is part 1.
-                            if (((myBibLabel)c)._tag.Split(':')[1] == itemParam[1]) {
-                                MessageBox.Show("This bibliography is alread linked with this item " + this.Text.ToString() + ".", "DaltaBex", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                return;
-                            }
-                        }
-                    }
-
-                    if (labelDragDropBibliography.Visible) {
-                        labelDragDropBibliography.Visible = false;
-                    }
-                    myBibLabel groupobj = new myBibLabel();
-
-                    foreach (DataRow r in Pub.DT_Bibliography.Rows) {
-                        if (r["Id_Bibliography"].ToString() == itemParam[1].ToString()) {
-                            groupobj._bibAuthor = r["DTAuthor"].ToString();
-                            groupobj._bibTitle = r["DTTitle"].ToString();
-                            groupobj._tag = "Bibliography:" + itemParam[1].ToString() + ":" + myItem.Id_Item.ToString() + ":Item";
-
-                            flowLayoutPanelBibliography.Controls.Add(groupobj);
-
-                            DB.addBiblio_Item(new TTBiblio_Item() {
-                                Id_Item = Convert.ToInt64(labelId_Item.Text.ToString()),
-                                Id_Bibliography = Convert.ToInt64(itemParam[1].ToString()),
-                                Id_Type = "Item"
-                            });
-                            e.Effect = DragDropEffects.None;
-                            return;
-                        }
-                    }
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DropBibliography(this, e, flowLayoutPanelBibliography, labelDragDropBibliography, myItem, labelId_Item.Text.ToString(), "DaltaBex");
         }
 
         private void flowLayoutPanelBibliography_DragEnter(object sender, DragEventArgs e) {
-
-            object item = e.Data.GetData(typeof(System.String));
-            if (item != null) {
-                string[] itemParam = item.ToString().Split(':');
-
-                if (itemParam[0] == "Bibliography") {
-                    e.Effect = DragDropEffects.Copy;
-                    return;
-                }
-            }
-            e.Effect = DragDropEffects.None;
+            RecordWindow.DragEnter(e, "Bibliography");
         }
 
         private void labelDragDropBibliography_DragDrop(object sender, DragEventArgs e) {
@@ -814,33 +396,12 @@ namespace DaltaBex {
         }
 
         private void FormMineral_Load(object sender, EventArgs e) {
-            this.AllowDrop = true;
-            if (Pub.FrmMineralPosition.IsEmpty == false) {
-                Location = Pub.FrmMineralPosition;
-            }
-
-            // The first open records the current size and control geometry in
-            // Pub.MineralControls as the baseline. Later opens restore the size saved in FormClosing and rescale against
-            // that baseline.
+            // The first open records the size and the control geometry in Pub.MineralControls as
+            // the baseline; later opens take the size saved in FormClosing and rescale.
             if (Pub.FrmMineralSize.IsEmpty) {
-                Pub.FrmMineralSize = Size; 
-                Pub.FrmMineralOriginalSize = new Size(1046, 700);
-
-                Pub.ConsoleWriteLine("FormMineral_Load : Pub.FrmMineralSize = " + Pub.FrmMineralSize.ToString(), true);
-
-                Pub.MineralControls.Clear();
-                Pub.ControlsGetSizeAndPosition(Pub.MineralControls, this);
-
-                // When the window did not open at 1046 by 700, the first entry is set back to that
-                // size before scaling.
-                if (Pub.FrmMineralSize != Pub.FrmMineralOriginalSize) {
-                    Pub.MineralControls[0].size = Pub.FrmMineralOriginalSize;
-                    Rtf.ResizeControls(this, Pub.MineralControls);
-                }
-            } else {
-                Size = Pub.FrmMineralSize;
-                Rtf.ResizeControls(this, Pub.MineralControls);
+                Pub.ConsoleWriteLine("FormMineral_Load : Pub.FrmMineralSize = " + Size.ToString(), true);
             }
+            RecordWindow.Load(this, ref Pub.FrmMineralPosition, ref Pub.FrmMineralSize, ref Pub.FrmMineralOriginalSize, Pub.MineralControls);
 
             Rtf.AddMenuItems(richTextBoxReferences);
 
@@ -978,19 +539,7 @@ namespace DaltaBex {
 
                     // An Id_Storage of zero means no storage place. The storage box is then
                     // emptied so values from the previous item do not remain.
-                    if (myItem.Id_Storage != 0) {
-                        myStorage.Id_Storage = myItem.Id_Storage;
-                        DB.ReadStorage(myStorage);
-                        myStorage1.TextBoxRoom = myStorage.StorageRoom.ToString();
-                        myStorage1.TextBoxCabinet = myStorage.StorageCabinet.ToString();
-                        myStorage1.TextBoxDrawer = myStorage.StorageDrawer.ToString();
-                        myStorage1.myStorageTag = "Storage:" + myItem.Id_Item.ToString() + ":" + myStorage.Id_Storage.ToString();
-                    } else {
-                        myStorage1.TextBoxRoom = "";
-                        myStorage1.TextBoxCabinet = "";
-                        myStorage1.TextBoxDrawer = "";
-                        myStorage1.myStorageTag = "";
-                    }
+                    RecordWindow.ShowStorage(myItem, myStorage, myStorage1);
 
                     // clear group
                     UpdateGroups();
