@@ -1,15 +1,7 @@
-using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Windows.Forms;
 using BrightIdeasSoftware;
-using Xunit;
 
 namespace DaltaBex.Tests
 {
@@ -20,71 +12,11 @@ namespace DaltaBex.Tests
     /// </summary>
     public class ArtefactsTests
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static void Start(string engine)
-        {
-            TestDb.Use(engine);
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-            {
-                f.Dispose();
-            }
-            Pub.dict_refresh.Clear();
-            Pub.olvArtefacts.Clear();
-            Pub.Last_Artefact_Number = "";
-            Pub.LanguageFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages");
-            Pub.ReadLanguageFile("English");
-        }
-
         static long Artefact(string number, string name)
         {
             long id = TestDb.AddItem('A', number, name);
             TTArtefact.AddNew(new TTArtefact { Id_Artefact = id }, false);
             return id;
-        }
-
-        static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, Any).Invoke(target, args);
-        }
-
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, Any).GetValue(target);
-        }
-
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
-        static void Click(object control, string handler)
-        {
-            Call(control, handler, control, EventArgs.Empty);
-        }
-
-        static void Drop(object target, string handler, IDataObject data)
-        {
-            Call(target, handler, target, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
-        }
-
-        static void Menu(object window, string tag)
-        {
-            Call(window, "menuItem_Click", new ToolStripMenuItem { Tag = tag, Text = tag }, EventArgs.Empty);
-        }
-
-        static Form Open(string tag)
-        {
-            return Application.OpenForms.Cast<Form>().SingleOrDefault(f => tag.Equals(f.Tag));
-        }
-
-        /// <summary>The artefact window as FormMain opens it, activated.</summary>
-        static FormArtefact Window(long id)
-        {
-            FormArtefact f = new FormArtefact { Tag = "FormArtefact", AccessibleDescription = id.ToString() };
-            f.Show();
-            Call(f, "FormArtefact_Activated", f, EventArgs.Empty);
-            return f;
         }
 
         /// <summary>A main window with the artefacts list and the trees bound as its constructor does.</summary>
@@ -95,23 +27,7 @@ namespace DaltaBex.Tests
             DB.populateSitesList();
             DB.populateStorageList();
             DB.populateBibliographyList();
-            FormMain main = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-            GC.SuppressFinalize(main);
-            DataListView list = new DataListView();
-            foreach (string aspect in new[] { "DTNumber", "DTType", "DTMaterial", "DTPeriod", "DTCulture", "DTRating" })
-            {
-                list.Columns.Add(new OLVColumn { AspectName = aspect });
-            }
-            _ = list.Handle;
-            list.SetObjects(Pub.olvArtefacts);
-            typeof(FormMain).GetField("olvArtefacts", Any).SetValue(main, list);
-            typeof(FormMain).GetField("timer1", Any).SetValue(main, new Timer());
-            main.olvGroups = new DataTreeListView { KeyAspectName = "Id_Group", ParentKeyAspectName = "ParentId", RootKeyValueString = "0", DataSource = Pub.DT_Groups };
-            main.olvSites = new DataTreeListView { KeyAspectName = "Id_Site", ParentKeyAspectName = "ParentId", RootKeyValueString = "0", DataSource = Pub.DT_Sites };
-            main.olvBibliography = new DataListView { DataSource = Pub.DT_Bibliography };
-            _ = main.olvSites.Handle;
-            _ = main.olvBibliography.Handle;
-            return main;
+            return MainWithList("olvArtefacts", Pub.olvArtefacts, "DTNumber", "DTType", "DTMaterial", "DTPeriod", "DTCulture", "DTRating");
         }
 
         static DataListView List(FormMain main)
@@ -119,26 +35,9 @@ namespace DaltaBex.Tests
             return Field<DataListView>(main, "olvArtefacts");
         }
 
-        /// <summary>Runs action; a modal window it shows gets answer (the Tick runs in its loop).</summary>
-        static void Answer(Action action, DialogResult answer)
-        {
-            using (Timer timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        box.DialogResult = answer;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-        }
-
         static long Bibliography()
         {
-            return DB.addBibliography(new TTbibliography { BAuthor = "Smith", BTitle = "Flints", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" });
+            return DB.addBibliography(Entry("Smith", "Flints"));
         }
 
         static readonly string[] Fields = { "Type", "Material", "Period", "Culture", "Discovery", "Coordinates", "ManufactureMethod", "DecorationMethod", "Inscription1", "Inscription2" };
@@ -189,7 +88,7 @@ namespace DaltaBex.Tests
             TTArtefact.Update(new TTArtefact { Id_Artefact = a2, AType = "Scraper", AInscription2 = "IVLIVS" }, false);
             TTGroup_Item.AddNew(new TTGroup_Item { Id_Item = a2, Id_Group = TTGroup.AddNew(new TTGroup { GroupName = "Tools" }, false) }, false);
             FormMain main = Main();
-            FormArtefact f = Window(a1);
+            FormArtefact f = Window<FormArtefact>(a1);
 
             main.olvGroups.ExpandAll();
             _ = main.olvGroups.Handle;
@@ -206,7 +105,7 @@ namespace DaltaBex.Tests
         {
             Start("FireBird");
             long id = Artefact("A-1", "arrowhead");
-            FormArtefact f = Window(id);
+            FormArtefact f = Window<FormArtefact>(id);
             string dir = Path.Combine(Path.GetTempPath(), "daltabex_img_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string[] files = { Path.Combine(dir, "a.jpg"), Path.Combine(dir, "b.png") };
@@ -235,7 +134,7 @@ namespace DaltaBex.Tests
             long place = TTStorage.AddNew(new TTStorage { StorageRoom = "Attic", StorageCabinet = "C1", StorageDrawer = "D3" }, false);
             long bib = Bibliography();
             Main();
-            FormArtefact f = Window(id);
+            FormArtefact f = Window<FormArtefact>(id);
 
             Drop(f, "flowLayoutPanelGroups_DragDrop", new DataObject("Group:" + group + ":0:Tools"));
             Drop(f, "flowLayoutPanelcollectingsite_DragDrop", new DataObject("Site:" + site + ":0:Spiennes"));
@@ -276,7 +175,7 @@ namespace DaltaBex.Tests
             long place = TTStorage.AddNew(new TTStorage { StorageRoom = "Attic", StorageCabinet = "C1", StorageDrawer = "D3" }, false);
             Bibliography();
             FormMain main = Main();
-            FormArtefact f = Window(id);
+            FormArtefact f = Window<FormArtefact>(id);
             Pub.SelectedGroups.Clear();
             Pub.SelectedGroups.Add("Group:" + group);
             Pub.SelectedSites.Clear();
@@ -377,7 +276,7 @@ namespace DaltaBex.Tests
                 DB.addImage(new TTImage { Id_Item = a1, Image = png.ToArray() });
             }
             FormMain main = Main();
-            FormArtefact f = Window(a1);
+            FormArtefact f = Window<FormArtefact>(a1);
 
             List(main).Items[0].Selected = true;
             List(main).Items[2].Selected = true;
@@ -426,7 +325,7 @@ namespace DaltaBex.Tests
             Call(main, "menuStrip_Click", strip, EventArgs.Empty);
             Assert.Equal((true, "Add selected artefact(s) to the site Spiennes"), (toSite.Enabled, toSite.Text));
 
-            Answer(() => Menu(main, "AddArtefact2Site"), DialogResult.Yes);
+            Answer(() => Menu(main, "AddArtefact2Site"), box => box.DialogResult = DialogResult.Yes);
             foreach (long id in new[] { a1, a2 })
             {
                 TTItem item = new TTItem();

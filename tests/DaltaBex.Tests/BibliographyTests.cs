@@ -1,42 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
-using Xunit;
-
 namespace DaltaBex.Tests
 {
     public class BibliographyTests
     {
-        static void Call(Form form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
-
-        static Control Box(Form form, string name)
-        {
-            return form.Controls.Find(name, true).Single();
-        }
-
         static long AddEntry(string author, string title)
         {
-            TTbibliography b = new TTbibliography { BAuthor = author, BTitle = title, BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" };
+            TTbibliography b = Entry(author, title);
             TTbibliography.AddNew(b, false);
             Pub.UpdateDTBibliography(b);
             return b.Id_Bibliography;
-        }
-
-        /// <summary>FormRock's constructor reads its captions from Pub.lll, as the program's language file fills it.</summary>
-        static void ReadEnglish()
-        {
-            string section = "";
-            foreach (string line in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages", "English.txt")))
-            {
-                if (line.StartsWith("<")) section = line.Trim('<', '>', ' ');
-                else if (!line.StartsWith(";") && line.Split('#').Length == 2) Pub.lll[section + "_" + line.Split('#')[0].Trim().ToLower()] = line.Split('#')[1];
-            }
         }
 
         [Theory]
@@ -46,11 +17,11 @@ namespace DaltaBex.Tests
         {
             TestDb.Use(engine);
             FormAddBibliography add = new FormAddBibliography { Tag = "FormAddBibliography", AccessibleDescription = "AddNew" };
-            Call(add, "FormAddBibliography_Activated");
-            Box(add, "textBoxAuthor").Text = "Barrande";
-            Box(add, "textBoxTitle").Text = "Systeme silurien";
-            Box(add, "textBoxISBN").Text = "123";
-            Call(add, "buttonAdd_Click");
+            Click(add, "FormAddBibliography_Activated");
+            Find<TextBox>(add, "textBoxAuthor").Text = "Barrande";
+            Find<TextBox>(add, "textBoxTitle").Text = "Systeme silurien";
+            Find<TextBox>(add, "textBoxISBN").Text = "123";
+            Click(add, "buttonAdd_Click");
 
             Form bib = Application.OpenForms.Cast<Form>().Single(f => (string)f.Tag == "FormBibliography");
             try
@@ -60,12 +31,12 @@ namespace DaltaBex.Tests
                 Assert.Equal(("Barrande", "Systeme silurien", "123", ""), (read.BAuthor, read.BTitle, read.BISBN, read.BUrl));
                 Assert.Equal(new object[] { bib.AccessibleDescription, "Barrande", "Systeme silurien", "" }, Pub.DT_Bibliography.Rows[0].ItemArray);
 
-                Call(bib, "FormBibliography_Activated");
-                Assert.Equal("Systeme silurien", Box(bib, "textBoxTitle").Text);
-                Box(bib, "textBoxAuthor").Text = "Barrande, J.";
-                Box(bib, "textBoxKeywords").Text = "trilobites";
-                Box(bib, "textBoxPublisher").Text = "Prague";
-                Call(bib, "FormBibliography_Deactivate");
+                Click(bib, "FormBibliography_Activated");
+                Assert.Equal("Systeme silurien", Find<TextBox>(bib, "textBoxTitle").Text);
+                Find<TextBox>(bib, "textBoxAuthor").Text = "Barrande, J.";
+                Find<TextBox>(bib, "textBoxKeywords").Text = "trilobites";
+                Find<TextBox>(bib, "textBoxPublisher").Text = "Prague";
+                Click(bib, "FormBibliography_Deactivate");
 
                 DB.ReadBibliography(bib.AccessibleDescription, read);
                 Assert.Equal(("Barrande, J.", "trilobites", "Prague"), (read.BAuthor, read.BKeywords, read.BPublisher));
@@ -94,7 +65,7 @@ namespace DaltaBex.Tests
             FormBibliography bib = new FormBibliography { Tag = "FormBibliography", AccessibleDescription = bibId.ToString() };
             try
             {
-                Call(rock, "FormRock_Activated");
+                Click(rock, "FormRock_Activated");
                 // As FormMain's AddBibliography2Rock and AddBibliography2Site do, twice.
                 List<bool> added = new List<bool>();
                 for (int i = 0; i < 2; i++)
@@ -111,9 +82,9 @@ namespace DaltaBex.Tests
                 DB.ReadBibliographies_Sites(site, ofSite, "Site");
                 Assert.Equal("Barrande", ofSite.Single().BAuthor);
 
-                Call(bib, "FormBibliography_Activated");
-                Assert.Equal(new object[] { "R-1" }, ((ListBox)Box(bib, "listBoxItems")).Items.Cast<object>());
-                Assert.Equal(new object[] { "Jince" }, ((ListBox)Box(bib, "listBoxSites")).Items.Cast<object>());
+                Click(bib, "FormBibliography_Activated");
+                Assert.Equal(new object[] { "R-1" }, Find<ListBox>(bib, "listBoxItems").Items.Cast<object>());
+                Assert.Equal(new object[] { "Jince" }, Find<ListBox>(bib, "listBoxSites").Items.Cast<object>());
             }
             finally
             {

@@ -1,7 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
-using Xunit;
-
 namespace DaltaBex.Tests
 {
     public class DataLayerTests
@@ -83,7 +79,7 @@ namespace DaltaBex.Tests
             DB.ReadStorage(readPlace);
             Assert.Equal(("Attic", "C1", "D3"), (readPlace.StorageRoom, readPlace.StorageCabinet, readPlace.StorageDrawer));
 
-            long bib = TTbibliography.AddNew(new TTbibliography { BAuthor = "Barrande", BTitle = "Systeme silurien", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" }, false);
+            long bib = TTbibliography.AddNew(Entry("Barrande", "Systeme silurien"), false);
             Assert.True(DB.addBiblio_Item(new TTBiblio_Item { Id_Item = id, Id_Bibliography = bib, Biblio_Info = "p. 12", Id_Type = "Item" }));
             List<TTbibliography> bibs = new List<TTbibliography>();
             DB.ReadBibliographies(id, bibs, "Item");

@@ -1,14 +1,5 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Windows.Forms;
 using BrightIdeasSoftware;
 using OfficeOpenXml;
-using Xunit;
 
 namespace DaltaBex.Tests
 {
@@ -19,8 +10,6 @@ namespace DaltaBex.Tests
     /// </summary>
     public class ExcelTests
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
         static string TempFile()
         {
             return Path.Combine(Path.GetTempPath(), "daltabex_" + Guid.NewGuid().ToString("N") + ".xlsx");
@@ -29,7 +18,7 @@ namespace DaltaBex.Tests
         static T Window<T>(string kind) where T : Form, new()
         {
             T f = new T { Tag = typeof(T).Name, AccessibleDescription = kind };
-            typeof(T).GetMethod(typeof(T).Name + "_Activated", Any).Invoke(f, new object[] { f, EventArgs.Empty });
+            Click(f, typeof(T).Name + "_Activated");
             return f;
         }
 
@@ -127,15 +116,14 @@ namespace DaltaBex.Tests
             if (kind != "S" && kind != "B")
             {
                 // The main window shows the list's new row when it is activated.
-                FormMain main = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-                GC.SuppressFinalize(main);
+                FormMain main = NewMain();
                 foreach (string name in new[] { "olvFossils2", "olvMinerals", "olvArtefacts", "olvRocks2" })
                 {
                     typeof(FormMain).GetField(name, Any).SetValue(main, new DataListView());
                 }
-                typeof(FormMain).GetMethod("FormMain_Activated", Any).Invoke(main, new object[] { main, EventArgs.Empty });
+                Click(main, "FormMain_Activated");
                 string list = new Dictionary<string, string> { { "F", "olvFossils2" }, { "M", "olvMinerals" }, { "A", "olvArtefacts" }, { "R", "olvRocks2" } }[kind];
-                object shown = ((DataListView)typeof(FormMain).GetField(list, Any).GetValue(main)).Objects.Cast<object>().Single();
+                object shown = Field<DataListView>(main, list).Objects.Cast<object>().Single();
                 Assert.Equal(((TTItem)record[0]).INumber, shown.GetType().GetField("DTNumber").GetValue(shown));
             }
             using (FormExport export = Window<FormExport>(kind))

@@ -1,15 +1,7 @@
-using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Windows.Forms;
 using BrightIdeasSoftware;
-using Xunit;
 
 namespace DaltaBex.Tests
 {
@@ -20,22 +12,6 @@ namespace DaltaBex.Tests
     /// </summary>
     public class FossilsTests
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static void Start(string engine)
-        {
-            TestDb.Use(engine);
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-            {
-                f.Dispose();
-            }
-            Pub.dict_refresh.Clear();
-            Pub.olvFossils.Clear();
-            Pub.SelectedFossils.Clear();
-            Pub.LanguageFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages");
-            Pub.ReadLanguageFile("English");
-        }
-
         static long Fossil(string number, string name)
         {
             long id = TestDb.AddItem('F', number, name);
@@ -43,87 +19,10 @@ namespace DaltaBex.Tests
             return id;
         }
 
-        static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, Any).Invoke(target, args);
-        }
-
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, Any).GetValue(target);
-        }
-
-        static void Click(object control, string handler)
-        {
-            Call(control, handler, control, EventArgs.Empty);
-        }
-
-        static void Drop(object target, string handler, IDataObject data)
-        {
-            Call(target, handler, target, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
-        }
-
-        static void Menu(object window, string tag)
-        {
-            Call(window, "menuItem_Click", new ToolStripMenuItem { Tag = tag, Text = tag }, EventArgs.Empty);
-        }
-
-        static Form Open(string tag)
-        {
-            return Application.OpenForms.Cast<Form>().SingleOrDefault(f => tag.Equals(f.Tag));
-        }
-
-        static void Activate(Form f)
-        {
-            Call(f, f.Name + "_Activated", f, EventArgs.Empty);
-        }
-
-        /// <summary>The fossil window as FormMain opens it, activated.</summary>
-        static FormFossil Window(long id)
-        {
-            FormFossil f = new FormFossil { Tag = "FormFossil", AccessibleDescription = id.ToString() };
-            f.Show();
-            Activate(f);
-            return f;
-        }
-
         /// <summary>A main window with the fossils list, the trees and the bibliography bound.</summary>
         static FormMain Main()
         {
-            FormMain main = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-            GC.SuppressFinalize(main);
-            DataListView fossils = new DataListView();
-            foreach (string aspect in new[] { "DTNumber", "DTName", "DTAge", "DTTaxonomy", "DTRating" })
-            {
-                fossils.Columns.Add(new OLVColumn { AspectName = aspect });
-            }
-            _ = fossils.Handle;
-            fossils.SetObjects(Pub.olvFossils);
-            typeof(FormMain).GetField("olvFossils2", Any).SetValue(main, fossils);
-            typeof(FormMain).GetField("timer1", Any).SetValue(main, new Timer());
-            main.olvGroups = new DataTreeListView { KeyAspectName = "Id_Group", ParentKeyAspectName = "ParentId", RootKeyValueString = "0", DataSource = Pub.DT_Groups };
-            main.olvSites = new DataTreeListView { KeyAspectName = "Id_Site", ParentKeyAspectName = "ParentId", RootKeyValueString = "0", DataSource = Pub.DT_Sites };
-            _ = main.olvSites.Handle;
-            main.olvBibliography = new DataListView { DataSource = Pub.DT_Bibliography };
-            _ = main.olvBibliography.Handle;
-            return main;
-        }
-
-        /// <summary>Runs action; a modal window it shows gets answer (the Tick runs in its loop).</summary>
-        static void Answer(Action action, Action<Form> answer)
-        {
-            using (Timer timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        answer(box);
-                    }
-                };
-                timer.Start();
-                action();
-            }
+            return MainWithList("olvFossils2", Pub.olvFossils, "DTNumber", "DTName", "DTAge", "DTTaxonomy", "DTRating");
         }
 
         [Theory]
@@ -135,7 +34,7 @@ namespace DaltaBex.Tests
             long id = Fossil("F-1", "ammonite");
             DB.populateFossilList();
             FormMain main = Main();
-            FormFossil f = Window(id);
+            FormFossil f = Window<FormFossil>(id);
             Assert.Equal(("F-1", "ammonite"), (f.Text, f.textBoxName.Text));
 
             f.textBoxName.Text = "Dactylioceras";
@@ -200,7 +99,7 @@ namespace DaltaBex.Tests
         {
             Start(engine);
             long id = Fossil("F-1", "ammonite");
-            FormFossil f = Window(id);
+            FormFossil f = Window<FormFossil>(id);
             string dir = Path.Combine(Path.GetTempPath(), "daltabex_img_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string[] files = { Path.Combine(dir, "a.jpg"), Path.Combine(dir, "b.png") };
@@ -231,13 +130,13 @@ namespace DaltaBex.Tests
             long group = TTGroup.AddNew(new TTGroup { GroupName = "Jurassic coast" }, false);
             long site = TTSite.AddNew(new TTSite { SName = "Lyme Regis", SCountry = "England" }, false);
             long place = TTStorage.AddNew(new TTStorage { StorageRoom = "Attic", StorageCabinet = "C1", StorageDrawer = "D3" }, false);
-            long bib = DB.addBibliography(new TTbibliography { BAuthor = "Fortey", BTitle = "Trilobite", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" });
+            long bib = DB.addBibliography(Entry("Fortey", "Trilobite"));
             DB.populateGroupList();
             DB.populateSitesList();
             DB.populateStorageList();
             DB.populateBibliographyList();
             FormMain main = Main();
-            FormFossil f = Window(id);
+            FormFossil f = Window<FormFossil>(id);
             FlowLayoutPanel groups = Field<FlowLayoutPanel>(f, "flowLayoutPanelGroups");
             FlowLayoutPanel bibs = Field<FlowLayoutPanel>(f, "flowLayoutPanelBibliography");
             Func<(long, long, long, int)> links = () =>
@@ -347,7 +246,7 @@ namespace DaltaBex.Tests
             long group = TTGroup.AddNew(new TTGroup { GroupName = "Jurassic coast" }, false);
             long site = TTSite.AddNew(new TTSite { SName = "Lyme Regis" }, false);
             long place = TTStorage.AddNew(new TTStorage { StorageRoom = "Attic" }, false);
-            long bib = DB.addBibliography(new TTbibliography { BAuthor = "Fortey", BTitle = "Trilobite", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" });
+            long bib = DB.addBibliography(Entry("Fortey", "Trilobite"));
             TTItem item = new TTItem();
             DB.ReadItem(f1.ToString(), item);
             item.Id_Site = site;
@@ -366,7 +265,7 @@ namespace DaltaBex.Tests
             DB.populateSitesList();
             DB.populateStorageList();
             FormMain main = Main();
-            FormFossil f = Window(f1);
+            FormFossil f = Window<FormFossil>(f1);
             DataListView list = Field<DataListView>(main, "olvFossils2");
             list.Items.Cast<ListViewItem>().Single(i => i.Text == "F-1").Selected = true;
 

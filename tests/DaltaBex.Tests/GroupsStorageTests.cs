@@ -1,13 +1,5 @@
-using System;
-using System.Collections.Generic;
 using System.Data;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Windows.Forms;
 using BrightIdeasSoftware;
-using Xunit;
 
 namespace DaltaBex.Tests
 {
@@ -21,38 +13,13 @@ namespace DaltaBex.Tests
     {
         static GroupsStorageTests()
         {
-            // The texts of the windows; the configuration it then writes has no file here.
-            Pub.FireBirdConfigLocation = Path.Combine(Path.GetTempPath(), "daltabex_none_" + Guid.NewGuid().ToString("N") + ".fdb");
-            Pub.LanguageFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages");
-            Pub.ReadLanguageFile("English");
-        }
-
-        /// <summary>Calls a private handler, as its control or event would.</summary>
-        private static void Call(object target, string handler, object sender = null)
-        {
-            target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { sender, EventArgs.Empty });
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            ReadEnglish();
         }
 
         /// <summary>Runs action; a message box it shows is answered Yes.</summary>
         private static void AnswerYes(Action action)
         {
-            using (Timer timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        box.DialogResult = DialogResult.Yes;
-                    }
-                };
-                timer.Start();
-                action();
-            }
+            Answer(action, box => box.DialogResult = DialogResult.Yes);
         }
 
         /// <summary>A tree as FormMain binds it, with the rows of the given keys selected.</summary>
@@ -71,11 +38,10 @@ namespace DaltaBex.Tests
         /// <summary>A command of the main window's menus (FormMain.menuItem_Click) on these trees.</summary>
         private static void Menu(string tag, DataTreeListView groups = null, DataTreeListView storage = null)
         {
-            FormMain main = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-            GC.SuppressFinalize(main);
+            FormMain main = NewMain();
             main.olvGroups = groups;
             main.olvStorage = storage;
-            AnswerYes(() => Call(main, "menuItem_Click", new ToolStripMenuItem { Tag = tag, Text = tag }));
+            AnswerYes(() => TestForms.Menu(main, tag));
             groups?.Dispose();
             storage?.Dispose();
         }
@@ -134,7 +100,7 @@ namespace DaltaBex.Tests
                 {
                     Field<TextBox>(add, "textBoxName").Text = name;
                     Field<TextBox>(add, "textBoxDescription").Text = "bugs";
-                    Call(add, "buttonAdd_Click");
+                    Click(add, "buttonAdd_Click");
                 }
             }
             long id = DB.ReadGroup("trilobites");
@@ -155,10 +121,10 @@ namespace DaltaBex.Tests
             {
                 using (FormRenameGroup rename = new FormRenameGroup { Tag = "FormRenameGroup", AccessibleDescription = DB.ReadGroupName(g.ToString()) })
                 {
-                    Call(rename, "FormRenameGroup_Activated");
+                    Click(rename, "FormRenameGroup_Activated");
                     Assert.Equal(rename.AccessibleDescription, Field<TextBox>(rename, "textBoxName").Text);
                     Field<TextBox>(rename, "textBoxName").Text = name;
-                    AnswerYes(() => Call(rename, "buttonRename_Click"));
+                    AnswerYes(() => Click(rename, "buttonRename_Click"));
                 }
                 Assert.Equal(name, DB.ReadGroupName(g.ToString()));
             }
@@ -178,9 +144,9 @@ namespace DaltaBex.Tests
             DB.populateGroupList();
             using (FormRenameGroup rename = new FormRenameGroup { Tag = "FormRenameGroup", AccessibleDescription = "Agnostida" })
             {
-                Call(rename, "FormRenameGroup_Activated");
+                Click(rename, "FormRenameGroup_Activated");
                 Field<TextBox>(rename, "textBoxName").Text = "phacopida";
-                AnswerYes(() => Call(rename, "buttonRename_Click"));
+                AnswerYes(() => Click(rename, "buttonRename_Click"));
             }
             Assert.Equal(new[] { "Phacopida" }, GroupsOf(f1));
             Assert.Equal(new[] { "Group:" + b + ">0=Phacopida", "Fossil:" + f1 + ">Group:" + b + "=F-1", "Fossil:" + f2 + ">Group:" + b + "=F-2" }, Rows(Pub.DT_Groups));
@@ -223,7 +189,7 @@ namespace DaltaBex.Tests
                 using (FormAddStorage add = new FormAddStorage { Tag = "FormAddStorage", AccessibleDescription = step[0] + (keys.Count == 1 ? "" : ":" + keys.Last()) })
                 {
                     Field<TextBox>(add, "textBoxName").Text = step[1];
-                    Call(add, "buttonAdd_Click");
+                    Click(add, "buttonAdd_Click");
                 }
                 keys.Add(Pub.DT_Storage.Rows[Pub.DT_Storage.Rows.Count - 1][0].ToString());
             }
@@ -244,10 +210,10 @@ namespace DaltaBex.Tests
             string cabinet = Pub.DT_Storage.Select("olvColumnStorage = 'C1'")[0][0].ToString();
             using (FormRenameStorage rename = new FormRenameStorage { Tag = "FormRenameStorage", AccessibleDescription = cabinet })
             {
-                Call(rename, "FormRenameStorage_Activated");
+                Click(rename, "FormRenameStorage_Activated");
                 Assert.Equal("C1", Field<TextBox>(rename, "textBoxName").Text);
                 Field<TextBox>(rename, "textBoxName").Text = "Cabinet 1";
-                Call(rename, "buttonRename_Click");
+                Click(rename, "buttonRename_Click");
             }
             Assert.Equal("Cabinet 1", PathOf(drawer).StorageCabinet);
             Assert.Equal("Cabinet 1", Pub.DT_Storage.Select("Id_Storage = '" + cabinet + "'")[0]["olvColumnStorage"]);
@@ -297,7 +263,7 @@ namespace DaltaBex.Tests
                 Pub.ItemsToMove = kind == 2 ? new List<string> { "F-1" } : new List<string>();
                 using (FormMoveStorage move = new FormMoveStorage { Tag = "FormMoveStorage" })
                 {
-                    Call(move, "FormMoveStorage_Load");
+                    Click(move, "FormMoveStorage_Load");
                     Assert.Equal(all.Take(kind + 1), Pub.DT_MoveStorage.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
                     Assert.Equal(kind + 1, Field<DataTreeListView>(move, "olvMoveStorage").Items.Count);
                 }
@@ -324,11 +290,11 @@ namespace DaltaBex.Tests
                 Pub.ItemsToMove = move[2] == "" ? new List<string>() : new List<string> { move[2] };
                 using (FormMoveStorage form = new FormMoveStorage { Tag = "FormMoveStorage" })
                 {
-                    Call(form, "FormMoveStorage_Load");
+                    Click(form, "FormMoveStorage_Load");
                     DataTreeListView targets = Field<DataTreeListView>(form, "olvMoveStorage");
                     _ = targets.Handle;
                     targets.SelectObject(targets.Objects.Cast<DataRowView>().Single(r => r[0].ToString() == move[3]));
-                    Call(form, "buttonMove_Click");
+                    Click(form, "buttonMove_Click");
                 }
             }
             TTStorage path = PathOf(drawer);
@@ -356,7 +322,7 @@ namespace DaltaBex.Tests
             using (FormRock rock = new FormRock { Tag = "FormRock", AccessibleDescription = r.ToString() })
             {
                 rock.Show();
-                Call(rock, "FormRock_Activated");
+                Click(rock, "FormRock_Activated");
                 Pub.SelectedGroups = new List<string> { "Group:" + g };
                 Pub.SelectedStorage = new List<string> { "Storage:" + place };
                 Menu("AddGroup2Rock");

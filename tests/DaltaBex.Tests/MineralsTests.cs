@@ -1,15 +1,7 @@
-using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Windows.Forms;
 using BrightIdeasSoftware;
-using Xunit;
 
 namespace DaltaBex.Tests
 {
@@ -20,23 +12,6 @@ namespace DaltaBex.Tests
     /// </summary>
     public class MineralsTests
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static void Start(string engine)
-        {
-            TestDb.Use(engine);
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-            {
-                f.Dispose();
-            }
-            Pub.dict_refresh.Clear();
-            Pub.olvMinerals.Clear();
-            Pub.SelectedMinerals.Clear();
-            Pub.Last_Mineral_Number = "";
-            Pub.LanguageFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages");
-            Pub.ReadLanguageFile("English");
-        }
-
         static long Mineral(string number, string name)
         {
             long id = TestDb.AddItem('M', number, name);
@@ -44,92 +19,20 @@ namespace DaltaBex.Tests
             return id;
         }
 
-        static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, Any).Invoke(target, args);
-        }
-
-        static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        static void Click(object control, string handler)
-        {
-            Call(control, handler, control, EventArgs.Empty);
-        }
-
-        static FormMineral Window(long id)
-        {
-            FormMineral f = new FormMineral { Tag = "FormMineral", AccessibleDescription = id.ToString() };
-            f.Show();
-            Call(f, "FormMineral_Activated", f, EventArgs.Empty);
-            return f;
-        }
-
-        static void Drop(object target, string handler, IDataObject data)
-        {
-            Call(target, handler, target, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
-        }
-
         /// <summary>A main window with the minerals list and the trees bound as its constructor does.</summary>
         static FormMain Main()
         {
-            FormMain main = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-            GC.SuppressFinalize(main);
-            DataListView minerals = new DataListView();
-            foreach (string aspect in new[] { "DTNumber", "MName", "MFormula", "MCrystal", "MDana", "MStrunz", "DTRating" })
-            {
-                minerals.Columns.Add(new OLVColumn { AspectName = aspect });
-            }
-            _ = minerals.Handle;
-            minerals.SetObjects(Pub.olvMinerals);
-            typeof(FormMain).GetField("olvMinerals", Any).SetValue(main, minerals);
-            typeof(FormMain).GetField("timer1", Any).SetValue(main, new Timer());
-            main.olvGroups = new DataTreeListView { KeyAspectName = "Id_Group", ParentKeyAspectName = "ParentId", RootKeyValueString = "0", DataSource = Pub.DT_Groups };
-            main.olvSites = new DataTreeListView { KeyAspectName = "Id_Site", ParentKeyAspectName = "ParentId", RootKeyValueString = "0", DataSource = Pub.DT_Sites };
-            _ = main.olvSites.Handle;
-            DataListView bibliography = new DataListView { DataSource = Pub.DT_Bibliography };
-            _ = bibliography.Handle;
-            main.olvBibliography = bibliography;
-            return main;
+            return MainWithList("olvMinerals", Pub.olvMinerals, "DTNumber", "MName", "MFormula", "MCrystal", "MDana", "MStrunz", "DTRating");
         }
 
         static DataListView List(FormMain main)
         {
-            return (DataListView)typeof(FormMain).GetField("olvMinerals", Any).GetValue(main);
-        }
-
-        static void Menu(object window, string tag)
-        {
-            Call(window, "menuItem_Click", new ToolStripMenuItem { Tag = tag, Text = tag }, EventArgs.Empty);
-        }
-
-        /// <summary>Runs action; a modal window it shows gets answer (the Tick runs in its loop).</summary>
-        static void Answer(Action action, Action<Form> answer)
-        {
-            using (Timer timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        answer(box);
-                    }
-                };
-                timer.Start();
-                action();
-            }
-        }
-
-        static Form Open(string tag)
-        {
-            return Application.OpenForms.Cast<Form>().SingleOrDefault(f => tag.Equals(f.Tag));
+            return Field<DataListView>(main, "olvMinerals");
         }
 
         static long Bibliography()
         {
-            return DB.addBibliography(new TTbibliography { BAuthor = "Smith", BTitle = "Minerals", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" });
+            return DB.addBibliography(Entry("Smith", "Minerals"));
         }
 
         [Theory]
@@ -183,7 +86,7 @@ namespace DaltaBex.Tests
             DB.populateStorageList();
             FormMain main = Main();
             main.olvStorage = new DataTreeListView { KeyAspectName = "Id_Storage", ParentKeyAspectName = "ParentId", RootKeyValueString = "0", DataSource = Pub.DT_Storage };
-            FormMineral f = Window(m1);
+            FormMineral f = Window<FormMineral>(m1);
 
             main.olvStorage.ExpandAll();
             _ = main.olvStorage.Handle;
@@ -202,7 +105,7 @@ namespace DaltaBex.Tests
         {
             Start(engine);
             long id = Mineral("M-1", "quartz");
-            FormMineral f = Window(id);
+            FormMineral f = Window<FormMineral>(id);
             string dir = Path.Combine(Path.GetTempPath(), "daltabex_img_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string[] files = { Path.Combine(dir, "a.jpg"), Path.Combine(dir, "b.png") };
@@ -236,7 +139,7 @@ namespace DaltaBex.Tests
             DB.populateSitesList();
             DB.populateStorageList();
             DB.populateBibliographyList();
-            FormMineral f = Window(id);
+            FormMineral f = Window<FormMineral>(id);
 
             Drop(f, "flowLayoutPanelGroups_DragDrop", new DataObject("Group:" + group + ":0:Oxides"));
             Drop(f, "flowLayoutPanelcollectingsite_DragDrop", new DataObject("Site:" + site + ":0:Mine"));
@@ -282,7 +185,7 @@ namespace DaltaBex.Tests
             DB.populateStorageList();
             DB.populateBibliographyList();
             FormMain main = Main();
-            FormMineral f = Window(id);
+            FormMineral f = Window<FormMineral>(id);
             Pub.SelectedGroups.Clear();
             Pub.SelectedGroups.Add("Group:" + group);
             Pub.SelectedSites.Clear();
@@ -389,7 +292,7 @@ namespace DaltaBex.Tests
             DB.populateGroupList();
             DB.populateSitesList();
             FormMain main = Main();
-            FormMineral f = Window(m1);
+            FormMineral f = Window<FormMineral>(m1);
             List(main).Items[0].Selected = true;
             List(main).Items[1].Selected = true;
 

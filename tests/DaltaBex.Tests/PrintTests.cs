@@ -1,12 +1,4 @@
-using System;
 using System.Drawing;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Windows.Forms;
-using BrightIdeasSoftware;
-using Xunit;
 
 namespace DaltaBex.Tests
 {
@@ -18,21 +10,6 @@ namespace DaltaBex.Tests
     /// </summary>
     public class PrintTests
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static void Start(string engine)
-        {
-            TestDb.Use(engine);
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-            {
-                f.Dispose();
-            }
-            Pub.SelectedPrintItems.Clear();
-            Pub.FireBirdConfigLocation = Path.Combine(Path.GetTempPath(), "daltabex_none_" + Guid.NewGuid().ToString("N") + ".fdb");
-            Pub.LanguageFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages");
-            Pub.ReadLanguageFile("English");
-        }
-
         /// <summary>One item of each kind, with the main fields of its kind.</summary>
         static void Items()
         {
@@ -42,20 +19,15 @@ namespace DaltaBex.Tests
             TTRock.AddNew(new TTRock { Id_Rock = TestDb.AddItem('R', "R-1", "granite"), RGroup = "Igneous\r\nPlutonic", RProperties = "Coarse grained" }, false);
         }
 
-        static void Call(object target, string method)
-        {
-            target.GetType().GetMethod(method, Any).Invoke(target, new object[] { target, EventArgs.Empty });
-        }
-
         static FormPrint Window()
         {
-            return (FormPrint)Application.OpenForms.Cast<Form>().Single(f => "FormPrint".Equals(f.Tag));
+            return (FormPrint)Open("FormPrint");
         }
 
         static string[][] Queue(FormPrint print)
         {
-            Call(print, "FormPrint_Activated");
-            return ((ListView)print.Controls.Find("listViewQueue", true)[0]).Items.Cast<ListViewItem>()
+            Click(print, "FormPrint_Activated");
+            return Find<ListView>(print, "listViewQueue").Items.Cast<ListViewItem>()
                 .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
         }
 
@@ -69,22 +41,15 @@ namespace DaltaBex.Tests
             DB.populateMineralList();
             DB.populateArtefactList();
             DB.populateRockList();
-            FormMain main = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-            GC.SuppressFinalize(main);
+            FormMain main = NewMain();
             foreach ((string list, System.Collections.IEnumerable items) in new (string, System.Collections.IEnumerable)[] { ("olvFossils2", Pub.olvFossils), ("olvMinerals", Pub.olvMinerals), ("olvArtefacts", Pub.olvArtefacts), ("olvRocks2", Pub.olvRocks) })
             {
-                DataListView view = new DataListView();
-                view.Columns.Add(new OLVColumn { AspectName = "DTNumber" });
-                // Mono's ListView keeps a selection only once it has a window handle.
-                _ = view.Handle;
-                view.SetObjects(items);
-                foreach (ListViewItem row in view.Items) row.Selected = true;
-                typeof(FormMain).GetField(list, Any).SetValue(main, view);
+                foreach (ListViewItem row in MainList(main, list, items, "DTNumber").Items) row.Selected = true;
             }
 
             foreach (string command in new[] { "PrintFossil", "PrintMineral", "PrintArtefact", "PrintRock", "PrintFossil", "PrintMineral", "PrintArtefact", "PrintRock" })
             {
-                typeof(FormMain).GetMethod("menuItem_Click", Any).Invoke(main, new object[] { new ToolStripMenuItem { Tag = command, Text = command }, EventArgs.Empty });
+                Menu(main, command);
             }
 
             FormPrint print = Window();
@@ -101,15 +66,15 @@ namespace DaltaBex.Tests
             Pub.SelectedPrintItems.AddRange(new[] { "F-1", "M-1", "R-1" });
             FormPrint print = new FormPrint { Tag = "FormPrint" };
             print.Show();
-            ListView list = (ListView)print.Controls.Find("listViewQueue", true)[0];
+            ListView list = Find<ListView>(print, "listViewQueue");
             Queue(print);
             list.Items[0].Selected = true;
             list.Items[2].Selected = true;
-            Call(print, "buttonRemove_Click");
+            Click(print, "buttonRemove_Click");
             Assert.Equal(new[] { "M-1" }, Pub.SelectedPrintItems);
             Assert.Equal(new[] { "M-1" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
 
-            Call(print, "buttonClear_Click");
+            Click(print, "buttonClear_Click");
             Assert.Empty(Pub.SelectedPrintItems);
             Assert.Empty(list.Items);
             print.Dispose();
@@ -138,7 +103,7 @@ namespace DaltaBex.Tests
                 Assert.Contains(Enumerable.Range(0, 100).Select(y => page.GetPixel(60, 55 + y)), p => p.R < 128);
 
                 // A block that does not fit goes to the next page; BeginPrint starts at the first again.
-                typeof(FormPrint).GetMethod("printDocument1_BeginPrint", Any).Invoke(print, new object[] { print, new System.Drawing.Printing.PrintEventArgs() });
+                Call(print, "printDocument1_BeginPrint", print, new System.Drawing.Printing.PrintEventArgs());
                 Assert.Equal("F-1   ammonite   (Fossils)", print.DrawPage(g, new Rectangle(50, 50, 750, 100))[0]);
                 Assert.Equal("M-1   quartz   (Minerals)", print.DrawPage(g, new Rectangle(50, 50, 750, 100))[0]);
             }

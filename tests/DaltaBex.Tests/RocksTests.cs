@@ -1,15 +1,7 @@
-using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Windows.Forms;
 using BrightIdeasSoftware;
-using Xunit;
 
 namespace DaltaBex.Tests
 {
@@ -22,24 +14,6 @@ namespace DaltaBex.Tests
     /// </summary>
     public class RocksTests
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static void Start(string engine)
-        {
-            TestDb.Use(engine);
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-            {
-                f.Dispose();
-            }
-            Pub.dict_refresh.Clear();
-            Pub.olvRocks.Clear();
-            Pub.SelectedRocks.Clear();
-            Pub.SelectedPrintItems.Clear();
-            Pub.FireBirdConfigLocation = Path.Combine(Path.GetTempPath(), "daltabex_none_" + Guid.NewGuid().ToString("N") + ".fdb");
-            Pub.LanguageFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages");
-            Pub.ReadLanguageFile("English");
-        }
-
         static long Rock(string number, string name)
         {
             long id = TestDb.AddItem('R', number, name);
@@ -47,82 +21,10 @@ namespace DaltaBex.Tests
             return id;
         }
 
-        static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, Any).Invoke(target, args);
-        }
-
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, Any).GetValue(target);
-        }
-
-        static void Click(object control, string handler)
-        {
-            Call(control, handler, control, EventArgs.Empty);
-        }
-
-        /// <summary>The rock window as FormMain opens it, activated.</summary>
-        static FormRock Window(long id)
-        {
-            FormRock f = new FormRock { Tag = "FormRock", AccessibleDescription = id.ToString() };
-            f.Show();
-            Call(f, "FormRock_Activated", f, EventArgs.Empty);
-            return f;
-        }
-
-        static void Drop(object target, string handler, IDataObject data)
-        {
-            Call(target, handler, target, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None));
-        }
-
         /// <summary>A main window with the rocks list and the trees bound as its constructor does.</summary>
         static FormMain Main()
         {
-            FormMain main = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-            GC.SuppressFinalize(main);
-            DataListView rocks = new DataListView();
-            foreach (string aspect in new[] { "DTNumber", "DTName", "DTGroup", "DTRating" })
-            {
-                rocks.Columns.Add(new OLVColumn { AspectName = aspect });
-            }
-            // Mono's ListView keeps a selection only once it has a window handle.
-            _ = rocks.Handle;
-            rocks.SetObjects(Pub.olvRocks);
-            typeof(FormMain).GetField("olvRocks2", Any).SetValue(main, rocks);
-            typeof(FormMain).GetField("timer1", Any).SetValue(main, new Timer());
-            main.olvGroups = new DataTreeListView { KeyAspectName = "Id_Group", ParentKeyAspectName = "ParentId", RootKeyValueString = "0", DataSource = Pub.DT_Groups };
-            DataListView bibliography = new DataListView { DataSource = Pub.DT_Bibliography };
-            _ = bibliography.Handle;
-            main.olvBibliography = bibliography;
-            return main;
-        }
-
-        static void Menu(object window, string tag)
-        {
-            Call(window, "menuItem_Click", new ToolStripMenuItem { Tag = tag, Text = tag }, EventArgs.Empty);
-        }
-
-        /// <summary>Runs action; a modal window it shows gets answer (the Tick runs in its loop).</summary>
-        static void Answer(Action action, Action<Form> answer)
-        {
-            using (Timer timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        answer(box);
-                    }
-                };
-                timer.Start();
-                action();
-            }
-        }
-
-        static Form Open(string tag)
-        {
-            return Application.OpenForms.Cast<Form>().SingleOrDefault(f => tag.Equals(f.Tag));
+            return MainWithList("olvRocks2", Pub.olvRocks, "DTNumber", "DTName", "DTGroup", "DTRating");
         }
 
         [Theory]
@@ -134,7 +36,7 @@ namespace DaltaBex.Tests
             long id = Rock("R-1", "granite");
             DB.populateRockList();
             FormMain main = Main();
-            FormRock f = Window(id);
+            FormRock f = Window<FormRock>(id);
             Assert.Equal(("R-1", "granite"), (f.Text, f.textBoxName.Text));
 
             f.textBoxName.Text = "basalt";
@@ -193,7 +95,7 @@ namespace DaltaBex.Tests
         {
             Start(engine);
             long id = Rock("R-1", "granite");
-            FormRock f = Window(id);
+            FormRock f = Window<FormRock>(id);
             string dir = Path.Combine(Path.GetTempPath(), "daltabex_img_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string[] files = { Path.Combine(dir, "a.jpg"), Path.Combine(dir, "b.png") };
@@ -237,13 +139,13 @@ namespace DaltaBex.Tests
             long group = TTGroup.AddNew(new TTGroup { GroupName = "Igneous" }, false);
             long site = TTSite.AddNew(new TTSite { SName = "Quarry", SCountry = "Belgium" }, false);
             long place = TTStorage.AddNew(new TTStorage { StorageRoom = "Attic", StorageCabinet = "C1", StorageDrawer = "D3" }, false);
-            long bib = DB.addBibliography(new TTbibliography { BAuthor = "Smith", BTitle = "Rocks", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" });
+            long bib = DB.addBibliography(Entry("Smith", "Rocks"));
             DB.populateGroupList();
             DB.populateSitesList();
             DB.populateStorageList();
             DB.populateBibliographyList();
             FormMain main = Main();
-            FormRock f = Window(id);
+            FormRock f = Window<FormRock>(id);
 
             Drop(f, "flowLayoutPanelGroups_DragDrop", new DataObject("Group:" + group + ":0:Igneous"));
             Drop(f, "flowLayoutPanelcollectingsite_DragDrop", new DataObject("Site:" + site + ":0:Quarry"));
@@ -290,13 +192,13 @@ namespace DaltaBex.Tests
             long group = TTGroup.AddNew(new TTGroup { GroupName = "Igneous" }, false);
             long site = TTSite.AddNew(new TTSite { SName = "Quarry", SCountry = "Belgium" }, false);
             long place = TTStorage.AddNew(new TTStorage { StorageRoom = "Attic", StorageCabinet = "C1", StorageDrawer = "D3" }, false);
-            long bib = DB.addBibliography(new TTbibliography { BAuthor = "Smith", BTitle = "Rocks", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" });
+            long bib = DB.addBibliography(Entry("Smith", "Rocks"));
             DB.populateGroupList();
             DB.populateSitesList();
             DB.populateStorageList();
             DB.populateBibliographyList();
             FormMain main = Main();
-            FormRock f = Window(id);
+            FormRock f = Window<FormRock>(id);
             Pub.SelectedGroups.Clear();
             Pub.SelectedGroups.Add("Group:" + group);
             Pub.SelectedSites.Clear();
@@ -329,7 +231,7 @@ namespace DaltaBex.Tests
             long id = Rock("R-1", "Basalt");
             Pub.RockFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Rocks");
             Pub.LastRockFile = "English.txt";
-            FormRock f = Window(id);
+            FormRock f = Window<FormRock>(id);
 
             Click(f, "buttonMoreRocks_Click");
             Form list = Open("FormRockList");
@@ -356,7 +258,7 @@ namespace DaltaBex.Tests
         {
             Start(engine);
             Rock("R-1", "granite");
-            FormRock f = Window(DB.get_ID_From_INumber("R-1"));
+            FormRock f = Window<FormRock>(DB.get_ID_From_INumber("R-1"));
             Menu(f, "AddNewRock");
             Form add = Open("FormAddRock");
             Assert.Equal("R-1", add.Controls.Find("textBoxNumber", true)[0].Text);
@@ -390,7 +292,7 @@ namespace DaltaBex.Tests
             long group = TTGroup.AddNew(new TTGroup { GroupName = "Igneous" }, false);
             long site = TTSite.AddNew(new TTSite { SName = "Quarry" }, false);
             long place = TTStorage.AddNew(new TTStorage { StorageRoom = "Attic", StorageCabinet = "C1", StorageDrawer = "D3" }, false);
-            long bib = DB.addBibliography(new TTbibliography { BAuthor = "Smith", BTitle = "Rocks", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" });
+            long bib = DB.addBibliography(Entry("Smith", "Rocks"));
             TTItem item = new TTItem();
             DB.ReadItem(r1.ToString(), item);
             item.Id_Site = site;
@@ -411,7 +313,7 @@ namespace DaltaBex.Tests
             FormMain main = Main();
 
             // "Delete this rock" from its window.
-            FormRock f = Window(r1);
+            FormRock f = Window<FormRock>(r1);
             Menu(f, "DeleteRock");
             Form delete = Open("FormDeleteRock");
             Call(delete, "FormDeleteRock_Activated", delete, EventArgs.Empty);
@@ -447,7 +349,7 @@ namespace DaltaBex.Tests
             DB.populateRockList();
             DB.populateGroupList();
             FormMain main = Main();
-            FormRock f = Window(id);
+            FormRock f = Window<FormRock>(id);
 
             Answer(() => Menu(f, "RenameRock"), box =>
             {

@@ -1,14 +1,6 @@
-using System;
-using System.Collections.Generic;
 using System.Data;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
 using BrightIdeasSoftware;
-using Xunit;
 
 namespace DaltaBex.Tests
 {
@@ -19,23 +11,9 @@ namespace DaltaBex.Tests
     /// </summary>
     public class SitesTests
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
         static string Start(string engine)
         {
-            TestDb.Use(engine);
-            Pub.dict_refresh.Clear();
-            if (Pub.lll.Count == 0)
-            {
-                // Pub.ReadLanguageFile would also write the settings; its reading rules are kept.
-                string section = "";
-                foreach (string l in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages", "English.txt")))
-                {
-                    string line = l.Trim();
-                    if (line.StartsWith("<")) section = line.Substring(1, line.Length - 2).ToLower();
-                    else if (line != "" && !line.StartsWith(";") && line.Split('#').Length == 2) Pub.lll[section + "_" + line.Split('#')[0].Trim().ToLower()] = line.Split('#')[1];
-                }
-            }
+            TestForms.Start(engine);
             string dir = Path.Combine(Path.GetTempPath(), "daltabex_sites_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Print")))
@@ -52,20 +30,9 @@ namespace DaltaBex.Tests
             return TTSite.AddNew(new TTSite { SName = name, SCountry = "Belgium", SGPS = gps, SGPSPolygone = polygon }, false);
         }
 
-        static void Call(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, Any).Invoke(target, args);
-        }
-
-        static T Find<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true).Single();
-        }
-
         static FormMain MainWindow(Form host)
         {
-            FormMain main = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-            GC.SuppressFinalize(main);
+            FormMain main = NewMain();
             DataTreeListView tree = new DataTreeListView { KeyAspectName = "Id_Site", ParentKeyAspectName = "ParentId", RootKeyValueString = "0" };
             tree.Columns.Add(new OLVColumn { AspectName = "olvSiteName" });
             host.Controls.Add(tree);
@@ -73,18 +40,12 @@ namespace DaltaBex.Tests
             tree.DataSource = Pub.DT_Sites;
             tree.ExpandAll();
             main.olvSites = tree;
-            typeof(FormMain).GetField("timer1", Any).SetValue(main, new Timer());
             return main;
         }
 
         static void Select(FormMain main, string key)
         {
             main.olvSites.SelectObject(main.olvSites.Items.Cast<ListViewItem>().Select(i => i.Tag).First(m => ((DataRowView)m)["Id_Site"].ToString() == key));
-        }
-
-        static void Menu(FormMain main, string tag)
-        {
-            Call(main, "menuItem_Click", new ToolStripMenuItem { Tag = tag, Text = tag }, EventArgs.Empty);
         }
 
         static DataRow Row(DataTable t, string key)
@@ -149,7 +110,7 @@ namespace DaltaBex.Tests
         {
             Start(engine);
             long id = Site("Quarry");
-            long bib = TTbibliography.AddNew(new TTbibliography { BAuthor = "Barrande", BTitle = "Systeme silurien", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" }, false);
+            long bib = TTbibliography.AddNew(Entry("Barrande", "Systeme silurien"), false);
             using (FormSite f = new FormSite { Tag = "FormSite", AccessibleDescription = id.ToString() })
             {
                 f.Show();
@@ -333,13 +294,12 @@ namespace DaltaBex.Tests
             DB.ReadItem(TestDb.AddItem('F', "F-1", "trilobite").ToString(), item);
             item.Id_Site = quarry;
             DB.UpdateItem(item);
-            long bib = TTbibliography.AddNew(new TTbibliography { BAuthor = "Barrande", BTitle = "Systeme silurien", BPublicationType = "", BKeywords = "", BInfo = "", BAbstract = "", BPublisher = "", BISBN = "", BUrl = "", BPageNumber = "" }, false);
+            long bib = TTbibliography.AddNew(Entry("Barrande", "Systeme silurien"), false);
             DB.addBiblio_Item(new TTBiblio_Item { Id_Item = quarry, Id_Bibliography = bib, Biblio_Info = "p. 12", Id_Type = "Site" });
             Directory.CreateDirectory(Path.Combine(Pub.SitesFolder, "Quarry"));
             File.WriteAllText(Path.Combine(Pub.SitesFolder, "Quarry", "view.jpg"), "");
 
-            FormMain main = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
-            GC.SuppressFinalize(main);
+            FormMain main = NewMain();
             Pub.SelectedSites = new List<string> { "Site:" + quarry, "Site:" + cliff };
             Call(main, "GoogleMaps");
             Call(main, "BingMaps");

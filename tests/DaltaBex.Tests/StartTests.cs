@@ -1,11 +1,6 @@
-using System;
 using System.Diagnostics;
-using System.IO;
-using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using Xunit;
 
 namespace DaltaBex.Tests
 {
