@@ -62,7 +62,7 @@ namespace DaltaBex {
         }
 
         private void flowLayoutPanelGroups_DragDrop(object sender, DragEventArgs e) {
-            RecordWindow.DropGroup(this, e, flowLayoutPanelGroups, labelDragDropGroups, myItem, labelId_Item.Text.ToString(), "Artefact", "Zaltalix");
+            RecordWindow.DropGroup(this, e, flowLayoutPanelGroups, labelDragDropGroups, myItem, labelId_Item.Text.ToString(), "Artefact");
         }
 
         private void flowLayoutPanel2_DragEnter(object sender, DragEventArgs e) {
@@ -413,7 +413,7 @@ namespace DaltaBex {
         }
 
         private void flowLayoutPanelBibliography_DragDrop(object sender, DragEventArgs e) {
-            RecordWindow.DropBibliography(this, e, flowLayoutPanelBibliography, labelDragDropBibliography, myItem, labelId_Item.Text.ToString(), "Zaltalix");
+            RecordWindow.DropBibliography(this, e, flowLayoutPanelBibliography, labelDragDropBibliography, myItem, labelId_Item.Text.ToString());
         }
 
         private void flowLayoutPanelBibliography_DragEnter(object sender, DragEventArgs e) {

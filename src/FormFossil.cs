@@ -314,7 +314,7 @@ namespace DaltaBex
 
         private void flowLayoutPanelGroups_DragDrop(object sender, DragEventArgs e)
         {
-            RecordWindow.DropGroup(this, e, flowLayoutPanelGroups, labelDragDropGroups, myItem, myItem.Id_Item.ToString(), "Fossil", "Zaltalix");
+            RecordWindow.DropGroup(this, e, flowLayoutPanelGroups, labelDragDropGroups, myItem, myItem.Id_Item.ToString(), "Fossil");
         }
 
         private void flowLayoutPanelGroups_ControlRemoved(object sender, ControlEventArgs e)
@@ -337,7 +337,7 @@ namespace DaltaBex
 
         private void flowLayoutPanelBibliography_DragDrop(object sender, DragEventArgs e)
         {
-            RecordWindow.DropBibliography(this, e, flowLayoutPanelBibliography, labelDragDropBibliography, myItem, myItem.Id_Item.ToString(), "Zaltalix");
+            RecordWindow.DropBibliography(this, e, flowLayoutPanelBibliography, labelDragDropBibliography, myItem, myItem.Id_Item.ToString());
         }
 
         private void flowLayoutPanelBibliography_ControlRemoved(object sender, ControlEventArgs e)

@@ -61,7 +61,7 @@ namespace DaltaBex {
             RecordWindow.DragEnter(e, "Group");
         }
         private void flowLayoutPanelGroups_DragDrop(object sender, DragEventArgs e) {
-            RecordWindow.DropGroup(this, e, flowLayoutPanelGroups, labelDragDropGroups, myItem, labelId_Item.Text.ToString(), "Mineral", "DaltaBex");
+            RecordWindow.DropGroup(this, e, flowLayoutPanelGroups, labelDragDropGroups, myItem, labelId_Item.Text.ToString(), "Mineral");
         }
            
         private void textBoxWeight_TextChanged(object sender, EventArgs e) {
@@ -348,7 +348,7 @@ namespace DaltaBex {
         }
 
         private void flowLayoutPanelBibliography_DragDrop(object sender, DragEventArgs e) {
-            RecordWindow.DropBibliography(this, e, flowLayoutPanelBibliography, labelDragDropBibliography, myItem, labelId_Item.Text.ToString(), "DaltaBex");
+            RecordWindow.DropBibliography(this, e, flowLayoutPanelBibliography, labelDragDropBibliography, myItem, labelId_Item.Text.ToString());
         }
 
         private void flowLayoutPanelBibliography_DragEnter(object sender, DragEventArgs e) {

@@ -267,12 +267,12 @@ namespace DaltaBex
         }
 
         /// <summary>
-        /// A dropped group is linked to the item, unless it is linked already (told in a message
-        /// captioned caption), and the item is put under it in the groups trees. itemId is the id
+        /// A dropped group is linked to the item, unless it is linked already (told in a message),
+        /// and the item is put under it in the groups trees. itemId is the id
         /// the link and the tree rows are written with: FormMineral and FormArtefact take
         /// labelId_Item, as FormRock does.
         /// </summary>
-        internal static void DropGroup(Form window, DragEventArgs e, FlowLayoutPanel panel, Label placeholder, TTItem item, string itemId, string kind, string caption)
+        internal static void DropGroup(Form window, DragEventArgs e, FlowLayoutPanel panel, Label placeholder, TTItem item, string itemId, string kind)
         {
             string groupId = DroppedId(e, "Group");
             if (groupId != null)
@@ -283,7 +283,7 @@ namespace DaltaBex
                     {
                         if (((myGroupLabel)c)._tag.Split(':')[0] == groupId)
                         {
-                            MessageBox.Show("The item " + window.Text.ToString() + " already belongs to this group.", caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show("The item " + window.Text.ToString() + " already belongs to this group.", "DaltaBex", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return;
                         }
                     }
@@ -322,9 +322,9 @@ namespace DaltaBex
 
         /// <summary>
         /// A dropped bibliography entry is linked to the item, unless it is linked already (told in
-        /// a message captioned caption). itemId as in DropGroup.
+        /// a message). itemId as in DropGroup.
         /// </summary>
-        internal static void DropBibliography(Form window, DragEventArgs e, FlowLayoutPanel panel, Label placeholder, TTItem item, string itemId, string caption)
+        internal static void DropBibliography(Form window, DragEventArgs e, FlowLayoutPanel panel, Label placeholder, TTItem item, string itemId)
         {
             string bibliographyId = DroppedId(e, "Bibliography");
             if (bibliographyId != null)
@@ -336,7 +336,7 @@ namespace DaltaBex
                         // The label tag is "Bibliography:<Id_Bibliography>:...", so the id is part 1.
                         if (((myBibLabel)c)._tag.Split(':')[1] == bibliographyId)
                         {
-                            MessageBox.Show("This bibliography is alread linked with this item " + window.Text.ToString() + ".", caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show("This bibliography is alread linked with this item " + window.Text.ToString() + ".", "DaltaBex", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
                         }
                     }

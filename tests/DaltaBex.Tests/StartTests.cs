@@ -6,7 +6,7 @@ namespace DaltaBex.Tests
 {
     /// <summary>
     /// The start runs the built program as its own process (its files are found beside the exe),
-    /// from a copy in a new folder: its settings file is then "app\zaltalix_8_config.fdb" in that
+    /// from a copy in a new folder "app": its settings file is then the one file "app\..." in that
     /// folder's parent, and the catalogue and log.txt go to the working folder.
     /// </summary>
     public class StartTests
@@ -46,7 +46,22 @@ namespace DaltaBex.Tests
 
         static string ConfigFile(string app)
         {
-            return Path.Combine(Path.GetDirectoryName(app), "app\\zaltalix_8_config.fdb");
+            return Directory.GetFiles(Path.GetDirectoryName(app)).Single();
+        }
+
+        /// <summary>
+        /// Makes the program's default catalogue file (the default of DB.ReadConfig, read from new
+        /// settings) empty in the copy, so that the start asks nothing; returns its name.
+        /// </summary>
+        static string NewCatalogue(string app)
+        {
+            DB.FirebirdConfigConnection = null;
+            Pub.FireBirdConfigLocation = Path.Combine(Path.GetTempPath(), "daltabex_config_" + Guid.NewGuid().ToString("N") + ".fdb");
+            DB.OpenConfigDB(Pub.FireBirdConfigLocation);
+            string name = DB.ReadConfig("FireBirdLocation", true);
+            DB.FirebirdConfigConnection = null;
+            FbConnection.CreateDatabase(Unpooled(Path.Combine(app, name)));
+            return name;
         }
 
         /// <summary>
@@ -63,21 +78,21 @@ namespace DaltaBex.Tests
         public void TheProgramStartsOnANewDatabase()
         {
             string app = CopyProgram();
-            FbConnection.CreateDatabase(Unpooled(Path.Combine(app, "Zaltalix_8.fdb")));
+            string catalogue = NewCatalogue(app);
 
             string log = RunProgram(app);
 
             Assert.Contains("Starting application...", log);
-            Assert.Contains("Firebird SQL database : Zaltalix_8.fdb", log);
+            Assert.Contains("Firebird SQL database : " + catalogue, log);
             Assert.Contains("Setting Language : English", log);
-            Assert.Contains(ConfigFile(app), Directory.GetFiles(Path.GetDirectoryName(app)));
+            Assert.Single(Directory.GetFiles(Path.GetDirectoryName(app)));
         }
 
         [Fact]
         public void SettingsComeBackAtTheNextStart()
         {
             string app = CopyProgram();
-            FbConnection.CreateDatabase(Unpooled(Path.Combine(app, "Zaltalix_8.fdb")));
+            NewCatalogue(app);
             RunProgram(app);
             DB.FirebirdConfigConnection = new FbConnection(Unpooled(ConfigFile(app)));
             DB.WriteConfig("NameCollection", "Ammonites of the Jura");
