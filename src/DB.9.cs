@@ -65,6 +65,7 @@ namespace DaltaBex
             databaseBuilder.Database = olbBibliography;
             databaseBuilder.ServerType = FbServerType.Embedded;
             databaseBuilder.UserID = "SYSDBA";
+            databaseBuilder.Pooling = false;
 
             try
             {
@@ -163,6 +164,7 @@ namespace DaltaBex
             // The same builder is reused; only the database path changes.
             databaseBuilder.ServerType = FbServerType.Embedded;
             databaseBuilder.UserID = "SYSDBA";
+            databaseBuilder.Pooling = false;
             try
             {
                 oldFirebirdConnection = new FbConnection(databaseBuilder.ToString());
@@ -406,6 +408,7 @@ namespace DaltaBex
             databaseBuilder.Database = oldDB;
             databaseBuilder.ServerType = FbServerType.Embedded;
             databaseBuilder.UserID = "SYSDBA";
+            databaseBuilder.Pooling = false;
             try
             {
                 oldFirebirdConnection = new FbConnection(databaseBuilder.ToString());

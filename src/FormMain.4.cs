@@ -594,8 +594,13 @@ namespace DaltaBex
             }
             
             DB.importOldDB(textBoxImportOldDB.Text, textBoxImportOldSites.Text, textBoxImportOldBibliography.Text);
-            // Rebuild the DataSet tables from the imported data. The lists are not bound to them
-            // again here.
+            // Read the lists again from the filled database, then bind the unbound ones again.
+            DB.populateFossilList();
+            olvFossils2.SetObjects(Pub.olvFossils);
+            DB.populateSitesList();
+            DB.populateGroupList();
+            DB.populateStorageList();
+            DB.populateBibliographyList();
             Pub.SetDTables();
         }
 
