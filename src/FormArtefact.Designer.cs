@@ -523,7 +523,7 @@ namespace DaltaBex {
             this.checkBoxForSale.TabIndex = 31;
             this.checkBoxForSale.Text = "For Sale";
             this.checkBoxForSale.UseVisualStyleBackColor = true;
-            this.checkBoxForSale.CheckedChanged += new System.EventHandler(this.checkBoxForSale_CheckedChanged);
+            this.checkBoxForSale.CheckedChanged += new System.EventHandler(this.checkBox_CheckedChanged);
             // 
             // checkBoxForTrade
             // 
@@ -535,7 +535,7 @@ namespace DaltaBex {
             this.checkBoxForTrade.TabIndex = 30;
             this.checkBoxForTrade.Text = "For trade";
             this.checkBoxForTrade.UseVisualStyleBackColor = true;
-            this.checkBoxForTrade.CheckedChanged += new System.EventHandler(this.checkBoxForTrade_CheckedChanged);
+            this.checkBoxForTrade.CheckedChanged += new System.EventHandler(this.checkBox_CheckedChanged);
             // 
             // checkBoxGift
             // 
@@ -547,7 +547,7 @@ namespace DaltaBex {
             this.checkBoxGift.TabIndex = 28;
             this.checkBoxGift.Text = "Gift";
             this.checkBoxGift.UseVisualStyleBackColor = true;
-            this.checkBoxGift.CheckedChanged += new System.EventHandler(this.checkBoxGift_CheckedChanged);
+            this.checkBoxGift.CheckedChanged += new System.EventHandler(this.checkBox_CheckedChanged);
             // 
             // checkBoxBought
             // 
@@ -559,7 +559,7 @@ namespace DaltaBex {
             this.checkBoxBought.TabIndex = 29;
             this.checkBoxBought.Text = "Bought";
             this.checkBoxBought.UseVisualStyleBackColor = true;
-            this.checkBoxBought.CheckedChanged += new System.EventHandler(this.checkBoxBought_CheckedChanged);
+            this.checkBoxBought.CheckedChanged += new System.EventHandler(this.checkBox_CheckedChanged);
             // 
             // checkBoxTrade
             // 
@@ -571,7 +571,7 @@ namespace DaltaBex {
             this.checkBoxTrade.TabIndex = 27;
             this.checkBoxTrade.Text = "Trade";
             this.checkBoxTrade.UseVisualStyleBackColor = true;
-            this.checkBoxTrade.CheckedChanged += new System.EventHandler(this.checkBoxTrade_CheckedChanged);
+            this.checkBoxTrade.CheckedChanged += new System.EventHandler(this.checkBox_CheckedChanged);
             // 
             // checkBoxFound
             // 
@@ -583,7 +583,7 @@ namespace DaltaBex {
             this.checkBoxFound.TabIndex = 26;
             this.checkBoxFound.Text = "Found";
             this.checkBoxFound.UseVisualStyleBackColor = true;
-            this.checkBoxFound.CheckedChanged += new System.EventHandler(this.checkBoxFound_CheckedChanged);
+            this.checkBoxFound.CheckedChanged += new System.EventHandler(this.checkBox_CheckedChanged);
             // 
             // textBoxAcquisitionDate
             // 

@@ -22,8 +22,6 @@ namespace DaltaBex {
 
         myImage[] imagebox = new myImage[100];
         myGroupLabel[] grouplabel = new myGroupLabel[100];
-
-        myCollectingSite mySite = new myCollectingSite();
         myBibLabel[] biblabel = new myBibLabel[100];
 
         public FormArtefact() {
@@ -122,71 +120,17 @@ namespace DaltaBex {
             myItem.IPrice = textBoxPrice.Text;
         }
 
-        private void checkBoxFound_CheckedChanged(object sender, EventArgs e) {
+        private void checkBox_CheckedChanged(object sender, EventArgs e) {
             if (myItem.IFirstLoad)
                 return;
             myItem.IIsChanged = true;
             // Flags are stored as the characters '1' and '0', which Activated reads back.
-            if (checkBoxFound.Checked == true) {
-                myItem.IFound = '1';
-            } else {
-                myItem.IFound = '0';
-            }
-        }
-
-        private void checkBoxTrade_CheckedChanged(object sender, EventArgs e) {
-            if (myItem.IFirstLoad)
-                return;
-            myItem.IIsChanged = true;
-            if (checkBoxTrade.Checked == true) {
-                myItem.ITraded = '1';
-            } else {
-                myItem.ITraded = '0';
-            }
-        }
-
-        private void checkBoxGift_CheckedChanged(object sender, EventArgs e) {
-            if (myItem.IFirstLoad)
-                return;
-            myItem.IIsChanged = true;
-            if (checkBoxGift.Checked == true) {
-                myItem.IGift = '1';
-            } else {
-                myItem.IGift = '0';
-            }
-        }
-
-        private void checkBoxBought_CheckedChanged(object sender, EventArgs e) {
-            if (myItem.IFirstLoad)
-                return;
-            myItem.IIsChanged = true;
-            if (checkBoxBought.Checked == true) {
-                myItem.IBought = '1';
-            } else {
-                myItem.IBought = '0';
-            }
-        }
-
-        private void checkBoxForTrade_CheckedChanged(object sender, EventArgs e) {
-            if (myItem.IFirstLoad)
-                return;
-            myItem.IIsChanged = true;
-            if (checkBoxForTrade.Checked == true) {
-                myItem.IForTrade = '1';
-            } else {
-                myItem.IForTrade = '0';
-            }
-        }
-
-        private void checkBoxForSale_CheckedChanged(object sender, EventArgs e) {
-            if (myItem.IFirstLoad)
-                return;
-            myItem.IIsChanged = true;
-            if (checkBoxForSale.Checked == true) {
-                myItem.IForSale = '1';
-            } else {
-                myItem.IForSale = '0';
-            }
+            myItem.IFound = checkBoxFound.Checked ? '1' : '0';
+            myItem.IBought = checkBoxBought.Checked ? '1' : '0';
+            myItem.ITraded = checkBoxTrade.Checked ? '1' : '0';
+            myItem.IGift = checkBoxGift.Checked ? '1' : '0';
+            myItem.IForSale = checkBoxForSale.Checked ? '1' : '0';
+            myItem.IForTrade = checkBoxForTrade.Checked ? '1' : '0';
         }
 
         private void textBoxDimension_TextChanged(object sender, EventArgs e) {
@@ -514,31 +458,7 @@ namespace DaltaBex {
 
                     displayImages();
 
-                    foreach (Control c in flowLayoutPanelcollectingsite.Controls) {
-                        if (c is myCollectingSite) {
-                            c.Dispose();
-                            labelDragDropSite.Visible = true;
-                            labelDragDropSite.Size = new System.Drawing.Size(250, 20);
-                        }
-                    }
-
-                    labelID_Site.Text = "";
-                    // An Id_Site of zero means no collecting site is linked.
-                    if (myItem.Id_Site != 0) {
-                        labelID_Site.Text = myItem.Id_Site.ToString();
-                        labelDragDropSite.Visible = false;
-                        labelDragDropSite.Size = new System.Drawing.Size(0, 20);
-                        mySite = new myCollectingSite();
-                        mySite._collectingSite = DB.get_SiteName_From_Id(myItem.Id_Site);
-                        mySite._tag = "CollectingSite:" + myItem.Id_Site.ToString() + ":" + myItem.Id_Item.ToString();
-                        flowLayoutPanelcollectingsite.Controls.Add(mySite);
-
-                        // The GPS of the site when the item has none; not an edit, as IFirstLoad
-                        // is still true.
-                        if (textBoxGPS.Text.ToString() == "") {
-                            textBoxGPS.Text = DB.get_SiteGPS_From_Id(myItem.Id_Site);
-                        }
-                    }
+                    RecordWindow.ShowSite(flowLayoutPanelcollectingsite, labelDragDropSite, labelID_Site, textBoxGPS, myItem);
 
                     // An Id_Storage of zero means no storage place; the box is emptied then.
                     RecordWindow.ShowStorage(myItem, myStorage, myStorage1);

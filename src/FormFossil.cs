@@ -20,8 +20,6 @@ namespace DaltaBex
 
         myImage[] imagebox = new myImage[100];
         myGroupLabel[] grouplabel = new myGroupLabel[100];
-
-        myCollectingSite mySite = new myCollectingSite();
         myBibLabel[] biblabel = new myBibLabel[100];
 
         public FormFossil()
@@ -128,29 +126,7 @@ namespace DaltaBex
 
                     displayImages();
 
-                    foreach (Control c in flowLayoutPanelcollectingsite.Controls.OfType<myCollectingSite>().ToList())
-                    {
-                        c.Dispose();
-                    }
-                    labelDragDropSite.Visible = true;
-                    labelDragDropSite.Size = new Size(250, 20);
-
-                    labelID_Site.Text = "";
-                    if (myItem.Id_Site != 0)
-                    {
-                        labelID_Site.Text = myItem.Id_Site.ToString();
-                        labelDragDropSite.Visible = false;
-                        labelDragDropSite.Size = new Size(0, 20);
-                        mySite = new myCollectingSite();
-                        mySite._collectingSite = DB.get_SiteName_From_Id(myItem.Id_Site);
-                        mySite._tag = "CollectingSite:" + myItem.Id_Site.ToString() + ":" + myItem.Id_Item.ToString();
-                        flowLayoutPanelcollectingsite.Controls.Add(mySite);
-
-                        if (textBoxGPS.Text.ToString() == "")
-                        {
-                            textBoxGPS.Text = DB.get_SiteGPS_From_Id(myItem.Id_Site);
-                        }
-                    }
+                    RecordWindow.ShowSite(flowLayoutPanelcollectingsite, labelDragDropSite, labelID_Site, textBoxGPS, myItem);
 
                     RecordWindow.ShowStorage(myItem, myStorage, myStorage1);
 

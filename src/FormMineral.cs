@@ -20,8 +20,6 @@ namespace DaltaBex {
 
         myImage[] imagebox = new myImage[100];
         myGroupLabel[] grouplabel = new myGroupLabel[100];
-
-        myCollectingSite mySite = new myCollectingSite();
         myBibLabel[] biblabel = new myBibLabel[100];
 
         private myStorage myStorage1;
@@ -105,71 +103,17 @@ namespace DaltaBex {
             myItem.IIsChanged = true;
             myItem.IPrice = textBoxPrice.Text;
         }
-        private void checkBoxFound_CheckedChanged(object sender, EventArgs e) {
+        private void checkBox_CheckedChanged(object sender, EventArgs e) {
             if (myItem.IFirstLoad)
                 return;
             myItem.IIsChanged = true;
-            if (checkBoxFound.Checked == true) {
-                // Flags are stored as the characters '1' and '0', which Activated reads back.
-                myItem.IFound = '1';
-            } else {
-                myItem.IFound = '0';
-            }
-        }
-
-        private void checkBoxTrade_CheckedChanged(object sender, EventArgs e) {
-            if (myItem.IFirstLoad)
-                return;
-            myItem.IIsChanged = true;
-            if (checkBoxTrade.Checked == true) {
-                myItem.ITraded = '1';
-            } else {
-                myItem.ITraded = '0';
-            }
-        }
-
-        private void checkBoxGift_CheckedChanged(object sender, EventArgs e) {
-            if (myItem.IFirstLoad)
-                return;
-            myItem.IIsChanged = true;
-            if (checkBoxGift.Checked == true) {
-                myItem.IGift = '1';
-            } else {
-                myItem.IGift = '0';
-            }
-        }
-
-        private void checkBoxBought_CheckedChanged(object sender, EventArgs e) {
-            if (myItem.IFirstLoad)
-                return;
-            myItem.IIsChanged = true;
-            if (checkBoxBought.Checked == true) {
-                myItem.IBought = '1';
-            } else {
-                myItem.IBought = '0';
-            }
-        }
-
-        private void checkBoxForTrade_CheckedChanged(object sender, EventArgs e) {
-            if (myItem.IFirstLoad)
-                return;
-            myItem.IIsChanged = true;
-            if (checkBoxForTrade.Checked == true) {
-                myItem.IForTrade = '1';
-            } else {
-                myItem.IForTrade = '0';
-            }
-        }
-
-        private void checkBoxForSale_CheckedChanged(object sender, EventArgs e) {
-            if (myItem.IFirstLoad)
-                return;
-            myItem.IIsChanged = true;
-            if (checkBoxForSale.Checked == true) {
-                myItem.IForSale = '1';
-            } else {
-                myItem.IForSale = '0';
-            }
+            // Flags are stored as the characters '1' and '0', which Activated reads back.
+            myItem.IFound = checkBoxFound.Checked ? '1' : '0';
+            myItem.IBought = checkBoxBought.Checked ? '1' : '0';
+            myItem.ITraded = checkBoxTrade.Checked ? '1' : '0';
+            myItem.IGift = checkBoxGift.Checked ? '1' : '0';
+            myItem.IForSale = checkBoxForSale.Checked ? '1' : '0';
+            myItem.IForTrade = checkBoxForTrade.Checked ? '1' : '0';
         }
 
         private void textBoxDimension_TextChanged(object sender, EventArgs e) {
@@ -449,36 +393,12 @@ namespace DaltaBex {
                     textBoxWeight.Text = myItem.IWeight.ToString();
                     textBoxCollectingSite.Text = myItem.ISite.ToString();
 
-                    if (myItem.IFound == '1') {
-                        checkBoxFound.Checked = true;
-                    } else {
-                        checkBoxFound.Checked = false;
-                    }
-                    if (myItem.IBought == '1') {
-                        checkBoxBought.Checked = true;
-                    } else {
-                        checkBoxBought.Checked = false;
-                    }
-                    if (myItem.ITraded == '1') {
-                        checkBoxTrade.Checked = true;
-                    } else {
-                        checkBoxTrade.Checked = false;
-                    }
-                    if (myItem.IGift == '1') {
-                        checkBoxGift.Checked = true;
-                    } else {
-                        checkBoxGift.Checked = false;
-                    }
-                    if (myItem.IForSale == '1') {
-                        checkBoxForSale.Checked = true;
-                    } else {
-                        checkBoxForSale.Checked = false;
-                    }
-                    if (myItem.IForTrade == '1') {
-                        checkBoxForTrade.Checked = true;
-                    } else {
-                        checkBoxForTrade.Checked = false;
-                    }
+                    checkBoxFound.Checked = myItem.IFound == '1';
+                    checkBoxBought.Checked = myItem.IBought == '1';
+                    checkBoxTrade.Checked = myItem.ITraded == '1';
+                    checkBoxGift.Checked = myItem.IGift == '1';
+                    checkBoxForSale.Checked = myItem.IForSale == '1';
+                    checkBoxForTrade.Checked = myItem.IForTrade == '1';
                     textBoxPrice.Text = myItem.IPrice.ToString();
                     textBoxAcquisitionDate.Text = myItem.IAcquisitionDate.ToString();
 
@@ -508,34 +428,7 @@ namespace DaltaBex {
 
                     displayImages();
 
-                    //clears Site
-
-                    foreach (Control c in flowLayoutPanelcollectingsite.Controls) {
-                        if (c is myCollectingSite) {
-                            c.Dispose();
-                            labelDragDropSite.Visible = true;
-                            labelDragDropSite.Size = new System.Drawing.Size(250, 20);
-                        }
-                    }
-
-                    labelID_Site.Text = "";
-                    // An Id_Site of zero means no collecting site is linked. The placeholder label
-                    // then stays visible at 250 by 20.
-                    if (myItem.Id_Site != 0) {
-                        labelID_Site.Text = myItem.Id_Site.ToString();
-                        labelDragDropSite.Visible = false;
-                        labelDragDropSite.Size = new System.Drawing.Size(0, 20);
-                        mySite = new myCollectingSite();
-                        mySite._collectingSite = DB.get_SiteName_From_Id(myItem.Id_Site);
-                        mySite._tag = "CollectingSite:" + myItem.Id_Site.ToString() + ":" + myItem.Id_Item.ToString();
-                        flowLayoutPanelcollectingsite.Controls.Add(mySite);
-
-                        // Fills the GPS from the site only when the item has none. IFirstLoad is
-                        // still true here, so this does not count as an edit.
-                        if (textBoxGPS.Text.ToString() == "") {
-                            textBoxGPS.Text = DB.get_SiteGPS_From_Id(myItem.Id_Site);
-                        }
-                    }
+                    RecordWindow.ShowSite(flowLayoutPanelcollectingsite, labelDragDropSite, labelID_Site, textBoxGPS, myItem);
 
                     // An Id_Storage of zero means no storage place. The storage box is then
                     // emptied so values from the previous item do not remain.

@@ -443,6 +443,39 @@ namespace DaltaBex
         }
 
         /// <summary>
+        /// The item's collecting site in the site panel (its id in labelIdSite), or the empty
+        /// placeholder when it has none. The GPS box takes the site's GPS only when the item has
+        /// none; the caller's IFirstLoad keeps that from counting as an edit.
+        /// </summary>
+        internal static void ShowSite(FlowLayoutPanel panel, Label placeholder, Label labelIdSite, TextBox textBoxGPS, TTItem item)
+        {
+            foreach (Control c in panel.Controls.OfType<myCollectingSite>().ToList())
+            {
+                c.Dispose();
+            }
+            placeholder.Visible = true;
+            placeholder.Size = new Size(250, 20);
+
+            labelIdSite.Text = "";
+            if (item.Id_Site != 0)
+            {
+                labelIdSite.Text = item.Id_Site.ToString();
+                placeholder.Visible = false;
+                placeholder.Size = new Size(0, 20);
+                panel.Controls.Add(new myCollectingSite
+                {
+                    _collectingSite = DB.get_SiteName_From_Id(item.Id_Site),
+                    _tag = "CollectingSite:" + item.Id_Site.ToString() + ":" + item.Id_Item.ToString()
+                });
+
+                if (textBoxGPS.Text.ToString() == "")
+                {
+                    textBoxGPS.Text = DB.get_SiteGPS_From_Id(item.Id_Site);
+                }
+            }
+        }
+
+        /// <summary>
         /// The item's storage place in the storage box, or an empty box when it has none.
         /// </summary>
         internal static void ShowStorage(TTItem item, TTStorage storage, myStorage box)
