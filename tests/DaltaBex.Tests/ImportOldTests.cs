@@ -158,16 +158,11 @@ namespace DaltaBex.Tests
             }
         }
 
-        static string Unpooled(string file)
-        {
-            return new FbConnectionStringBuilder { Database = file, ServerType = FbServerType.Embedded, UserID = "SYSDBA", Charset = "NONE", Pooling = false }.ToString();
-        }
-
         /// <summary>Makes an old database: its tables, then its rows (values by position).</summary>
         static void OldDb(string file, string[] tables, params object[][] rows)
         {
-            FbConnection.CreateDatabase(Unpooled(file));
-            using (FbConnection c = new FbConnection(Unpooled(file)))
+            FbConnection.CreateDatabase(TestDb.Unpooled(file));
+            using (FbConnection c = new FbConnection(TestDb.Unpooled(file)))
             {
                 c.Open();
                 foreach (string t in tables)

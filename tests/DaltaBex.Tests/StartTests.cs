@@ -60,18 +60,8 @@ namespace DaltaBex.Tests
             DB.OpenConfigDB(Pub.FireBirdConfigLocation);
             string name = DB.ReadConfig("FireBirdLocation", true);
             DB.FirebirdConfigConnection = null;
-            FbConnection.CreateDatabase(Unpooled(Path.Combine(app, name)));
+            FbConnection.CreateDatabase(TestDb.Unpooled(Path.Combine(app, name)));
             return name;
-        }
-
-        /// <summary>
-        /// A connection string to a file of the copy that keeps no pooled attachment, so that the
-        /// program's process can open the file after the test; a new file gets no default charset,
-        /// as DB.createDB makes it.
-        /// </summary>
-        static string Unpooled(string file)
-        {
-            return new FbConnectionStringBuilder { Database = file, ServerType = FbServerType.Embedded, UserID = "SYSDBA", Charset = "NONE", Pooling = false }.ToString();
         }
 
         [Fact]
@@ -94,7 +84,7 @@ namespace DaltaBex.Tests
             string app = CopyProgram();
             NewCatalogue(app);
             RunProgram(app);
-            DB.FirebirdConfigConnection = new FbConnection(Unpooled(ConfigFile(app)));
+            DB.FirebirdConfigConnection = new FbConnection(TestDb.Unpooled(ConfigFile(app)));
             DB.WriteConfig("NameCollection", "Ammonites of the Jura");
             DB.WriteConfig("PaleonticaAddress", "https://example.org");
             DB.WriteConfig("PaleonticaApiPutFile", "/upload/", true);

@@ -1,4 +1,5 @@
 using DaltaBex;
+using FirebirdSql.Data.FirebirdClient;
 using MySqlConnector;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -14,6 +15,16 @@ namespace DaltaBex.Tests
     {
         // DALTABEX_TEST_DB names another database of the same server, for test runs side by side.
         public static readonly string MySql = "Server=127.0.0.1;Database=" + (Environment.GetEnvironmentVariable("DALTABEX_TEST_DB") ?? "d") + ";Uid=u;Pwd=p;Pooling=false";
+
+        /// <summary>
+        /// A Firebird connection string to a file that keeps no pooled attachment, so that the
+        /// program's process can open the file after the test; a new file gets no default charset,
+        /// as DB.createDB makes it.
+        /// </summary>
+        public static string Unpooled(string file)
+        {
+            return new FbConnectionStringBuilder { Database = file, ServerType = FbServerType.Embedded, UserID = "SYSDBA", Charset = "NONE", Pooling = false }.ToString();
+        }
 
         public static void Use(string engine)
         {
