@@ -39,7 +39,7 @@ namespace DaltaBex
             myButton7.myForeGround = Color.White;
             myButton8.myForeGround = Color.White;
             tabControl1.SelectedTab = tabPage2;
-			toolStripStatusLabel3.Text = "Fossils : {0}";
+			toolStripStatusLabel3.Text = string.Format("Fossils : {0}", olvFossils2.Items.Count);
         }
         
         private void myButton2_myClick(string msg)
@@ -53,7 +53,7 @@ namespace DaltaBex
             myButton7.myForeGround = Color.White;
             myButton8.myForeGround = Color.White;
             tabControl1.SelectedTab=tabPage3;
-			toolStripStatusLabel3.Text = "Minerals : {0}";
+			toolStripStatusLabel3.Text = string.Format("Minerals : {0}", olvMinerals.Items.Count);
         }
         
         private void myButton3_myClick(string msg)
@@ -67,7 +67,7 @@ namespace DaltaBex
             myButton7.myForeGround = Color.White;
             myButton8.myForeGround = Color.White;
             tabControl1.SelectedTab=tabPage4;
-			toolStripStatusLabel3.Text = "Artefacts : {0}";
+			toolStripStatusLabel3.Text = string.Format("Artefacts : {0}", olvArtefacts.Items.Count);
         }
 
         private void myButton5_myClick(string msg)
@@ -81,7 +81,7 @@ namespace DaltaBex
             myButton8.myForeGround = Color.White;
             myButton5.myForeGround = Color.Red;
             tabControl1.SelectedTab=tabPage5;
-			toolStripStatusLabel3.Text = "Collecting sites : {0}";
+			toolStripStatusLabel3.Text = string.Format("Collecting sites : {0}", olvSites.Items.Count);
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace DaltaBex
             myButton7.myForeGround = Color.White;
             myButton8.myForeGround = Color.White;
             tabControl1.SelectedTab=tabPage6;
-			toolStripStatusLabel3.Text = "Groups : {0}";
+			toolStripStatusLabel3.Text = string.Format("Groups : {0}", olvGroups.Items.Count);
         }
 
         private void myButton6_myClick(string msg)
@@ -113,7 +113,7 @@ namespace DaltaBex
             myButton7.myForeGround = Color.White;
             myButton8.myForeGround = Color.White;
             tabControl1.SelectedTab=tabPage7;
-			toolStripStatusLabel3.Text = "Bibliography : {0}";
+			toolStripStatusLabel3.Text = string.Format("Bibliography : {0}", olvBibliography.Items.Count);
 
         }
         /// <summary>
@@ -130,7 +130,7 @@ namespace DaltaBex
             myButton7.myForeGround =  Color.Red;
             myButton8.myForeGround = Color.White;
             tabControl1.SelectedTab = tabPage9;
-            toolStripStatusLabel3.Text = "Rocks : {0}";
+            toolStripStatusLabel3.Text = string.Format("Rocks : {0}", olvRocks2.Items.Count);
 
         }
 
@@ -148,7 +148,7 @@ namespace DaltaBex
             myButton7.myForeGround = Color.White;
             myButton8.myForeGround = Color.Red;
             tabControl1.SelectedTab = tabPage8;
-			toolStripStatusLabel3.Text = "Storage : {0}";
+			toolStripStatusLabel3.Text = string.Format("Storage : {0}", olvStorage.Items.Count);
         }
 
         private void buttonBrowseGeology_Click(object sender, EventArgs e)
