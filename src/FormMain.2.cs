@@ -99,6 +99,7 @@ namespace DaltaBex
                         Pub.DisableEnableMenuStrip(me, "AddNewMineral", true);
                         Pub.DisableEnableMenuStrip(me, "DeleteMineral", false);
                         Pub.DisableEnableMenuStrip(me, "PrintMineral", false);
+                        Pub.DisableEnableMenuStrip(me, "AddMineral2Site", false);
                         Pub.DisableEnableMenuStrip(me, "ExportMineral", false);
                         Pub.DisableEnableMenuStrip(me, "ImportMineral", true);
                         if (olvMinerals.SelectedObjects.Count == 1)
@@ -196,6 +197,7 @@ namespace DaltaBex
                         Pub.DisableEnableMenuStrip(me, "AddNewRock", true);
                         Pub.DisableEnableMenuStrip(me, "DeleteRock", false);
                         Pub.DisableEnableMenuStrip(me, "PrintRock", false);
+                        Pub.DisableEnableMenuStrip(me, "AddRock2Site", false);
                         Pub.DisableEnableMenuStrip(me, "ExportRock", false);
                         Pub.DisableEnableMenuStrip(me, "ImportRock", true);
                         if (olvRocks2.SelectedObjects.Count == 1)
