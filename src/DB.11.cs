@@ -178,11 +178,20 @@ namespace DaltaBex
                         {
                             // Items are moved to the surviving group before the old group row is
                             // deleted, so no TTGroup_Item row is left pointing at a missing group.
-                            sqlText = "UPDATE TTGroup_Item SET Id_Group = ?IdGroup WHERE Id_Group = ?OldIdGroup";
-                            myCommand.CommandText = sqlText;
                             // This adds a third parameter to the same command; the earlier ones
                             // stay attached.
                             myCommand.Parameters.AddWithValue("?IdGroup", Id_Group_Existing.ToString());
+                            // An item in both groups first loses its old membership, so it is in the
+                            // surviving group once. MySQL refuses a subquery on the same table here,
+                            // so the table is joined with itself.
+                            myCommand.CommandText = "DELETE b FROM TTGroup_Item b JOIN TTGroup_Item a ON a.Id_Item = b.Id_Item WHERE b.Id_Group = ?OldIdGroup AND a.Id_Group = ?IdGroup";
+                            try
+                            {
+                                myCommand.ExecuteNonQuery();
+                            }
+                            catch { }
+                            sqlText = "UPDATE TTGroup_Item SET Id_Group = ?IdGroup WHERE Id_Group = ?OldIdGroup";
+                            myCommand.CommandText = sqlText;
                             try
                             {
                                 myCommand.ExecuteNonQuery();
@@ -249,9 +258,16 @@ namespace DaltaBex
                         {
                             // Items are moved before the old group is deleted, as in the MySQL
                             // branch.
+                            myCommand.Parameters.AddWithValue("@IdGroup", Id_Group_Existing.ToString());
+                            // An item in both groups first loses its old membership.
+                            myCommand.CommandText = "DELETE FROM TTGroup_Item WHERE Id_Group = @OldIdGroup AND Id_Item IN (SELECT Id_Item FROM TTGroup_Item WHERE Id_Group = @IdGroup)";
+                            try
+                            {
+                                myCommand.ExecuteNonQuery();
+                            }
+                            catch { }
                             sqlText = "UPDATE TTGroup_Item SET Id_Group = @IdGroup WHERE Id_Group = @OldIdGroup";
                             myCommand.CommandText = sqlText;
-                            myCommand.Parameters.AddWithValue("@IdGroup", Id_Group_Existing.ToString());
                             try
                             {
                                 myCommand.ExecuteNonQuery();

@@ -134,12 +134,12 @@ namespace DaltaBex.Tests
         [Theory]
         [InlineData("FireBird")]
         [InlineData("mySQL")]
-        public void RenameToANameInUseMergesTheGroups(string engine)
+        public void RenameToANameInUseMergesTheGroupsAndKeepsASharedItemOnce(string engine)
         {
             TestDb.Use(engine);
             long f1 = TestDb.AddItem('F', "F-1");
             long f2 = TestDb.AddItem('F', "F-2");
-            long a = Group("Agnostida", f1);
+            long a = Group("Agnostida", f1, f2);
             long b = Group("Phacopida", f2);
             DB.populateGroupList();
             using (FormRenameGroup rename = new FormRenameGroup { Tag = "FormRenameGroup", AccessibleDescription = "Agnostida" })
@@ -149,6 +149,7 @@ namespace DaltaBex.Tests
                 AnswerYes(() => Click(rename, "buttonRename_Click"));
             }
             Assert.Equal(new[] { "Phacopida" }, GroupsOf(f1));
+            Assert.Equal(new[] { "Phacopida" }, GroupsOf(f2));
             Assert.Equal(new[] { "Group:" + b + ">0=Phacopida", "Fossil:" + f1 + ">Group:" + b + "=F-1", "Fossil:" + f2 + ">Group:" + b + "=F-2" }, Rows(Pub.DT_Groups));
         }
 
