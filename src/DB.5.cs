@@ -644,6 +644,7 @@ namespace DaltaBex
 			// Embedded mode opens the file in-process, with no server to connect to.
 			cs.ServerType = FbServerType.Embedded;
 			cs.UserID = "SYSDBA";
+			cs.Pooling = false;
 			FileInfo fi = new FileInfo(file);
 			// The existence check decides whether the table is created. An existing file is opened
 			// as it is, and its tables are assumed to be present.

@@ -47,7 +47,8 @@ namespace DaltaBex
                 {
                     Database = Pub.FireBirdConfigLocation,
                     ServerType = FbServerType.Embedded,
-                    UserID = "SYSDBA"
+                    UserID = "SYSDBA",
+                    Pooling = false
                 }.ToString());
             }
 
@@ -94,7 +95,8 @@ namespace DaltaBex
                 {
                     Database = Pub.FireBirdConfigLocation,
                     ServerType = FbServerType.Embedded,
-                    UserID = "SYSDBA"
+                    UserID = "SYSDBA",
+                    Pooling = false
                 }.ToString());
             }
             // The same shared connection as in ReadConfig; it is opened only if it is not open

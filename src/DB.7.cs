@@ -369,6 +369,7 @@ namespace DaltaBex
                 csb.Database = Pub.FireBirdLocation;
                 csb.ServerType = FbServerType.Embedded;
                 csb.UserID = "SYSDBA";
+                csb.Pooling = false;
                 csb.Charset = "UTF8";
 
                 // FbConnection.CreateDatabase is called only when the file is absent. An existing

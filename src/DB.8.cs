@@ -106,6 +106,7 @@ namespace DaltaBex
 					fbConnectionStringBuilder.Database = Pub.FireBirdLocation;
 					fbConnectionStringBuilder.ServerType = FbServerType.Embedded;
 					fbConnectionStringBuilder.UserID = "SYSDBA";
+					fbConnectionStringBuilder.Pooling = false;
 					FirebirdConnection = new FbConnection(fbConnectionStringBuilder.ToString());
 					FirebirdConnection.Open();
 					if (Pub.formMain != null)

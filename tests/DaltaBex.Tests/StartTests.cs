@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Runtime.InteropServices;
 using System.Threading;
 using FirebirdSql.Data.FirebirdClient;
 
@@ -25,22 +26,73 @@ namespace DaltaBex.Tests
             return app;
         }
 
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+        [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
+        [DllImport("libX11.so.6")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11.so.6")] static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, long[] xevent);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// The top-level windows of the test display (no window manager) whose title starts with
+        /// "ZaltaLix"; with keep set, each of them not in keep gets the close box's WM_DELETE_WINDOW
+        /// message.
+        /// </summary>
+        static List<IntPtr> MainWindows(ICollection<IntPtr> keep = null)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XQueryTree(display, XDefaultRootWindow(display), out _, out _, out IntPtr children, out int count);
+            List<IntPtr> found = new List<IntPtr>();
+            for (int i = 0; i < count; i++)
+            {
+                IntPtr window = Marshal.ReadIntPtr(children, i * IntPtr.Size);
+                if (XFetchName(display, window, out IntPtr name) != 0 && Marshal.PtrToStringAnsi(name).StartsWith("ZaltaLix"))
+                {
+                    found.Add(window);
+                }
+            }
+            foreach (IntPtr window in found.Where(w => keep != null && !keep.Contains(w)))
+            {
+                // A ClientMessage event: its window, WM_PROTOCOLS, format 32 and the protocol.
+                long[] xevent = new long[24];
+                xevent[0] = 33;
+                xevent[4] = (long)window;
+                xevent[5] = (long)XInternAtom(display, "WM_PROTOCOLS", false);
+                xevent[6] = 32;
+                xevent[7] = (long)XInternAtom(display, "WM_DELETE_WINDOW", false);
+                XSendEvent(display, window, false, IntPtr.Zero, xevent);
+            }
+            XCloseDisplay(display);
+            return found;
+        }
+
         /// <summary>
         /// Runs the program until its main window has loaded (FormMain_Load logs its size), then
-        /// ends it; returns the log.
+        /// closes that window as its close box does: the program must end by itself with code 0.
+        /// Returns the log.
         /// </summary>
         static string RunProgram(string app)
         {
-            Process p = Process.Start(new ProcessStartInfo("mono", "DaltaBex.exe") { WorkingDirectory = app, UseShellExecute = false });
+            List<IntPtr> before = MainWindows();
             string log = Path.Combine(app, "log.txt");
+            File.Delete(log);
+            Process p = Process.Start(new ProcessStartInfo("mono", "DaltaBex.exe") { WorkingDirectory = app, UseShellExecute = false });
             for (int i = 0; i < 120 && !(File.Exists(log) && File.ReadAllText(log).Contains("main size")); i++)
             {
                 Thread.Sleep(500);
             }
             bool running = !p.WaitForExit(1000);
-            p.Kill();
-            p.WaitForExit();
+            MainWindows(before);
+            bool ended = p.WaitForExit(15000);
+            if (!ended)
+            {
+                p.Kill();
+                p.WaitForExit();
+            }
             Assert.True(running);
+            Assert.True(ended);
+            Assert.Equal(0, p.ExitCode);
             return File.ReadAllText(log);
         }
 
@@ -65,7 +117,7 @@ namespace DaltaBex.Tests
         }
 
         [Fact]
-        public void TheProgramStartsOnANewDatabase()
+        public void TheProgramStartsOnANewDatabaseAndEndsWhenItsWindowIsClosed()
         {
             string app = CopyProgram();
             string catalogue = NewCatalogue(app);
