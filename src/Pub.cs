@@ -771,7 +771,7 @@ namespace DaltaBex
             {
                 NameEnterer = DB.ReadConfig("NameEnterer", true);
             }
-            catch { }
+            catch { NameEnterer = ""; }
             if (NameEnterer.ToString().Trim() == "") { NameEnterer = Environment.UserName; }
             // -----------------------------------------------------
 
@@ -1855,9 +1855,10 @@ namespace DaltaBex
 
                     myImage.Image = arrImport;
                     DB.addImage(myImage);
+                    myimage.ReleaseGdPictureImage(gdPictureImage);
                 }
-                myimage.Dispose();
             }
+            myimage.Dispose();
         }
 
         public static void ControlsGetSizeAndPosition(List<_control> controlList, Form myform)
@@ -1981,7 +1982,7 @@ namespace DaltaBex
                             DB.DeleteSite(SiteToDelete[1].ToString());
                             RemoveItemFromSitesDatatables(SiteToDelete[1].ToString(), "*");
                             string path = Path.Combine(Regex.Replace(SitesFolder, "<AppPath>", Path.GetDirectoryName(Application.ExecutablePath), RegexOptions.IgnoreCase), site_name);
-                            if (Directory.Exists(path))
+                            if (site_name.Trim() != "" && Directory.Exists(path))
                             {
                                 Directory.Delete(path, true);
                             }

@@ -238,7 +238,8 @@ namespace DaltaBex
     {
       /// <summary>
       /// Only paragraphs, bold, bullets and tabs become HTML; every other control word is stripped
-      /// in FinalCleanup. Null or whitespace input gives an empty string.
+      /// in FinalCleanup, and each \'hh escape becomes its character. Null or whitespace input
+      /// gives an empty string.
       /// </summary>
       public static string Convert(string rtf)
       {
@@ -246,6 +247,8 @@ namespace DaltaBex
           return string.Empty;
 
         var converted = RemoveRtfHeader(rtf);
+        // The note's own text is escaped before any HTML tag is put in.
+        converted = converted.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
 
         // \pard must go before \par, or each \pard would become "<br>d".
         converted = Regex.Replace(converted, @"\\pard", "");
@@ -281,15 +284,15 @@ namespace DaltaBex
       private static string FinalCleanup(string text)
       {
         // Remove RTF tags
-        text = Regex.Replace(text, @"\\[a-zA-Z]+\d*", "");
+        text = Regex.Replace(text, @"\\[a-zA-Z]+-?\d*", "");
         // Replace tags starting with underscore
         text = text.Replace(@"\_", "-");
         // Remove tags starting with asterisk
         text = text.Replace(@"\*", "");
-        // Remove special characters
-        text = text.Replace(@"\'", "");
-        // This drops every "B7" left in the text, not only the ones from \' escapes.
-        text = text.Replace("B7", "");
+        // A bullet escape left without its \tab is dropped; every other \'hh escape becomes its
+        // character.
+        text = text.Replace(@"\'B7", "");
+        text = Regex.Replace(text, @"\\'([0-9a-fA-F]{2})", m => ((char)System.Convert.ToInt32(m.Groups[1].Value, 16)).ToString());
         // Remove newline characters
         text = Regex.Replace(text, @"\r\n", "");
         text = Regex.Replace(text, @"\n", "");

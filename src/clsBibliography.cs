@@ -35,12 +35,12 @@ namespace DaltaBex
         {
           if (Pub.DT_Bibliography.Rows[i][0].ToString() == TTBibliography.Id_Bibliography.ToString())
           {
-            if (Pub.DT_Bibliography.Rows[i][1].ToString() != TTBibliography.BAuthor.ToString())
-              Pub.DT_Bibliography.Rows[i][1] = TTBibliography.BAuthor.ToString();
-            if (Pub.DT_Bibliography.Rows[i][2].ToString() != TTBibliography.BTitle.ToString())
-              Pub.DT_Bibliography.Rows[i][2] = TTBibliography.BTitle.ToString();
-            if (Pub.DT_Bibliography.Rows[i][3].ToString() != TTBibliography.BKeywords.ToString())
-              Pub.DT_Bibliography.Rows[i][3] = TTBibliography.BKeywords.ToString();
+            if (Pub.DT_Bibliography.Rows[i][1].ToString() != (TTBibliography.BAuthor ?? ""))
+              Pub.DT_Bibliography.Rows[i][1] = (TTBibliography.BAuthor ?? "");
+            if (Pub.DT_Bibliography.Rows[i][2].ToString() != (TTBibliography.BTitle ?? ""))
+              Pub.DT_Bibliography.Rows[i][2] = (TTBibliography.BTitle ?? "");
+            if (Pub.DT_Bibliography.Rows[i][3].ToString() != (TTBibliography.BKeywords ?? ""))
+              Pub.DT_Bibliography.Rows[i][3] = (TTBibliography.BKeywords ?? "");
             // Setting i past Count stops the loop after the first matching row.
             i = Pub.DT_Bibliography.Rows.Count + 1;
           }

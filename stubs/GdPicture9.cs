@@ -1,7 +1,7 @@
 // Stand-in for the GdPicture.NET 9 imaging SDK (namespace GdPicture9), written from this
 // program's calls. It does each call's work with System.Drawing: load an image file, read its
 // width and EXIF tags, resize it keeping the ratio, hand out the bitmap and encode it as JPEG or
-// PNG bytes. RegisterKEY takes any key: it is the SDK's own licence, not this program's.
+// PNG bytes, and release it. RegisterKEY takes any key: it is the SDK's own licence, not this program's.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -140,6 +140,16 @@ namespace GdPicture9
                 }
                 data = ms.ToArray();
                 size = data.Length;
+            }
+        }
+
+        public void ReleaseGdPictureImage(int id)
+        {
+            if (images.ContainsKey(id))
+            {
+                images[id].Dispose();
+                images.Remove(id);
+                tags.Remove(id);
             }
         }
 

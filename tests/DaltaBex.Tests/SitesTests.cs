@@ -206,6 +206,20 @@ namespace DaltaBex.Tests
             Assert.Equal(new[] { "Site:" + quarry, "Fossil:2" }, Pub.DT_Sites_Nbr.Rows.Cast<DataRow>().Select(r => r["Id_Site"].ToString()));
         }
 
+        /// <summary>Pub.DeleteSite removes the picture folder of each site, and no other.</summary>
+        [Fact]
+        public void DeletingSitesRemovesTheirOwnPictureFoldersAlone()
+        {
+            Start("FireBird");
+            long unnamed = Site("");
+            long quarry = Site("Quarry");
+            Directory.CreateDirectory(Path.Combine(Pub.SitesFolder, "Quarry"));
+            Directory.CreateDirectory(Path.Combine(Pub.SitesFolder, "Cliff"));
+            Answer(() => Pub.DeleteSite("Site:" + unnamed + ";Site:" + quarry + ";", ""), box => box.DialogResult = DialogResult.Yes);
+            Assert.False(Directory.Exists(Path.Combine(Pub.SitesFolder, "Quarry")));
+            Assert.True(Directory.Exists(Path.Combine(Pub.SitesFolder, "Cliff")));
+        }
+
         [Fact]
         public void DeleteIsOfferedForItemRowsOfTheSitesTreeAlone()
         {
