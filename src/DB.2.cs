@@ -12,8 +12,8 @@ namespace DaltaBex
     {
         /// <summary>
         /// Returns the Id of the group whose upper-cased name matches, or adds the group and
-        /// returns its new Id. The Id is also written back into myGroup. Returns 0 only when the
-        /// database cannot be opened.
+        /// returns its new Id. The Id is also written back into myGroup. Returns 0 when the
+        /// database cannot be opened or the insert fails (its error is shown).
         /// </summary>
         public static long addGroup(TTGroup myGroup)
         {
@@ -69,10 +69,13 @@ namespace DaltaBex
                         command.Parameters.AddWithValue("?GroupDescription", myGroup.GroupDescription);
                         try
                         {
-                            // An insert error is ignored, and the computed Id is still returned.
                             command.ExecuteNonQuery();
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show($"ZaltaLix : Error adding the group: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            myGroup.Id_Group = 0;
+                        }
 
                     }
                 }
@@ -118,7 +121,11 @@ namespace DaltaBex
                         {
                             command.ExecuteNonQuery();
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show($"ZaltaLix : Error adding the group: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            myGroup.Id_Group = 0;
+                        }
 
                     }
                 }

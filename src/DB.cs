@@ -271,7 +271,7 @@ namespace DaltaBex
 
         /// <summary>
         /// Looks up a group id by name, ignoring case, by comparing the upper-cased argument with
-        /// GroupName_Upper. Returns 0 when the database cannot be opened.
+        /// GroupName_Upper. Returns 0 when no group has the name or the database cannot be opened.
         /// </summary>
         public static long ReadGroup(string myGroupName)
         {
@@ -285,21 +285,21 @@ namespace DaltaBex
                     // first. A mixed-case name would otherwise not equal an upper-case column
                     // value.
                     mySQLCommand.Parameters.AddWithValue("?GroupName_Upper", myGroupName.ToString().ToUpper());
-                    retVal = System.Convert.ToInt64(mySQLCommand.ExecuteScalar().ToString());
+                    retVal = System.Convert.ToInt64(mySQLCommand.ExecuteScalar());
                 }
                 else
                 {
                     FirebirdSql.Data.FirebirdClient.FbCommand sqlCommand = new FirebirdSql.Data.FirebirdClient.FbCommand("select Id_Group from TTGroups where GroupName_Upper = @GroupName_Upper", FirebirdConnection);
                     sqlCommand.Parameters.AddWithValue("@GroupName_Upper", myGroupName.ToString().ToUpper());
-                    retVal = System.Convert.ToInt64(sqlCommand.ExecuteScalar().ToString());
+                    retVal = System.Convert.ToInt64(sqlCommand.ExecuteScalar());
                 }
                 return retVal;
             }
             return 0;
         }
         /// <summary>
-        /// Returns the group name for an id passed as text. Returns an empty string when the
-        /// database cannot be opened.
+        /// Returns the group name for an id passed as text. Returns an empty string when no group
+        /// has the id or the database cannot be opened.
         /// </summary>
         public static string ReadGroupName(string myGroup_Id)
         {
@@ -310,13 +310,13 @@ namespace DaltaBex
                 {
                     MySqlConnector.MySqlCommand mySQLCommand = new MySqlConnector.MySqlCommand("select GroupName from TTGroups where Id_Group = ?Id_Group", mySQLConnection);
                     mySQLCommand.Parameters.AddWithValue("?Id_Group", myGroup_Id);
-                    retVal = mySQLCommand.ExecuteScalar().ToString();
+                    retVal = System.Convert.ToString(mySQLCommand.ExecuteScalar());
                 }
                 else
                 {
                     FirebirdSql.Data.FirebirdClient.FbCommand sqlCommand = new FirebirdSql.Data.FirebirdClient.FbCommand("select GroupName from TTGroups where Id_Group = @Id_Group", FirebirdConnection);
                     sqlCommand.Parameters.AddWithValue("@Id_Group", myGroup_Id);
-                    retVal = sqlCommand.ExecuteScalar().ToString();
+                    retVal = System.Convert.ToString(sqlCommand.ExecuteScalar());
                 }
                 return retVal;
             }

@@ -358,5 +358,16 @@ namespace DaltaBex.Tests
             print.Dispose();
             Assert.Equal(new[] { "F-1", "F-2", "F-3", "F-4" }, Pub.SelectedPrintItems.OrderBy(n => n));
         }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
+        public void AGroupThatIsNotStoredHasNoId(string engine)
+        {
+            TestDb.Use(engine);
+            Assert.Equal(0, TTGroup.ReadGroup("Trilobites", false));
+            Answer(() => Assert.Equal(0, TTGroup.AddNew(new TTGroup { GroupName = "Trilobites", GroupDescription = new string('x', 300) }, false)), box => box.DialogResult = DialogResult.OK);
+            Assert.Equal(0, TTGroup.ReadGroup("Trilobites", false));
+        }
     }
 }
