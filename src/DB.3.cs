@@ -10,9 +10,10 @@ namespace DaltaBex
     {
         /// <summary>
         /// Inserts a new item into TTItems and returns the Id_Item it was given. It returns -1 when
-        /// an unlock key is needed or the item number already exists, and 0 when openDB fails. The
-        /// mySQL branch and the Firebird branch (any other DataBase_Type value) run the same steps
-        /// with their own parameter prefix, ? or @, so a change to one belongs in the other.
+        /// an unlock key is needed or the item number already exists, and 0 when openDB or the insert
+        /// fails. The mySQL branch and the Firebird branch (any other DataBase_Type value) run the
+        /// same steps with their own parameter prefix, ? or @, so a change to one belongs in the
+        /// other.
         /// </summary>
         public static Int64 addItem(TTItem myItem)
         {
@@ -177,7 +178,7 @@ namespace DaltaBex
                     }
                     catch
                     {
-
+                        return 0;
                     }
                 }
                 else
@@ -330,7 +331,7 @@ namespace DaltaBex
                     }
                     catch
                     {
-
+                        return 0;
                     }
                 }
                 // Id_Item was set before the insert, so this is the number assigned to the item.

@@ -254,8 +254,8 @@ namespace DaltaBex
 
 		/// <summary>
 		/// The mineral row is inserted with the id the caller supplies, so that id must be chosen
-		/// before the call. The method returns that same id, or 0 only when the database can't be
-		/// opened.
+		/// before the call. The method returns that same id, or 0 when the database can't be
+		/// opened or the insert fails (its error is shown).
 		/// </summary>
 		public static long addMineral(TTMineral myMineral)
 		{
@@ -307,11 +307,11 @@ namespace DaltaBex
 					cmd.Parameters.AddWithValue("?MCarat", myMineral.MCarat);
 					cmd.Parameters.AddWithValue("?MAccompMinerals", myMineral.MAccompMinerals);
 
-					// Any error from the insert is caught and dropped. The caller's id is still
-					// returned, so a nonzero result doesn't show that a row was written.
 					try {
 						cmd.ExecuteNonQuery();
-					} catch {
+					} catch (System.Exception ex) {
+						MessageBox.Show($"ZaltaLix : Error adding the mineral: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return (0);
 					}
 				} else {
 					// Firebird parameters use the "@" prefix. The statement is otherwise the same
@@ -362,7 +362,9 @@ namespace DaltaBex
 
 					try {
 						cmd.ExecuteNonQuery();
-					} catch {
+					} catch (System.Exception ex) {
+						MessageBox.Show($"ZaltaLix : Error adding the mineral: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return (0);
 					}
 				}
 
@@ -375,8 +377,8 @@ namespace DaltaBex
 		}
 
 		/// <summary>
-		/// The fossil row is inserted with the caller's Id_Fossil. Insert errors are dropped, and
-		/// that id is returned either way. 0 is returned only when the database can't be opened.
+		/// The fossil row is inserted with the caller's Id_Fossil, and that id is returned. 0 is
+		/// returned when the database can't be opened or the insert fails (its error is shown).
 		/// </summary>
 		public static long addFossil(TTFossil myFossil)
 		{
@@ -434,7 +436,9 @@ namespace DaltaBex
 					try
 					{
 						cmd.ExecuteNonQuery();
-					} catch {
+					} catch (System.Exception ex) {
+						MessageBox.Show($"ZaltaLix : Error adding the fossil: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return (0);
 					}
 				} else {
 					FbCommand cmd = new FbCommand("", FirebirdConnection);
@@ -488,7 +492,9 @@ namespace DaltaBex
 
 					try {
 						cmd.ExecuteNonQuery();
-					} catch {
+					} catch (System.Exception ex) {
+						MessageBox.Show($"ZaltaLix : Error adding the fossil: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return (0);
 					}
 				}
 
@@ -499,9 +505,8 @@ namespace DaltaBex
 		}
 
 		/// <summary>
-		/// The artefact row is inserted with the caller's Id_Artefact. Insert errors are dropped,
-		/// and that id is returned either way. 0 is returned only when the database can't be
-		/// opened.
+		/// The artefact row is inserted with the caller's Id_Artefact, and that id is returned. 0 is
+		/// returned when the database can't be opened or the insert fails (its error is shown).
 		/// </summary>
 		public static long addArtefact(TTArtefact myArtefact)
 		{
@@ -537,7 +542,9 @@ namespace DaltaBex
 
 					try {
 						cmd.ExecuteNonQuery();
-					} catch {
+					} catch (System.Exception ex) {
+						MessageBox.Show($"ZaltaLix : Error adding the artefact: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return (0);
 					}
 				} else {
 					FbCommand cmd = new FbCommand("", FirebirdConnection);
@@ -570,7 +577,9 @@ namespace DaltaBex
 
 					try {
 						cmd.ExecuteNonQuery();
-					} catch {
+					} catch (System.Exception ex) {
+						MessageBox.Show($"ZaltaLix : Error adding the artefact: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return (0);
 					}
 				}
 
@@ -582,8 +591,8 @@ namespace DaltaBex
 
 		/// <summary>
 		/// The rock row is inserted with the caller's Id_Rock. RProperties and RPropertiesRTF are
-		/// stored side by side as given. Insert errors are dropped, and 0 is returned only when the
-		/// database can't be opened.
+		/// stored side by side as given. 0 is returned when the database can't be opened or the
+		/// insert fails (its error is shown).
 		/// </summary>
 		public static long addRock(TTRock myRock)
 		{
@@ -604,7 +613,9 @@ namespace DaltaBex
 
 					try {
 						cmd.ExecuteNonQuery();
-					} catch {
+					} catch (System.Exception ex) {
+						MessageBox.Show($"ZaltaLix : Error adding the rock: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return (0);
 					}
 				} else {
 					FbCommand cmd = new FbCommand("", FirebirdConnection);
@@ -622,7 +633,9 @@ namespace DaltaBex
 
 					try {
 						cmd.ExecuteNonQuery();
-					} catch {
+					} catch (System.Exception ex) {
+						MessageBox.Show($"ZaltaLix : Error adding the rock: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						return (0);
 					}
 				}
 

@@ -658,8 +658,8 @@ namespace DaltaBex
         }
         /// <summary>
         /// Stores one image row under the next free Id_Image. The id is written back to myImage, so
-        /// after the call the caller holds the id the row was inserted with. Order, EXIF data and
-        /// comment are passed through unchanged.
+        /// after the call the caller holds the id the row was inserted with; an insert that fails
+        /// is shown and sets the id to 0. Order, EXIF data and comment are passed through unchanged.
         /// </summary>
         public static void addImage(TTImage myImage)
         {
@@ -703,8 +703,10 @@ namespace DaltaBex
                     {
                         mySQLCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error adding the image: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        myImage.Id_Image = 0;
                     }
                 }
                 else
@@ -745,8 +747,10 @@ namespace DaltaBex
                     {
                         sqlCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error adding the image: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        myImage.Id_Image = 0;
                     }
                 }
             }

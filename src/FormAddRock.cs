@@ -71,7 +71,7 @@ namespace DaltaBex
             };
             long id = TTItem.AddNew(myItem, false);
             // -1: refused by DB.addItem (the item limit, which also opens the key window); 0: the
-            // database could not be opened.
+            // database could not be opened or the insert failed.
             if (id <= 0)
             {
                 labelMessage.Text = string.Format("The {0} {1} was not added.", kind, number);

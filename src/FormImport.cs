@@ -138,7 +138,7 @@ namespace DaltaBex
             if (DB.get_ID_From_INumber(myItem.INumber) > 0) return myItem.INumber + ": the number is in use";
             long id = TTItem.AddNew(myItem, false);
             // -1: refused by DB.addItem (the item limit, which also opens the key window); 0: the
-            // database could not be opened.
+            // database could not be opened or the insert failed.
             if (id <= 0) return myItem.INumber + ": not added (the item limit)";
             switch (kind)
             {

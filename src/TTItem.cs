@@ -8,7 +8,8 @@ namespace DaltaBex
   {
     /// <summary>
     /// Adds the item through DB.addItem, which holds the item limit and the duplicate number
-    /// check. Returns the new Id_Item, -1 when refused and 0 when the database cannot be opened.
+    /// check. Returns the new Id_Item, -1 when refused and 0 when the database cannot be opened or
+    /// the insert fails.
     /// </summary>
     public static long AddNew(TTItem TTItem, bool CloseIt)
     {

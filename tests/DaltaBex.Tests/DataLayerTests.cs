@@ -127,5 +127,25 @@ namespace DaltaBex.Tests
                 form.Dispose();
             }
         }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
+        public void AnInsertThatFailsGivesNoId(string engine)
+        {
+            TestDb.Use(engine);
+            string tooLong = new string('x', 5000);
+            Assert.Equal(0, TestDb.AddItem('F', "F-1", tooLong));
+            long id = TestDb.AddItem('R', "R-1");
+            Answer(() =>
+            {
+                Assert.Equal(0, DB.addFossil(new TTFossil { Id_Fossil = id, FGenus = tooLong }));
+                Assert.Equal(0, DB.addMineral(new TTMineral { Id_Mineral = id, MName = tooLong }));
+                Assert.Equal(0, DB.addArtefact(new TTArtefact { Id_Artefact = id, AType = tooLong }));
+                Assert.Equal(0, DB.addRock(new TTRock { Id_Rock = id, RGroup = tooLong }));
+                Assert.Equal(0, TTImage.AddNew(new TTImage { Id_Item = id, Image = new byte[] { 1 }, ImageExif = "", ImageComment = tooLong }, false));
+            }, box => box.DialogResult = DialogResult.OK);
+            Assert.Equal(1, DB.GetNbrOfItems());
+        }
     }
 }
