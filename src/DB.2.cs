@@ -569,8 +569,8 @@ namespace DaltaBex
 
         /// <summary>
         /// Adds a bibliography entry and returns its new Id, which is also written back into
-        /// myBibliography. Returns 0 when the database cannot be opened. In the Firebird branch, 0
-        /// is also returned when an entry with the same author and title exists.
+        /// myBibliography. Returns 0 when the database cannot be opened or the insert fails. In the
+        /// Firebird branch, 0 is also returned when an entry with the same author and title exists.
         /// </summary>
         public static long addBibliography(TTbibliography myBibliography)
         {
@@ -625,10 +625,9 @@ namespace DaltaBex
                     command.Parameters.AddWithValue("?BUrl", myBibliography.BUrl);
                     try
                     {
-                        // An insert error is ignored, and the computed Id is still returned.
                         command.ExecuteNonQuery();
                     }
-                    catch { }
+                    catch { myBibliography.Id_Bibliography = 0; }
                 }
                 else
                 {
@@ -686,10 +685,9 @@ namespace DaltaBex
                         command.Parameters.AddWithValue("@BUrl", myBibliography.BUrl);
                         try
                         {
-                            // An insert error is ignored, and the computed Id is still returned.
                             command.ExecuteNonQuery();
                         }
-                        catch { }
+                        catch { myBibliography.Id_Bibliography = 0; }
                     }
                 }
 

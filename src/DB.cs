@@ -20,9 +20,9 @@ namespace DaltaBex
         static MySqlConnector.MySqlConnection mySQLConnection2;
 
         /// <summary>
-        /// Links an item to a bibliography entry. Returns false when the database cannot be opened
-        /// or when a matching link already exists. Otherwise it returns true once the insert has
-        /// been attempted.
+        /// Links an item to a bibliography entry. Returns false when the database cannot be opened,
+        /// when a matching link already exists or when the insert fails (its error is shown), and
+        /// true once the link is stored.
         /// </summary>
         public static bool addBiblio_Item(TTBiblio_Item myBiblio_Item)
         {
@@ -72,8 +72,10 @@ namespace DaltaBex
                     {
                         mySQLCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error adding the bibliography link: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return false;
                     }
                 }
                 else
@@ -115,12 +117,13 @@ namespace DaltaBex
                     {
                         sqlCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error adding the bibliography link: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return false;
                     }
                 }
-                // True is reached whenever the duplicate check passed, after the insert was
-                // attempted.
+                // True is reached once the duplicate check passed and the insert succeeded.
                 return true;
             }
             return false;
@@ -161,8 +164,10 @@ namespace DaltaBex
                     {
                         mySQLCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error adding the bibliography link: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return false;
                     }
                 }
                 else
@@ -191,8 +196,10 @@ namespace DaltaBex
                     {
                         sqlCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error adding the bibliography link: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return false;
                     }
                 }
                 return true;

@@ -122,5 +122,17 @@ namespace DaltaBex.Tests
             Assert.Equal(new[] { kept, kept }, ofItem.Concat(ofSite).Select(b => b.Id_Bibliography));
             Assert.Equal(0, DB.GetItemsForThisBibliography(gone, new List<string>()) + DB.GetSitesForThisBibliography(gone, new List<string>()));
         }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
+        public void AnEntryThatIsNotStoredHasNoId(string engine)
+        {
+            TestDb.Use(engine);
+            TTbibliography entry = Entry("Barrande", "Systeme silurien");
+            entry.BUrl = new string('x', 300);
+            Assert.Equal(0, TTbibliography.AddNew(entry, false));
+            Assert.Equal(0, entry.Id_Bibliography);
+        }
     }
 }
