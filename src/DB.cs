@@ -208,8 +208,9 @@ namespace DaltaBex
         }
 
         /// <summary>
-        /// Adds an item to a group only once. Returns false when the item is already in the group
-        /// or when the database cannot be opened, and true otherwise.
+        /// Adds an item to a group only once. Returns false when the item is already in the group,
+        /// when the database cannot be opened or when the insert fails (its error is shown), and
+        /// true otherwise.
         /// </summary>
         public static bool addGroup_Item(TTGroup_Item myGroup_Item)
         {
@@ -239,8 +240,10 @@ namespace DaltaBex
                     {
                         mySQLCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error adding the item to the group: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return false;
                     }
                 }
                 else
@@ -267,8 +270,10 @@ namespace DaltaBex
                     {
                         sqlCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error adding the item to the group: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return false;
                     }
                 }
                 return true;
@@ -336,7 +341,8 @@ namespace DaltaBex
         /// the id of the deepest level given, which is also the return value. For example, room "A"
         /// exists as 5, cabinet "C2" is not yet under 5, and the highest id is 17. Then "C2" is
         /// inserted as 18 with ParentId 5, drawer "D1" is inserted as 19 with ParentId 18, and 19
-        /// is returned.
+        /// is returned. An insert that fails is shown, sets Id_Storage to 0 and returns 0, so no
+        /// level is made under a row that was not stored.
         /// </summary>
         public static long addStorage(TTStorage myStorage)
         {
@@ -399,8 +405,11 @@ namespace DaltaBex
                         {
                             mySQLCommand.ExecuteNonQuery();
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show($"ZaltaLix : Error adding the storage place: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            myStorage.Id_Storage = 0;
+                            return 0;
                         }
                     }
                     // A cabinet is resolved only under the room id now held in Id_Storage. The
@@ -453,8 +462,11 @@ namespace DaltaBex
                             {
                                 mySQLCommand.ExecuteNonQuery();
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                MessageBox.Show($"ZaltaLix : Error adding the storage place: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                myStorage.Id_Storage = 0;
+                                return 0;
                             }
                         }
                         // The drawer is looked up under the cabinet id now held in Id_Storage,
@@ -503,8 +515,11 @@ namespace DaltaBex
                                 {
                                     mySQLCommand.ExecuteNonQuery();
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    MessageBox.Show($"ZaltaLix : Error adding the storage place: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                    myStorage.Id_Storage = 0;
+                                    return 0;
                                 }
                             }
                         }
@@ -554,8 +569,11 @@ namespace DaltaBex
                         {
                             sqlCommand.ExecuteNonQuery();
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show($"ZaltaLix : Error adding the storage place: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            myStorage.Id_Storage = 0;
+                            return 0;
                         }
                     }
                     if (myStorage.StorageCabinet.ToString().Trim() != "")
@@ -601,8 +619,11 @@ namespace DaltaBex
                             {
                                 sqlCommand.ExecuteNonQuery();
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                MessageBox.Show($"ZaltaLix : Error adding the storage place: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                myStorage.Id_Storage = 0;
+                                return 0;
                             }
                         }
                         if (myStorage.StorageDrawer.ToString().Trim() != "")
@@ -648,8 +669,11 @@ namespace DaltaBex
                                 {
                                     sqlCommand.ExecuteNonQuery();
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    MessageBox.Show($"ZaltaLix : Error adding the storage place: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                    myStorage.Id_Storage = 0;
+                                    return 0;
                                 }
                             }
                         }
