@@ -69,6 +69,7 @@ namespace DaltaBex
                 {
                     RetVal = configReader["CValue"].ToString();
                 }
+                configReader.Close();
             }
 
             // With CloseMe false the connection stays open for the next call.
@@ -124,12 +125,11 @@ namespace DaltaBex
                 cmd.Parameters.AddWithValue("@CValue", value.ToString()); //Parameterized query to avoid apostrophes colliding with SQL.
                 try
                 {
-                    // Any failure of the insert is swallowed, so the caller gets no sign of
-                    // whether the value was stored.
                     cmd.ExecuteNonQuery();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show($"ZaltaLix : Error storing the setting {item}: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
             else //update existing
@@ -141,11 +141,11 @@ namespace DaltaBex
                 cmd.Parameters.AddWithValue("@CValue", value);
                 try
                 {
-                    // As with the insert, an update failure is swallowed.
                     cmd.ExecuteNonQuery();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show($"ZaltaLix : Error storing the setting {item}: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
 
