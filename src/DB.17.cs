@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 using FirebirdSql.Data.FirebirdClient;
 using MySqlConnector;
@@ -28,10 +29,14 @@ namespace DaltaBex
                     {
                         myCommand.CommandText = "DELETE FROM TTStorage WHERE Id_Storage = ?Id";
                         myCommand.Parameters.AddWithValue("?Id", Temp[1].ToString());
-                        // Errors are ignored, so the update below still runs if the delete fails,
-                        // and the caller is never told.
+                        // A failed delete is shown, and the location's items keep their storage.
                         try { myCommand.ExecuteNonQuery(); }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show($"ZaltaLix : Error deleting the storage location: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            closeDB();
+                            return;
+                        }
 
                         SQL = "UPDATE TTItems SET ";
                         SQL += "Id_Storage = ?StorageId";
@@ -41,7 +46,7 @@ namespace DaltaBex
                         myCommand.CommandText = SQL;
                         myCommand.Parameters.AddWithValue("?StorageId", 0);
                         try { myCommand.ExecuteNonQuery(); }
-                        catch { }
+                        catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error resetting the storage of the items: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                     }
                     else
                     {
@@ -52,7 +57,7 @@ namespace DaltaBex
                         myCommand.Parameters.AddWithValue("?StorageId", 0);
                         myCommand.Parameters.AddWithValue("?Id", Temp[1].ToString());
                         try { myCommand.ExecuteNonQuery(); }
-                        catch { }
+                        catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error resetting the storage of the item: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                     }
                 }
                 else
@@ -64,7 +69,12 @@ namespace DaltaBex
                         myCommand.CommandText = "DELETE FROM TTStorage WHERE Id_Storage = @Id";
                         myCommand.Parameters.AddWithValue("@Id", Temp[1].ToString());
                         try { myCommand.ExecuteNonQuery(); }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show($"ZaltaLix : Error deleting the storage location: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            closeDB();
+                            return;
+                        }
 
                         SQL = "UPDATE TTItems SET ";
                         SQL += "Id_Storage = @StorageId";
@@ -74,7 +84,7 @@ namespace DaltaBex
                         myCommand.CommandText = SQL;
                         myCommand.Parameters.AddWithValue("@StorageId", 0);
                         try { myCommand.ExecuteNonQuery(); }
-                        catch { }
+                        catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error resetting the storage of the items: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                     }
                     else
                     {
@@ -85,7 +95,7 @@ namespace DaltaBex
                         myCommand.Parameters.AddWithValue("@StorageId", 0);
                         myCommand.Parameters.AddWithValue("@Id", Temp[1].ToString());
                         try { myCommand.ExecuteNonQuery(); }
-                        catch { }
+                        catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error resetting the storage of the item: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                     }
                 }
 
@@ -112,7 +122,7 @@ namespace DaltaBex
                     myCommand.Parameters.AddWithValue("?Parent", new_parent.ToString());
                     myCommand.Parameters.AddWithValue("?Id", Temp[1].ToString());
                     try { myCommand.ExecuteNonQuery(); }
-                    catch { }
+                    catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error moving the storage location: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                 }
                 else
                 {
@@ -124,7 +134,7 @@ namespace DaltaBex
                     myCommand.Parameters.AddWithValue("@Parent", new_parent.ToString());
                     myCommand.Parameters.AddWithValue("@Id", Temp[1].ToString());
                     try { myCommand.ExecuteNonQuery(); }
-                    catch { }
+                    catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error moving the storage location: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                 }
 
                 closeDB();
@@ -148,7 +158,7 @@ namespace DaltaBex
                     myCommand.Parameters.AddWithValue("?Storage", new_id_storage.ToString());
                     myCommand.Parameters.AddWithValue("?INumber", INumber.ToString());
                     try { myCommand.ExecuteNonQuery(); }
-                    catch { }
+                    catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error moving the item: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                 }
                 else
                 {
@@ -160,7 +170,7 @@ namespace DaltaBex
                     myCommand.Parameters.AddWithValue("@Storage", new_id_storage.ToString());
                     myCommand.Parameters.AddWithValue("@INumber", INumber.ToString());
                     try { myCommand.ExecuteNonQuery(); }
-                    catch { }
+                    catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error moving the item: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                 }
 
                 closeDB();

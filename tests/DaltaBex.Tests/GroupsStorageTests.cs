@@ -249,6 +249,38 @@ namespace DaltaBex.Tests
         [Theory]
         [InlineData("FireBird")]
         [InlineData("mySQL")]
+        public void AStoragePlaceWhoseDeleteFailsKeepsItsItemsAndSaysSo(string engine)
+        {
+            TestDb.Use(engine);
+            long f1 = TestDb.AddItem('F', "F-1");
+            long room = Place("Attic");
+            DB.MoveStorageItem("F-1", room.ToString());
+            // The delete of the place fails: its table is gone.
+            if (engine == "mySQL")
+            {
+                using (MySqlConnector.MySqlConnection c = new MySqlConnector.MySqlConnection(TestDb.MySql))
+                {
+                    c.Open();
+                    new MySqlConnector.MySqlCommand("DROP TABLE TTStorage", c).ExecuteNonQuery();
+                }
+            }
+            else
+            {
+                DB.openDB();
+                new FirebirdSql.Data.FirebirdClient.FbCommand("DROP TABLE TTStorage", DB.FirebirdConnection).ExecuteNonQuery();
+                DB.closeDB();
+            }
+            List<string> shown = new List<string>();
+
+            Answer(() => DB.DeleteStorageItem("Storage:" + room), box => { shown.Add(Field<string>(box, "msgbox_text")); box.DialogResult = DialogResult.OK; });
+
+            Assert.Equal(room, StorageOf(f1));
+            Assert.StartsWith("ZaltaLix : Error deleting the storage location", shown.Single());
+        }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
         public void TheMoveOffersRoomsForACabinetCabinetsForADrawerAndDrawersForItems(string engine)
         {
             TestDb.Use(engine);
