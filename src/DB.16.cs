@@ -12,8 +12,9 @@ namespace DaltaBex
     {
         /// <summary>
         /// Saves order, image data, EXIF and comment of one image row. With SetAsMainImage, it then
-        /// renumbers all images of the same Id_Item so this one comes first with order 0. Errors
-        /// from the UPDATE statements are swallowed.
+        /// renumbers all images of the same Id_Item so this one comes first with order 0. A failed
+        /// save of the image is shown and skips the renumbering; errors from the renumbering
+        /// UPDATEs are swallowed.
         /// </summary>
         public static void UpdateImage(TTImage myImage, bool SetAsMainImage)
         {
@@ -51,8 +52,11 @@ namespace DaltaBex
                     {
                         dCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error saving the image: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        closeDB();
+                        return;
                     }
 
                     // This runs after the first UPDATE, so the SELECT below already sorts by
@@ -134,8 +138,11 @@ namespace DaltaBex
                     {
                         dCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error saving the image: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        closeDB();
+                        return;
                     }
 
                     // Runs after the UPDATE above, so the sort below already sees myImage's new

@@ -93,6 +93,27 @@ namespace DaltaBex.Tests
         [Theory]
         [InlineData("FireBird")]
         [InlineData("mySQL")]
+        public void AnImageWhoseSaveFailsIsNotMadeTheMainImageAndTheErrorIsShown(string engine)
+        {
+            TestDb.Use(engine);
+            long id = TestDb.AddItem('F', "F-8");
+            byte[] first = { 1 }, second = { 2 };
+            TTImage.AddNew(new TTImage { Id_Item = id, ImageOrder = 0, Image = first }, false);
+            TTImage image = new TTImage { Id_Item = id, ImageOrder = 1, Image = second };
+            TTImage.AddNew(image, false);
+            // Too long for the column ImageComment varchar(4000).
+            image.ImageComment = new string('x', 4001);
+            List<string> shown = new List<string>();
+
+            Answer(() => DB.UpdateImage(image, true), box => { shown.Add(Field<string>(box, "msgbox_text")); box.DialogResult = DialogResult.OK; });
+
+            Assert.Equal(first, TTImage.ReadFirstImage(id, false));
+            Assert.StartsWith("ZaltaLix : Error saving the image", shown.Single());
+        }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
         public void SearchFindsAnItemByAWordOfItsName(string engine)
         {
             TestDb.Use(engine);
