@@ -200,8 +200,8 @@ namespace DaltaBex
 
         /// <summary>
         /// Returns the Id_Site of an existing site with the same name or of the newly inserted one,
-        /// and also writes it into mySite.Id_Site. Returns 0 when the database cannot be opened. An
-        /// insert error is swallowed and the computed id is still returned.
+        /// and also writes it into mySite.Id_Site. Returns 0 when the database cannot be opened or
+        /// the insert fails.
         /// </summary>
         public static Int64 addSite(TTSite mySite)
         {
@@ -269,9 +269,9 @@ namespace DaltaBex
                         
                         dCommand.Parameters.AddWithValue("?Id_Site", mySite.Id_Site);
                         dCommand.Parameters.AddWithValue("?SName", mySite.SName);
-                        // SName_Upper is stored upper-cased but not trimmed, while the lookup
-                        // above trims the value it compares.
-                        dCommand.Parameters.AddWithValue("?SName_Upper", mySite.SName.ToString().ToUpper());
+                        // SName_Upper is stored upper-cased and trimmed, as the lookup above
+                        // compares it.
+                        dCommand.Parameters.AddWithValue("?SName_Upper", mySite.SName.ToString().ToUpper().Trim());
                         dCommand.Parameters.AddWithValue("?STown", mySite.STown);
                         dCommand.Parameters.AddWithValue("?SDepartment", mySite.SDepartment);
                         dCommand.Parameters.AddWithValue("?SCountry", mySite.SCountry);
@@ -297,6 +297,7 @@ namespace DaltaBex
                         }
                         catch
                         {
+                            mySite.Id_Site = 0;
                         }
                     }
                 }
@@ -383,11 +384,12 @@ namespace DaltaBex
                         }
                         catch
                         {
+                            mySite.Id_Site = 0;
                         }
                     }
                 }
                 closeDB();
-                // mySite.Id_Site holds either the found id or the newly computed one, even when
+                // mySite.Id_Site holds either the found id or the newly computed one, or 0 when
                 // the insert threw.
                 return (mySite.Id_Site);
             }
