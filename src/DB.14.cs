@@ -3,6 +3,7 @@ using MySqlConnector;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Windows.Forms;
 
 namespace DaltaBex
 {
@@ -378,8 +379,9 @@ namespace DaltaBex
                     myCommand.CommandText = "DELETE FROM TTItems where TTItems.Id_Item = '" + Id_Item.ToString() + "'";
                     myCommand.ExecuteNonQuery();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show($"ZaltaLix : Error deleting the item: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
             else
@@ -391,8 +393,9 @@ namespace DaltaBex
                     myCommand.CommandText = "DELETE FROM TTItems where TTItems.Id_Item = '" + Id_Item.ToString() + "'";
                     myCommand.ExecuteNonQuery();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show($"ZaltaLix : Error deleting the item: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
             closeDB();
