@@ -272,20 +272,20 @@ namespace DaltaBex
                     // database.
                     mySQLCmd.Parameters.AddWithValue("?Id_Item", myItem.Id_Item.ToString());
 
-                    // Any exception from the statement ends here, and the method returns normally
-                    // either way.
+                    // An error from the statement is shown to the user, and the method returns
+                    // normally either way.
                     try
                     {
                         mySQLCmd.ExecuteNonQuery();
                         // The flag is cleared only after the statement returns without an
-                        // exception. If the update throws, the exception is caught below and the
-                        // flag stays set, which is the only sign of failure the caller gets. The
-                        // flag is also cleared when no row has this Id_Item, because
-                        // ExecuteNonQuery does not fail in that case.
+                        // exception. If the update throws, the error is shown below and the flag
+                        // stays set. The flag is also cleared when no row has this Id_Item,
+                        // because ExecuteNonQuery does not fail in that case.
                         myItem.IIsChanged = false;
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error updating the item: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
                 else
@@ -368,8 +368,9 @@ namespace DaltaBex
                         // not throw.
                         myItem.IIsChanged = false;
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error updating the item: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
 
                 }
@@ -401,14 +402,14 @@ namespace DaltaBex
                     mySQLCmd.Parameters.AddWithValue("?Biblio_Info", myBiblioItem.Biblio_Info);
                     mySQLCmd.Parameters.AddWithValue("?Id_Item", myBiblioItem.Id_Item.ToString());
                     mySQLCmd.Parameters.AddWithValue("?Id_Bibliography", myBiblioItem.Id_Bibliography.ToString());
-                    // An exception from the statement is caught here, and the caller is not told
-                    // whether a row was changed.
+                    // An error from the statement is shown to the user.
                     try
                     {
                         mySQLCmd.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error updating the bibliography link: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
                 else
@@ -427,8 +428,9 @@ namespace DaltaBex
                     {
                         DBCmd.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error updating the bibliography link: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
 
                 }
@@ -493,14 +495,14 @@ namespace DaltaBex
                     mySQLCmd.Parameters.AddWithValue("?MAccompMinerals", myMineral.MAccompMinerals);
                     // The key is passed as text.
                     mySQLCmd.Parameters.AddWithValue("?Id_Mineral", myMineral.Id_Mineral.ToString());
-                    // An exception from the statement is caught here, and the method returns
-                    // normally whether or not the row was updated.
+                    // An error from the statement is shown to the user.
                     try
                     {
                         mySQLCmd.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error updating the mineral: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
                 else
@@ -553,8 +555,9 @@ namespace DaltaBex
                     {
                         DBCmd.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error updating the mineral: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
             }
@@ -622,14 +625,14 @@ namespace DaltaBex
                     mySQLCmd.Parameters.AddWithValue("?FSpecies", myFossil.FSpecies);
                     // The key is passed as text.
                     mySQLCmd.Parameters.AddWithValue("?Id_Fossil", myFossil.Id_Fossil.ToString());
-                    // An exception from the statement is caught here, and the caller cannot tell
-                    // whether the row changed.
+                    // An error from the statement is shown to the user.
                     try
                     {
                         mySQLCmd.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error updating the fossil: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
                 else
@@ -686,8 +689,9 @@ namespace DaltaBex
                     {
                         DBCmd.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show($"ZaltaLix : Error updating the fossil: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
             }

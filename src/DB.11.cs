@@ -11,8 +11,7 @@ namespace DaltaBex
 
         /// <summary>
         /// Saves the edited artefact fields over the row whose Id_Artefact matches. It does nothing
-        /// when openDB fails. Any database error is swallowed, so the caller cannot tell whether
-        /// the row changed.
+        /// when openDB fails. A database error is shown to the user.
         /// </summary>
         public static void UpdateArtefact(TTArtefact myArtefact)
         {
@@ -55,7 +54,7 @@ namespace DaltaBex
                     {
                         myCommand.ExecuteNonQuery();
                     }
-                    catch { }
+                    catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error updating the artefact: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                 }
                 else
                 {
@@ -87,13 +86,13 @@ namespace DaltaBex
                     {
                         myCommand.ExecuteNonQuery();
                     }
-                    catch { }
+                    catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error updating the artefact: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                 }
             }
         }
         /// <summary>
         /// Saves the group and properties text of a rock record, including the RTF copy. As with
-        /// UpdateArtefact, failures are swallowed and nothing is returned.
+        /// UpdateArtefact, a database error is shown and nothing is returned.
         /// </summary>
         public static void updateRock(TTRock myRock)
         {
@@ -116,7 +115,7 @@ namespace DaltaBex
                     {
                         myCommand.ExecuteNonQuery();
                     }
-                    catch { }
+                    catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error updating the rock: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                 }
                 else
                 {
@@ -137,7 +136,7 @@ namespace DaltaBex
                     {
                         myCommand.ExecuteNonQuery();
                     }
-                    catch { }
+                    catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error updating the rock: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                 }
             }
         }
@@ -233,7 +232,7 @@ namespace DaltaBex
                     {
                         myCommand.ExecuteNonQuery();
                     }
-                    catch { }
+                    catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error updating the group name: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                 }
                 else
                 {
@@ -303,7 +302,7 @@ namespace DaltaBex
                     {
                         myCommand.ExecuteNonQuery();
                     }
-                    catch { }
+                    catch (Exception ex) { MessageBox.Show($"ZaltaLix : Error updating the group name: {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation); }
                 }
                 // The connection is closed on every path that got past openDB, except the early
                 // return above, which closes it itself.

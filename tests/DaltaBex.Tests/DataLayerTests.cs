@@ -2,6 +2,18 @@ namespace DaltaBex.Tests
 {
     public class DataLayerTests
     {
+        /// <summary>Runs action; the text of each message box it shows is returned, the box closed.</summary>
+        static List<string> Messages(Action action)
+        {
+            List<string> texts = new List<string>();
+            Answer(action, box =>
+            {
+                texts.Add(Field<string>(box, "msgbox_text"));
+                box.DialogResult = DialogResult.OK;
+            });
+            return texts;
+        }
+
         [Theory]
         [InlineData("FireBird")]
         [InlineData("mySQL")]
@@ -167,6 +179,47 @@ namespace DaltaBex.Tests
                 Assert.Equal(0, TTImage.AddNew(new TTImage { Id_Item = id, Image = new byte[] { 1 }, ImageExif = "", ImageComment = tooLong }, false));
             }, box => box.DialogResult = DialogResult.OK);
             Assert.Equal(1, DB.GetNbrOfItems());
+        }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
+        public void AnUpdateThatCannotBeStoredIsShownAndTheRowKept(string engine)
+        {
+            TestDb.Use(engine);
+            string tooLong = new string('x', 300);
+            long f = TestDb.AddItem('F', "F-1", "trilobite");
+            TTFossil.AddNew(new TTFossil { Id_Fossil = f, FEra = "Palaeozoic" }, false);
+            long m = TestDb.AddItem('M', "M-1");
+            DB.addMineral(new TTMineral { Id_Mineral = m, MName = "Quartz" });
+            long a = TestDb.AddItem('A', "A-1");
+            TTArtefact.AddNew(new TTArtefact { Id_Artefact = a, AType = "Axe" }, false);
+            long r = TestDb.AddItem('R', "R-1");
+            TTRock.AddNew(new TTRock { Id_Rock = r, RGroup = "Plutonic" }, false);
+            long bib = TTbibliography.AddNew(Entry("Barrande", "Systeme silurien"), false);
+            DB.addBiblio_Item(new TTBiblio_Item { Id_Item = f, Id_Bibliography = bib, Biblio_Info = "p. 12", Id_Type = "Item" });
+            TTItem item = new TTItem();
+            TTFossil fossil = new TTFossil();
+            DB.ReadFossil(f.ToString(), item, fossil);
+            TTMineral mineral = new TTMineral();
+            DB.ReadMineral(m.ToString(), new TTItem(), mineral);
+            TTArtefact artefact = new TTArtefact();
+            DB.ReadArtefact(a.ToString(), new TTItem(), artefact);
+            TTRock rock = new TTRock();
+            DB.ReadRock(r.ToString(), new TTItem(), rock);
+            item.IName = fossil.FEra = mineral.MName = artefact.AType = rock.RGroup = tooLong;
+
+            foreach (Action update in new Action[] { () => DB.UpdateItem(item), () => DB.UpdateFossil(fossil), () => DB.UpdateMineral(mineral), () => DB.UpdateArtefact(artefact), () => DB.updateRock(rock),
+                () => DB.UpdateBiblioItem(new TTBiblio_Item { Id_Item = f, Id_Bibliography = bib, Biblio_Info = tooLong }) })
+            {
+                Assert.Contains("Error", Assert.Single(Messages(update)));
+            }
+
+            DB.ReadFossil(f.ToString(), item, fossil);
+            DB.ReadMineral(m.ToString(), new TTItem(), mineral);
+            DB.ReadArtefact(a.ToString(), new TTItem(), artefact);
+            DB.ReadRock(r.ToString(), new TTItem(), rock);
+            Assert.Equal(new[] { "trilobite", "Palaeozoic", "Quartz", "Axe", "Plutonic" }, new[] { item.IName, fossil.FEra, mineral.MName, artefact.AType, rock.RGroup });
         }
     }
 }

@@ -156,6 +156,25 @@ namespace DaltaBex.Tests
         [Theory]
         [InlineData("FireBird")]
         [InlineData("mySQL")]
+        public void ARenameThatCannotBeStoredIsShownAndTheNameKept(string engine)
+        {
+            TestDb.Use(engine);
+            long g = Group("Trilobites");
+            string message = null;
+
+            Answer(() => DB.UpdateGroupName(g.ToString(), new string('x', 150)), box =>
+            {
+                message = Field<string>(box, "msgbox_text");
+                box.DialogResult = DialogResult.OK;
+            });
+
+            Assert.Contains("Error", message);
+            Assert.Equal("Trilobites", DB.ReadGroupName(g.ToString()));
+        }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
         public void DeleteAGroupAndTakeOneItemOutOfAGroup(string engine)
         {
             TestDb.Use(engine);
