@@ -350,9 +350,10 @@ namespace DaltaBex
                         command = new MySqlCommand(SQL, mySQLConnection);
                         try { command.ExecuteNonQuery(); } catch { }
 
-                        // Rows already marked 'Site' keep that marking. Any other non-null value
-                        // becomes 'Item'.
-                        SQL = "UPDATE TTBiblio_Item SET Id_Type = 'Item' WHERE Id_Type != 'Site'";
+                        // Rows already marked 'Site' keep that marking. Any other value becomes
+                        // 'Item', NULL too: "Id_Type != 'Site'" is not true for NULL, so rows
+                        // from before the column need the "is null" test.
+                        SQL = "UPDATE TTBiblio_Item SET Id_Type = 'Item' WHERE (Id_Type != 'Site') or (Id_Type is null)";
                         command = new MySqlCommand(SQL, mySQLConnection);
                         try { command.ExecuteNonQuery(); } catch { }
 
@@ -448,7 +449,7 @@ namespace DaltaBex
                     command_FireBird = new FbCommand("ALTER TABLE TTItems ALTER IDescription TYPE varchar(10000);", FirebirdConnection);
                     try { command_FireBird.ExecuteNonQuery(); } catch { }
 
-                    command_FireBird = new FbCommand("UPDATE TTItems SET ISITE = SUBSTRING(ISite FROM 1 FOR 10000) WHERE OCTET_LENGTH(ISite) > 5000;", FirebirdConnection);
+                    command_FireBird = new FbCommand("UPDATE TTItems SET ISITE = SUBSTRING(ISite FROM 1 FOR 5000) WHERE OCTET_LENGTH(ISite) > 5000;", FirebirdConnection);
                     try { command_FireBird.ExecuteNonQuery(); } catch { }
                     command_FireBird = new FbCommand("ALTER TABLE TTItems ALTER ISite TYPE varchar(5000);", FirebirdConnection);
                     try { command_FireBird.ExecuteNonQuery(); } catch { }
@@ -817,9 +818,9 @@ namespace DaltaBex
                     command_FireBird = new FbCommand(SQL, FirebirdConnection);
                     try { command_FireBird.ExecuteNonQuery(); } catch { }
 
-                    // Rows already marked 'Site' keep that marking. Any other non-null value
-                    // becomes 'Item'.
-                    SQL = "UPDATE TTBiblio_Item SET Id_Type = 'Item' WHERE Id_Type != 'Site'";
+                    // Rows already marked 'Site' keep that marking. Any other value, NULL
+                    // included, becomes 'Item'.
+                    SQL = "UPDATE TTBiblio_Item SET Id_Type = 'Item' WHERE (Id_Type != 'Site') or (Id_Type is null)";
                     command_FireBird = new FbCommand(SQL, FirebirdConnection);
                     try { command_FireBird.ExecuteNonQuery(); } catch { }
 

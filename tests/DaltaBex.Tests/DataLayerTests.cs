@@ -1,7 +1,31 @@
+using FirebirdSql.Data.FirebirdClient;
+using MySqlConnector;
+
 namespace DaltaBex.Tests
 {
     public class DataLayerTests
     {
+        /// <summary>Runs a statement on the test catalogue, beside the program's own connection.</summary>
+        static void Sql(string engine, string sql)
+        {
+            if (engine == "mySQL")
+            {
+                using (MySqlConnection c = new MySqlConnection(TestDb.MySql))
+                {
+                    c.Open();
+                    new MySqlCommand(sql, c).ExecuteNonQuery();
+                }
+            }
+            else
+            {
+                using (FbConnection c = new FbConnection(TestDb.Unpooled(Pub.FireBirdLocation)))
+                {
+                    c.Open();
+                    new FbCommand(sql, c).ExecuteNonQuery();
+                }
+            }
+        }
+
         /// <summary>Runs action; the text of each message box it shows is returned, the box closed.</summary>
         static List<string> Messages(Action action)
         {
@@ -220,6 +244,26 @@ namespace DaltaBex.Tests
             DB.ReadArtefact(a.ToString(), new TTItem(), artefact);
             DB.ReadRock(r.ToString(), new TTItem(), rock);
             Assert.Equal(new[] { "trilobite", "Palaeozoic", "Quartz", "Axe", "Plutonic" }, new[] { item.IName, fossil.FEra, mineral.MName, artefact.AType, rock.RGroup });
+        }
+
+        [Theory]
+        [InlineData("FireBird")]
+        [InlineData("mySQL")]
+        public void TheUpgradeMarksTheLinksOfAnOlderBibliographyTableAsItemLinks(string engine)
+        {
+            TestDb.Use(engine);
+            long f = TestDb.AddItem('F', "F-1");
+            long bib = TTbibliography.AddNew(Entry("Barrande", "Systeme silurien"), false);
+            DB.addBiblio_Item(new TTBiblio_Item { Id_Item = f, Id_Bibliography = bib, Biblio_Info = "p. 12", Id_Type = "Item" });
+            DB.closeDB();
+            // A catalogue of a version before the type column.
+            Sql(engine, "ALTER TABLE TTBiblio_Item DROP Id_Type");
+
+            DB.createDB();
+
+            List<TTBiblio_Item> links = new List<TTBiblio_Item>();
+            DB.ReadBiblio_Items(f, links);
+            Assert.Equal(bib, Assert.Single(links).Id_Bibliography);
         }
     }
 }
