@@ -461,7 +461,7 @@ namespace DaltaBex
             Pub.formMain.progressBar1.Maximum = nbrOfFossils;
 
             reader = new FbCommand("Select * from fossiel order by nummer;", oldFirebirdConnection).ExecuteReader();
-            Int16 cpt = 0;
+            Int32 cpt = 0;
             while (reader.Read())
             {
                 cpt++;
@@ -483,11 +483,13 @@ namespace DaltaBex
                 {
                     // With a null provider the format uses the current culture. The "/" in the
                     // format stands for that culture's date separator, so on a culture using "." a
-                    // value like "25/03/2004 14:05:00" does not parse and the date is not set.
+                    // value like "25/03/2004 14:05:00" does not parse and the date is the time of
+                    // the import, as for a new item.
                     fo.ICreatedDate = DateTime.ParseExact(reader["date_enter"].ToString(), "dd/MM/yyyy HH:mm:ss", null);
                 }
                 catch
                 {
+                    fo.ICreatedDate = DateTime.Now;
                 }
                 try
                 {
@@ -495,16 +497,19 @@ namespace DaltaBex
                 }
                 catch
                 {
+                    fo.IModifDate = DateTime.Now;
                 }
                 fo.IEnterer = reader["name_enterer"].ToString();
                 fo.IDescription = reader["description"].ToString();
                 fo.IDimensions = " ";
                 fo.IWeight = " ";
                 fo.ISite = reader["vindplaats"].ToString();
+                fo.IFound = fo.IBought = fo.ITraded = fo.IGift = fo.IForSale = fo.IForTrade = '0';
                 try
                 {
                     // The six flags share one try block, so the first value that cannot be
-                    // converted skips all flags after it.
+                    // converted skips all flags after it; those stay '0', not the previous
+                    // fossil's.
                     fo.IFound = Convert.ToChar(reader["found"]);
                     fo.IBought = Convert.ToChar(reader["bought"]);
                     fo.ITraded = Convert.ToChar(reader["traded"]);
@@ -779,6 +784,8 @@ namespace DaltaBex
                         {
                             im.ImageOrder = 0;
                         }
+                        // An image row without its picture is left out.
+                        if (reader2["image"] is DBNull) continue;
                         im.Image = (byte[])reader2["image"];
                         im.ImageExif = reader2["info"].ToString();
                         im.ImageComment = "";

@@ -158,6 +158,27 @@ namespace DaltaBex.Tests
             }
         }
 
+        [Fact]
+        public void AnImageWithoutItsPictureIsLeftOutAndTheImportGoesOn()
+        {
+            StartImport("FireBird");
+            string dir = OldDatabases();
+            using (FbConnection c = new FbConnection(TestDb.Unpooled(Path.Combine(dir, "fossils.fdb"))))
+            {
+                c.Open();
+                new FbCommand("INSERT INTO images VALUES (4, 1, '2', NULL, 'none')", c).ExecuteNonQuery();
+            }
+            FormMain main = Main();
+
+            Assert.Null(Import(main, Path.Combine(dir, "fossils.fdb"), Path.Combine(dir, "sites.fdb"), Path.Combine(dir, "bibliography.fdb")));
+
+            Assert.Equal(3, DB.GetNbrOfItems());
+            List<TTImage> images = new List<TTImage>();
+            DB.ReadImages(Fossil("F1").Item1.Id_Item, images);
+            Assert.Equal(new byte[] { 0xFF, 0xD8, 0 }, Assert.Single(images).Image);
+            Assert.True(main.labelImportOldDatabase2.Visible);
+        }
+
         /// <summary>Makes an old database: its tables, then its rows (values by position).</summary>
         static void OldDb(string file, string[] tables, params object[][] rows)
         {
