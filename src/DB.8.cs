@@ -35,10 +35,12 @@ namespace DaltaBex
 						mySQLConnection.Open();
 						mySQLConnection2.Open();
 					}
-					catch (MySqlException ex)
+					catch (MySqlException)
 					{
-						MessageBox.Show("Error connecting to the server: " + ex.Message);
-						return false;
+						// The first connection may be open: it is closed, so that the next call
+						// does not take it for both; the handler below shows the error.
+						mySQLConnection.Close();
+						throw;
 					}
 					if (Pub.formMain != null)
 					{
@@ -139,11 +141,15 @@ namespace DaltaBex
 			{
 				try
 				{
-					// The second connection is closed only when the first is open.
+					// Each connection is closed when it is open, the second even when the first
+					// has dropped.
 					if (mySQLConnection != null && mySQLConnection.State == ConnectionState.Open)
 					{
 						mySQLConnection.Close();
 						mySQLConnection.Dispose();
+					}
+					if (mySQLConnection2 != null && mySQLConnection2.State == ConnectionState.Open)
+					{
 						mySQLConnection2.Close();
 						mySQLConnection2.Dispose();
 					}
