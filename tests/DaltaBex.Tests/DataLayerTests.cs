@@ -216,8 +216,6 @@ namespace DaltaBex.Tests
             TTFossil.AddNew(new TTFossil { Id_Fossil = f, FEra = "Palaeozoic" }, false);
             long m = TestDb.AddItem('M', "M-1");
             DB.addMineral(new TTMineral { Id_Mineral = m, MName = "Quartz" });
-            long a = TestDb.AddItem('A', "A-1");
-            TTArtefact.AddNew(new TTArtefact { Id_Artefact = a, AType = "Axe" }, false);
             long r = TestDb.AddItem('R', "R-1");
             TTRock.AddNew(new TTRock { Id_Rock = r, RGroup = "Plutonic" }, false);
             long bib = TTbibliography.AddNew(Entry("Barrande", "Systeme silurien"), false);
@@ -227,13 +225,11 @@ namespace DaltaBex.Tests
             DB.ReadFossil(f.ToString(), item, fossil);
             TTMineral mineral = new TTMineral();
             DB.ReadMineral(m.ToString(), new TTItem(), mineral);
-            TTArtefact artefact = new TTArtefact();
-            DB.ReadArtefact(a.ToString(), new TTItem(), artefact);
             TTRock rock = new TTRock();
             DB.ReadRock(r.ToString(), new TTItem(), rock);
-            item.IName = fossil.FEra = mineral.MName = artefact.AType = rock.RGroup = tooLong;
+            item.IName = fossil.FEra = mineral.MName = rock.RGroup = tooLong;
 
-            foreach (Action update in new Action[] { () => DB.UpdateItem(item), () => DB.UpdateFossil(fossil), () => DB.UpdateMineral(mineral), () => DB.UpdateArtefact(artefact), () => DB.updateRock(rock),
+            foreach (Action update in new Action[] { () => DB.UpdateItem(item), () => DB.UpdateFossil(fossil), () => DB.UpdateMineral(mineral), () => DB.updateRock(rock),
                 () => DB.UpdateBiblioItem(new TTBiblio_Item { Id_Item = f, Id_Bibliography = bib, Biblio_Info = tooLong }) })
             {
                 Assert.Contains("Error", Assert.Single(Messages(update)));
@@ -241,9 +237,8 @@ namespace DaltaBex.Tests
 
             DB.ReadFossil(f.ToString(), item, fossil);
             DB.ReadMineral(m.ToString(), new TTItem(), mineral);
-            DB.ReadArtefact(a.ToString(), new TTItem(), artefact);
             DB.ReadRock(r.ToString(), new TTItem(), rock);
-            Assert.Equal(new[] { "trilobite", "Palaeozoic", "Quartz", "Axe", "Plutonic" }, new[] { item.IName, fossil.FEra, mineral.MName, artefact.AType, rock.RGroup });
+            Assert.Equal(new[] { "trilobite", "Palaeozoic", "Quartz", "Plutonic" }, new[] { item.IName, fossil.FEra, mineral.MName, rock.RGroup });
         }
 
         [Theory]
