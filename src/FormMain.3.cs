@@ -712,7 +712,7 @@ namespace DaltaBex
 				case "RenameSite":
 					AlreadyOpen = false;
 					foreach (Form frm in AllForms)	// close already open Rename Site forms
-						if (frm.Tag!=null && frm.Tag.ToString()=="FormRenameSite") { AlreadyOpen = true; frm.Dispose(); }
+						if (frm.Tag!=null && frm.Tag.ToString()=="FormRenameSite") { AlreadyOpen = true; frm.Dispose(); break; }
 					FormRenameSite frmS = new FormRenameSite();
 					frmS.Tag = "FormRenameSite";
 					// A row must be selected. SelectedObject is null otherwise, and indexing it
@@ -1128,7 +1128,7 @@ namespace DaltaBex
 				case "AddNewRoom": case "AddNewDrawer": case "AddNewCabinet":
 					AlreadyOpen = false;
 					foreach (Form frm in AllForms)
-						if (frm.Tag!=null && frm.Tag.ToString()=="FormAddStorage") { AlreadyOpen = true;  frm.Dispose(); }
+						if (frm.Tag!=null && frm.Tag.ToString()=="FormAddStorage") { AlreadyOpen = true;  frm.Dispose(); break; }
 					FormAddStorage add = new FormAddStorage();
 					add.Tag = "FormAddStorage";
 					if(option.ToString() == "AddNewRoom") add.AccessibleDescription = "AddNewRoom"; // use AccessibleDescription to keep track
@@ -1161,7 +1161,7 @@ namespace DaltaBex
 				case "RenameStorage":
 					AlreadyOpen = false;
 					foreach (Form frm in AllForms)	// close already open Rename Storage forms
-						if (frm.Tag!=null && frm.Tag.ToString()=="FormRenameStorage") { AlreadyOpen = true; frm.Dispose(); }
+						if (frm.Tag!=null && frm.Tag.ToString()=="FormRenameStorage") { AlreadyOpen = true; frm.Dispose(); break; }
 					FormRenameStorage frmRen = new FormRenameStorage();
 					frmRen.Tag = "FormRenameStorage";
 					DataRowView StorageRow = (DataRowView)olvStorage.SelectedObject;

@@ -240,6 +240,22 @@ namespace DaltaBex.Tests
             Assert.Equal("Cabinet 1", Pub.DT_Storage_Nbr.Select("Id_Storage = '" + cabinet + "'")[0]["olvColumnStorage"]);
         }
 
+        [Fact]
+        public void AnAddOrRenameStorageCommandReplacesItsOpenWindow()
+        {
+            TestDb.Use("FireBird");
+            long room = Place("Attic");
+            DB.populateStorageList();
+            foreach (string[] command in new[] { new[] { "AddNewRoom", "FormAddStorage" }, new[] { "RenameStorage", "FormRenameStorage" } })
+            {
+                Menu(command[0], storage: Tree(Pub.DT_Storage, "Storage:" + room));
+                Form first = Open(command[1]);
+                Menu(command[0], storage: Tree(Pub.DT_Storage, "Storage:" + room));
+                Assert.True(first.IsDisposed);
+                Open(command[1]).Dispose();
+            }
+        }
+
         [Theory]
         [InlineData("FireBird")]
         [InlineData("mySQL")]

@@ -176,6 +176,24 @@ namespace DaltaBex.Tests
             Assert.Equal("Old quarry", Row(Pub.DT_Sites, "Site:" + id)["olvSiteName"].ToString());
         }
 
+        [Fact]
+        public void RenameSiteAgainReplacesTheOpenRenameWindow()
+        {
+            Start("FireBird");
+            long quarry = Site("Quarry");
+            DB.populateSitesList();
+            using (Form host = new Form())
+            {
+                FormMain main = MainWindow(host);
+                Select(main, "Site:" + quarry);
+                Menu(main, "RenameSite");
+                Form first = Open("FormRenameSite");
+                Menu(main, "RenameSite");
+                Assert.True(first.IsDisposed);
+                Open("FormRenameSite").Dispose();
+            }
+        }
+
         /// <summary>
         /// Pub.DeleteSite asks first (a message box), then detaches the items in the database and
         /// takes the rows out of the tree with RemoveItemFromSitesDatatables, as here.
