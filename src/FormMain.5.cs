@@ -251,11 +251,11 @@ namespace DaltaBex
                     {
                         ImageFolder = ImageFolder + @"\" + dr["olvSiteName"].ToString();
                     };
-                    // Everything from the last "(" onward is cut off, so "...\Sites\Holzmaden
-                    // (DE)" becomes "...\Sites\Holzmaden " with the trailing space kept. A path
-                    // with no "(" is left unchanged.
+                    // Everything from the last "(" of the site name onward is cut off, so
+                    // "...\Sites\Holzmaden (DE)" becomes "...\Sites\Holzmaden " with the trailing
+                    // space kept. A name with no "(" is left unchanged, whatever the folder holds.
                     int pos = ImageFolder.LastIndexOf("(");
-                    if (pos > 0)
+                    if (pos >= ImageFolder.Length - dr["olvSiteName"].ToString().Length)
                     {
                         ImageFolder = ImageFolder.ToString().Substring(0, pos);
                     }

@@ -194,6 +194,32 @@ namespace DaltaBex.Tests
             }
         }
 
+        /// <summary>The first photo of a site's folder shows, also when the sites folder lies in a folder named with a bracket.</summary>
+        [Fact]
+        public void TheSitesPhotoIsFoundUnderAFolderNamedWithABracket()
+        {
+            string dir = Start("FireBird");
+            Pub.SitesFolder = Path.Combine(dir, "Collection (old)", "Sites");
+            Directory.CreateDirectory(Path.Combine(Pub.SitesFolder, "Quarry"));
+            using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(40, 30))
+            {
+                b.Save(Path.Combine(Pub.SitesFolder, "Quarry", "a.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            long quarry = Site("Quarry");
+            DB.populateSitesList();
+            using (Form host = new Form())
+            using (PictureBox picture = new PictureBox())
+            {
+                FormMain main = MainWindow(host);
+                typeof(FormMain).GetField("pictureBoxMain", Any).SetValue(main, picture);
+                typeof(FormMain).GetField("toolStripStatusLabel3", Any).SetValue(main, new ToolStripStatusLabel());
+                Select(main, "Site:" + quarry);
+                Call(main, "olvSites_SelectedIndexChanged", main.olvSites, EventArgs.Empty);
+                // The photo's path is given to the picture box (libgdiplus cannot open its backslash).
+                Assert.EndsWith("a.jpg", picture.ImageLocation);
+            }
+        }
+
         /// <summary>
         /// Pub.DeleteSite asks first (a message box), then detaches the items in the database and
         /// takes the rows out of the tree with RemoveItemFromSitesDatatables, as here.
