@@ -642,6 +642,7 @@ namespace DaltaBex
         {
             ObjectListView objectListView = (ObjectListView)sender;
             DataRowView dr = (DataRowView)objectListView.SelectedObject;
+            toolStripStatusLabel3.Text = string.Format("{0} bibliographies", objectListView.Items.Count);
             if (e.Clicks == 1)
             {
                 if (dr != null)
@@ -664,7 +665,6 @@ namespace DaltaBex
                 timer1.Tag = "FormBibliography";
                 timer1.Enabled = true;
             }
-            toolStripStatusLabel3.Text = string.Format("{0} bibliographies", objectListView.Items.Count);
         }
 
         #endregion olvBibliography
