@@ -267,9 +267,9 @@ namespace DaltaBex
                     Pub.DisableEnableContextMenuItem(thisCm, "ExportBibliography", false);
                     Pub.DisableEnableContextMenuItem(thisCm, "ImportBibliography", true);
                     Pub.DisableEnableContextMenuItem(thisCm, "DeleteBibliography", true);
+                    Pub.SelectedBibliographies.Clear();
                     if (olvBibliography.SelectedObjects.Count > 0)
                     {
-                        Pub.SelectedBibliographies.Clear();
                         foreach (DataRowView l in olvBibliography.SelectedObjects)
                         {
                             // Bibliography keys are taken from column 0 as they stand, with no

@@ -93,6 +93,25 @@ namespace DaltaBex.Tests
             }
         }
 
+        /// <summary>The context menu of the list (FormMain.contextMenu_Click) keeps no entry of an earlier selection.</summary>
+        [Fact]
+        public void TheBibliographyMenuOpenedWithNothingSelectedKeepsNoEntry()
+        {
+            TestDb.Use("FireBird");
+            long id = AddEntry("Barrande", "Systeme silurien");
+            FormMain main = NewMain();
+            main.olvBibliography = new BrightIdeasSoftware.DataListView { DataSource = Pub.DT_Bibliography };
+            _ = main.olvBibliography.Handle;
+            ContextMenu menu = new ContextMenu { Tag = "cmBiblio" };
+            main.olvBibliography.SelectObject(main.olvBibliography.Objects.Cast<object>().Single());
+            Call(main, "contextMenu_Click", menu, EventArgs.Empty);
+            Assert.Equal(new[] { id.ToString() }, Pub.SelectedBibliographies);
+            main.olvBibliography.SelectedObject = null;
+            Call(main, "contextMenu_Click", menu, EventArgs.Empty);
+            Assert.Empty(Pub.SelectedBibliographies);
+            main.olvBibliography.Dispose();
+        }
+
         [Theory]
         [InlineData("FireBird")]
         [InlineData("mySQL")]
