@@ -116,10 +116,9 @@ namespace DaltaBex
             }
             else
             {
-                // When the saved language is not found, the second entry is selected. This needs
-                // at least two files in the Languages folder; with fewer, setting index 1 throws
-                // ArgumentOutOfRangeException and the form is not created.
-                comboBoxLanguage.SelectedIndex = 1;
+                // When the saved language is not found, the second entry is selected, or the only
+                // one when the Languages folder holds a single file.
+                comboBoxLanguage.SelectedIndex = Math.Min(1, comboBoxLanguage.Items.Count - 1);
             }
 
             // The cast holds because DropDownItems.Add(string) creates a ToolStripMenuItem. The

@@ -151,6 +151,19 @@ namespace DaltaBex.Tests
         }
 
         [Fact]
+        public void TheMainWindowIsMadeWhenTheSavedLanguageHasNoFileAndOneLanguageFileIsThere()
+        {
+            string app = CopyProgram();
+            NewCatalogue(app);
+            RunProgram(app);
+            DB.FirebirdConfigConnection = new FbConnection(TestDb.Unpooled(ConfigFile(app)));
+            DB.WriteConfig("Language", "Deutsch", true);
+            DB.FirebirdConfigConnection = null;
+
+            Assert.Contains("Setting Language : Deutsch", RunProgram(app));
+        }
+
+        [Fact]
         public void AWrongKeyIsRefusedAndNotStored()
         {
             DB.FirebirdConfigConnection = null;
