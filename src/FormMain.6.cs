@@ -643,7 +643,7 @@ namespace DaltaBex
                                     {
                                         TSDDB.DropDownItems[x].Text = Pub.lll["site_add_art"].ToString();
                                     }
-                                    if (TSDDB.DropDownItems[x].Tag.ToString() == "AddSite2Roc")
+                                    if (TSDDB.DropDownItems[x].Tag.ToString() == "AddSite2Rock")
                                     {
                                         TSDDB.DropDownItems[x].Text = Pub.lll["site_add_roc"].ToString();
                                     }
