@@ -377,7 +377,7 @@ namespace DaltaBex {
             if (WindowState == FormWindowState.Minimized) {
                 return;
             }
-            flowLayoutPanel2.Controls.Clear();
+            for (int i = flowLayoutPanel2.Controls.Count; i > 0; i--) flowLayoutPanel2.Controls[i - 1].Dispose();
             Rtf.ResizeControls(this, Pub.ArtefactControls);
             displayImages();
             UpdateGroups();

@@ -52,7 +52,7 @@ namespace DaltaBex
             {
                 return;
             }
-            flowLayoutPanel2.Controls.Clear();
+            for (int i = flowLayoutPanel2.Controls.Count; i > 0; i--) flowLayoutPanel2.Controls[i - 1].Dispose();
             Rtf.ResizeControls(this, Pub.FossilControls);
             displayImages();
             UpdateGroups();

@@ -313,7 +313,7 @@ namespace DaltaBex {
             if (WindowState == FormWindowState.Minimized) {
                 return;
             }
-            flowLayoutPanel2.Controls.Clear();
+            for (int i = flowLayoutPanel2.Controls.Count; i > 0; i--) flowLayoutPanel2.Controls[i - 1].Dispose();
             // Controls are resized before the images are rebuilt, so the boxes take the new panel
             // height.
             Rtf.ResizeControls(this, Pub.MineralControls);

@@ -322,7 +322,7 @@ namespace DaltaBex {
             DB.ReadImages(myItem.Id_Item, imgobjects);
             int ipos = 0;
 
-            flowLayoutPanel2.Controls.Clear();
+            for (int i = flowLayoutPanel2.Controls.Count; i > 0; i--) flowLayoutPanel2.Controls[i - 1].Dispose();
             flowLayoutPanel2.Refresh();
             
             foreach (TTImage k in imgobjects) {
@@ -1087,7 +1087,7 @@ namespace DaltaBex {
             if (WindowState == FormWindowState.Minimized) {
                 return;
             }
-            flowLayoutPanel2.Controls.Clear();
+            for (int i = flowLayoutPanel2.Controls.Count; i > 0; i--) flowLayoutPanel2.Controls[i - 1].Dispose();
             // Controls are resized before the images are rebuilt, so the boxes take the new panel
             // height.
             Rtf.ResizeControls(this, Pub.RockControls);

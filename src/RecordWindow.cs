@@ -138,7 +138,7 @@ namespace DaltaBex
             DB.ReadImages(item.Id_Item, imgobjects);
             int ipos = 0;
 
-            panel.Controls.Clear();
+            for (int i = panel.Controls.Count; i > 0; i--) panel.Controls[i - 1].Dispose();
             panel.Refresh();
 
             foreach (TTImage k in imgobjects)

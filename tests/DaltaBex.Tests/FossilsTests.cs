@@ -116,7 +116,14 @@ namespace DaltaBex.Tests
             List<TTImage> images = new List<TTImage>();
             DB.ReadImages(id, images);
             Assert.Equal(2, images.Count);
-            Assert.Equal(2, Field<FlowLayoutPanel>(f, "flowLayoutPanel2").Controls.OfType<myImage>().Count());
+            FlowLayoutPanel panel = Field<FlowLayoutPanel>(f, "flowLayoutPanel2");
+            Assert.Equal(2, panel.Controls.OfType<myImage>().Count());
+            // A resize and a new showing (as on activation) dispose the boxes that they replace.
+            myImage[] shown = panel.Controls.OfType<myImage>().ToArray();
+            Click(f, "FormFossil_Resize");
+            myImage[] resized = panel.Controls.OfType<myImage>().ToArray();
+            f.displayImages();
+            Assert.All(shown.Concat(resized), b => Assert.True(b.IsDisposed));
             f.Dispose();
         }
 

@@ -114,6 +114,12 @@ namespace DaltaBex.Tests
             DB.ReadImages(id, images);
             Assert.Equal(2, images.Count);
             Assert.Equal(2, panel.Controls.OfType<myImage>().Count());
+            // A resize and a new showing (as on activation) dispose the boxes that they replace.
+            myImage[] shown = panel.Controls.OfType<myImage>().ToArray();
+            Click(f, "FormRock_Resize");
+            myImage[] resized = panel.Controls.OfType<myImage>().ToArray();
+            f.displayImages();
+            Assert.All(shown.Concat(resized), b => Assert.True(b.IsDisposed));
 
             // The second image moves before the first.
             Click(panel.Controls.OfType<myImage>().Last(), "buttonBefore_Click");
