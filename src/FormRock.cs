@@ -692,6 +692,7 @@ namespace DaltaBex {
             }
 
             FormInfo formInfo = new FormInfo(myItem);
+            formInfo.Tag = "FormInfo";
             formInfo.Show();
             formInfo.Activate();
         }
