@@ -116,6 +116,7 @@ namespace DaltaBex
             str1 = str6.ToString().Split(';')[1].ToString();
             str2 = str5 + str1 + ";";
             str3 = "";
+            str4 = "";
             FormRockList.RockNode rockNode2 = new FormRockList.RockNode(num.ToString(), str1.ToString(), str2.ToString(), (short) 1);
             // Level-1 entries always go under the first root, so the file must have a "0;" line
             // before its first "1;" line. Likewise, a "2;" or "3;" line needs a parent line above
@@ -152,8 +153,8 @@ namespace DaltaBex
               this.dictRocks.Add(str4.ToLower(), "");
           }
           // Property lines (4, 5, 6) attach to the deepest path seen so far. A "1;" line clears
-          // str3 and a "2;" line clears str4, so properties after a group line attach to the group
-          // and not to an earlier rock.
+          // str3 and str4 and a "2;" line clears str4, so properties after a group line attach to
+          // the group and not to an earlier rock.
           if (str6.StartsWith("4;") | str6.StartsWith("5;") | str6.StartsWith("6;"))
           {
             string index;

@@ -257,6 +257,22 @@ namespace DaltaBex.Tests
             f.Dispose();
         }
 
+        [Fact]
+        public void PropertiesAfterANewGroupAreTheGroupsAndNotThoseOfTheLastRockBefore()
+        {
+            Start("FireBird");
+            Pub.RockFolder = Path.Combine(Path.GetTempPath(), "daltabex_rocks_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Pub.RockFolder);
+            File.WriteAllLines(Path.Combine(Pub.RockFolder, "Mine.txt"), new[] { "0;Rocks", "1;Igneous", "2;Plutonic", "3;Granite", "4;Quartz", "1;Sedimentary", "4;Layered" });
+            Pub.LastRockFile = "Mine.txt";
+            using (FormRockList list = new FormRockList(null) { AccessibleDescription = "" })
+            {
+                Click(list, "FormRockList_Load");
+                Dictionary<string, string> properties = Field<Dictionary<string, string>>(list, "dictRocks");
+                Assert.Equal(("4;Quartz|", "4;Layered|"), (properties["rocks;igneous;plutonic;granite;"], properties["rocks;sedimentary;"]));
+            }
+        }
+
         [Theory]
         [InlineData("FireBird")]
         [InlineData("mySQL")]
