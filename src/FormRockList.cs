@@ -56,8 +56,7 @@ namespace DaltaBex
       string rockFile = Pub.LastRockFile;
       foreach (FileInfo file in directoryInfo.GetFiles("*.txt"))
       {
-        string[] strArray = file.Name.ToString().Split('.');
-        this.comboBox1.Items.Add((object) strArray[0]);
+        this.comboBox1.Items.Add((object) Path.GetFileNameWithoutExtension(file.Name));
       }
       string[] strArray1 = rockFile.Split('.');
       for (int index = 0; index < this.comboBox1.Items.Count; ++index)
