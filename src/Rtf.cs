@@ -152,9 +152,9 @@ namespace DaltaBex
             // is dropped. RichTextBox is matched by exact type name, so subclasses take the
             // plain-font path.
             if (c.GetType().ToString() != "System.Windows.Forms.RichTextBox")
-              c.Font = new System.Drawing.Font(tmp.font.Name, (float)(int)(tmp.font.Size * scrnHeightProp));
+              c.Font = new System.Drawing.Font(tmp.font.Name, (int)(tmp.font.Size * scrnHeightProp));
             else
-              ChangeFontSize((RichTextBox)c, (float)(int)(tmp.font.Size * scrnHeightProp));
+              ChangeFontSize((RichTextBox)c, (int)(tmp.font.Size * scrnHeightProp));
             Pub.ConsoleWriteLine("Control x : " + c.Name.ToString() + " - " + c.GetType().ToString() + " - " + c.Location.ToString() + " - " + c.Size.ToString(), true);
           }
 
@@ -169,9 +169,9 @@ namespace DaltaBex
               c1.Location = new Point((int)(tmp.pos.X * scrnWidthProp), (int)(tmp.pos.Y * scrnHeightProp));
               c1.Size = new System.Drawing.Size((int)(tmp.size.Width * scrnWidthProp), (int)(tmp.size.Height * scrnHeightProp));
               if (c1.GetType().ToString() != "System.Windows.Forms.RichTextBox")
-                c1.Font = new System.Drawing.Font(tmp.font.Name, (float)(int)(tmp.font.Size * scrnHeightProp));
+                c1.Font = new System.Drawing.Font(tmp.font.Name, (int)(tmp.font.Size * scrnHeightProp));
               else
-                ChangeFontSize((RichTextBox)c1, (float)(int)(tmp.font.Size * scrnHeightProp));
+                ChangeFontSize((RichTextBox)c1, (int)(tmp.font.Size * scrnHeightProp));
               Pub.ConsoleWriteLine("Control y : " + c1.Name.ToString() + " - " + c1.GetType().ToString() + " - " + c1.Location.ToString() + " - " + c1.Size.ToString(), true);
             }
 
@@ -186,9 +186,9 @@ namespace DaltaBex
                 c2.Location = new Point((int)(tmp.pos.X * scrnWidthProp), (int)(tmp.pos.Y * scrnHeightProp));
                 c2.Size = new System.Drawing.Size((int)(tmp.size.Width * scrnWidthProp), (int)(tmp.size.Height * scrnHeightProp));
                 if (c2.GetType().ToString() != "System.Windows.Forms.RichTextBox")
-                  c2.Font = new System.Drawing.Font(tmp.font.Name, (float)(int)(tmp.font.Size * scrnHeightProp));
+                  c2.Font = new System.Drawing.Font(tmp.font.Name, (int)(tmp.font.Size * scrnHeightProp));
                 else
-                  ChangeFontSize((RichTextBox)c2, (float)(int)(tmp.font.Size * scrnHeightProp));
+                  ChangeFontSize((RichTextBox)c2, (int)(tmp.font.Size * scrnHeightProp));
                 Pub.ConsoleWriteLine("Control z : " + c2.Name.ToString() + " - " + c2.GetType().ToString() + " - " + c2.Location.ToString() + " - " + c2.Size.ToString(), true);
               }
             }
@@ -202,9 +202,9 @@ namespace DaltaBex
                   c3.Location = new Point((int)(tmp.pos.X * scrnWidthProp), (int)(tmp.pos.Y * scrnHeightProp));
                   c3.Size = new System.Drawing.Size((int)(tmp.size.Width * scrnWidthProp), (int)(tmp.size.Height * scrnHeightProp));
                   if (c3.GetType().ToString() != "System.Windows.Forms.RichTextBox")
-                    c3.Font = new System.Drawing.Font(tmp.font.Name, (float)(int)(tmp.font.Size * scrnHeightProp));
+                    c3.Font = new System.Drawing.Font(tmp.font.Name, (int)(tmp.font.Size * scrnHeightProp));
                   else
-                    ChangeFontSize((RichTextBox)c3, (float)(int)(tmp.font.Size * scrnHeightProp));
+                    ChangeFontSize((RichTextBox)c3, (int)(tmp.font.Size * scrnHeightProp));
                   Pub.ConsoleWriteLine("Control t : " + c3.Name.ToString() + " - " + c3.GetType().ToString() + " - " + c3.Location.ToString() + " - " + c3.Size.ToString(), true);
                 }
               }
@@ -218,9 +218,9 @@ namespace DaltaBex
                     c4.Location = new Point((int)(tmp.pos.X * scrnWidthProp), (int)(tmp.pos.Y * scrnHeightProp));
                     c4.Size = new System.Drawing.Size((int)(tmp.size.Width * scrnWidthProp), (int)(tmp.size.Height * scrnHeightProp));
                     if (c4.GetType().ToString() != "System.Windows.Forms.RichTextBox")
-                      c4.Font = new System.Drawing.Font(tmp.font.Name, (float)(int)(tmp.font.Size * scrnHeightProp));
+                      c4.Font = new System.Drawing.Font(tmp.font.Name, (int)(tmp.font.Size * scrnHeightProp));
                     else
-                      ChangeFontSize((RichTextBox)c4, (float)(int)(tmp.font.Size * scrnHeightProp));
+                      ChangeFontSize((RichTextBox)c4, (int)(tmp.font.Size * scrnHeightProp));
                     Pub.ConsoleWriteLine("Control u : " + c4.Name.ToString() + " - " + c4.GetType().ToString() + " - " + c4.Location.ToString() + " - " + c4.Size.ToString(), true);
                   }
                 }
