@@ -40,7 +40,7 @@ namespace DaltaBex
     {
       // This replaces any selected text with the tab. With nothing selected, the tab goes in at
       // the caret.
-      richTextBox.SelectedText = '\t'.ToString();
+      richTextBox.SelectedText = "\t";
     }
 
     public static void AddMenuItems(RichTextBox richTextBox)
