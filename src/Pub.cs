@@ -1831,8 +1831,8 @@ namespace DaltaBex
                     // ***************
                     // EXIF data ophalen
                     string exif = "";
-                    int taan = myimage.TagCount(gdPictureImage);
-                    for (int i = 1; i <= taan; i++)                                 //Read all the tags in a desired GdPicture image
+                    int tagCount = myimage.TagCount(gdPictureImage);
+                    for (int i = 1; i <= tagCount; i++)                                 //Read all the tags in a desired GdPicture image
                     {
                         exif = exif + myimage.TagGetName(gdPictureImage, i) + " : " + myimage.TagGetValueString(gdPictureImage, i).ToString().TrimEnd(charsToTrim) + Environment.NewLine;
                         if (exif.ToString().EndsWith(@"\0"))
