@@ -22,7 +22,7 @@ namespace DaltaBex
         /// or failed open shows a message and stops the import, leaving earlier stages already
         /// written.
         /// </summary>
-        public static void importOldDB(string oldDB, string oldSites, string olbBibliography)
+        public static void importOldDB(string oldDB, string oldSites, string oldBibliography)
         {
             // Every early return below sets the cursor back to Default before showing its message,
             // so the wait cursor is not left on screen.
@@ -46,23 +46,23 @@ namespace DaltaBex
                                  "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            fi = new FileInfo(olbBibliography);
+            fi = new FileInfo(oldBibliography);
             if (!fi.Exists)
             {
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show(string.Format("ZaltaLix : Error{0}" +
-                                 "The bibliography database '{1}' does not exist.", Environment.NewLine, olbBibliography),
+                                 "The bibliography database '{1}' does not exist.", Environment.NewLine, oldBibliography),
                                  "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
             // The import runs on the UI thread, so the label is redrawn explicitly; otherwise it
             // would only repaint at the next DoEvents.
-            Pub.formMain.labelImportOldDatabase.Text = string.Format("Opening database {0}. Please wait...", olbBibliography);
+            Pub.formMain.labelImportOldDatabase.Text = string.Format("Opening database {0}. Please wait...", oldBibliography);
             Pub.formMain.labelImportOldDatabase.Refresh();
             //Opening the database
             FbConnectionStringBuilder databaseBuilder = new FbConnectionStringBuilder();
-            databaseBuilder.Database = olbBibliography;
+            databaseBuilder.Database = oldBibliography;
             databaseBuilder.ServerType = FbServerType.Embedded;
             databaseBuilder.UserID = "SYSDBA";
             databaseBuilder.Pooling = false;
@@ -78,16 +78,16 @@ namespace DaltaBex
                 MessageBox.Show(string.Format("ZaltaLix : Error{0}" +
                                                "The old database {1} cannot be opened. Error : {2}.",
                                                Environment.NewLine,
-                                               olbBibliography, ex.Message),
+                                               oldBibliography, ex.Message),
                                                "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
-            // Abase and Tbase are parallel: index i of both comes from the same bibliography row.
+            // authors and titles are parallel: index i of both comes from the same bibliography row.
             // Both are filled even when AddNew does not insert the row, so fossil references can
             // still match publications that already exist.
-            List<string> Abase = new List<string>();
-            List<string> Tbase = new List<string>();
+            List<string> authors = new List<string>();
+            List<string> titles = new List<string>();
             Pub.formMain.labelImportOldDatabase.Text = "Reading Bibliographies. Please wait...";
             Pub.formMain.labelImportOldDatabase.Refresh();
             
@@ -102,8 +102,8 @@ namespace DaltaBex
                     bd.BAuthor = reader["author"].ToString();
                     bd.BTitle = reader["title"].ToString();
                     //----------
-                    Abase.Add(reader["author"].ToString().Trim());
-                    Tbase.Add(reader["title"].ToString().Trim());
+                    authors.Add(reader["author"].ToString().Trim());
+                    titles.Add(reader["title"].ToString().Trim());
                     //----------
                     bd.BPublicationType = reader["type"].ToString();
                     // Single-letter type codes are expanded; any other code is stored unchanged.
@@ -254,15 +254,15 @@ namespace DaltaBex
                     // Environment.NewLine. The result is cut to 4000 characters after that
                     // conversion, so each line break counts as two characters. Example: "Quarry"
                     // and "Shale" give "Quarry\r\nShale", 13 characters.
-                    string dummy = reader["description"].ToString().Trim() + "\n" + reader["geology"].ToString().Trim();
-                    dummy = dummy.ToString().Replace("\n", Environment.NewLine);
-                    if (dummy.ToString().Length > 4000)
+                    string description = reader["description"].ToString().Trim() + "\n" + reader["geology"].ToString().Trim();
+                    description = description.ToString().Replace("\n", Environment.NewLine);
+                    if (description.ToString().Length > 4000)
                     {
-                        st.SDescription = dummy.ToString().Substring(0, 4000);
+                        st.SDescription = description.ToString().Substring(0, 4000);
                     }
                     else
                     {
-                        st.SDescription = dummy.ToString();
+                        st.SDescription = description.ToString();
                     }
                 }
                 catch
@@ -322,16 +322,16 @@ namespace DaltaBex
                 }
                 try
                 {
-                    string dummy = reader["contact"].ToString().Trim().Replace("\n", Environment.NewLine);
+                    string contacts = reader["contact"].ToString().Trim().Replace("\n", Environment.NewLine);
                     // Contacts are limited to 2000 characters, counted after line breaks are
                     // converted.
-                    if (dummy.ToString().Length >= 2000)
+                    if (contacts.ToString().Length >= 2000)
                     {
-                        st.SContacts = dummy.Substring(0, 2000);
+                        st.SContacts = contacts.Substring(0, 2000);
                     }
                     else
                     {
-                        st.SContacts = dummy.ToString();
+                        st.SContacts = contacts.ToString();
                     }
                 }
                 catch
@@ -444,7 +444,7 @@ namespace DaltaBex
             // Geology reading
 
             // Geology from text file
-            string[] olbGeology = System.IO.File.ReadAllLines((Pub.GeologyFolder + "\\" + Pub.Language + ".TXT").Replace("<AppPath>", Path.GetDirectoryName(Application.ExecutablePath)), System.Text.Encoding.Default);
+            string[] geologyLines = System.IO.File.ReadAllLines((Pub.GeologyFolder + "\\" + Pub.Language + ".TXT").Replace("<AppPath>", Path.GetDirectoryName(Application.ExecutablePath)), System.Text.Encoding.Default);
 
             // Reading
             TTItem fo = new TTItem();
@@ -559,7 +559,7 @@ namespace DaltaBex
                     ff.FAge = "";
                     bool Found = false;
                     // Logical search
-                    foreach (string entry in olbGeology)
+                    foreach (string entry in geologyLines)
                     {
                         string[] stratums = entry.Split(';');
                         if (stratums.Length > 4 && !Found)
@@ -582,7 +582,7 @@ namespace DaltaBex
                     // Other logical search
                     if (!Found)
                     {
-                        foreach (string entry in olbGeology)
+                        foreach (string entry in geologyLines)
                         {
                             string[] stratums = entry.Split(';');
                             if (stratums.Length > 4 && !Found)
@@ -604,7 +604,7 @@ namespace DaltaBex
                     }
                     if (!Found)
                     {
-                        foreach (string entry in olbGeology)
+                        foreach (string entry in geologyLines)
                         {
                             string[] stratums = entry.Split(';');
                             if (stratums.Length > 4 && !Found)
@@ -625,7 +625,7 @@ namespace DaltaBex
                     }
                     if (!Found)
                     {
-                        foreach (string entry in olbGeology)
+                        foreach (string entry in geologyLines)
                         {
                             string[] stratums = entry.Split(';');
                             if (stratums.Length > 4 && !Found)
@@ -812,23 +812,23 @@ namespace DaltaBex
                     if (reader["D_Biblio"].ToString().Trim() != "")
                     {
                         TTBiblio_Item bt = new TTBiblio_Item();
-                        Int64 nub = 0;
+                        Int64 idBibliography = 0;
                         // The comparison ignores case through ToLower. Every pair that matches is
                         // linked, so one reference text can link several publications. A pair with
                         // empty author and title matches every non-empty reference, since
                         // Contains("") is true.
-                        for (int eel = 0; eel < Abase.Count; eel++)
+                        for (int i = 0; i < authors.Count; i++)
                         {
-                            if (reader["D_Biblio"].ToString().ToLower().Contains(Abase[eel].ToString().ToLower()) && reader["D_Biblio"].ToString().ToLower().Contains(Tbase[eel].ToString().ToLower()))
+                            if (reader["D_Biblio"].ToString().ToLower().Contains(authors[i].ToString().ToLower()) && reader["D_Biblio"].ToString().ToLower().Contains(titles[i].ToString().ToLower()))
                             {
                                 // The id is looked up again by author and title in the current
-                                // database. The index in Abase cannot be used as an id, because
-                                // Abase also holds entries that were not newly inserted.
-                                nub = ReadbibliographyAuthorTitle(Abase[eel].ToString(), Tbase[eel].ToString());
-                                if (nub > 0)
+                                // database. The index in authors cannot be used as an id, because
+                                // authors also holds entries that were not newly inserted.
+                                idBibliography = ReadbibliographyAuthorTitle(authors[i].ToString(), titles[i].ToString());
+                                if (idBibliography > 0)
                                 {
                                     bt.Id_Item = fo.Id_Item;
-                                    bt.Id_Bibliography = nub;
+                                    bt.Id_Bibliography = idBibliography;
                                     bt.Id_Type = "Item";
                                     addBiblio_Item(bt);
                                 }
