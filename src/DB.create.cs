@@ -745,7 +745,7 @@ namespace DaltaBex
                             // SName_Upper is rebuilt from SName with the current culture's
                             // upper-casing. The value read from the old SName_Upper column is not
                             // used for this insert.
-                            command_site.Parameters.AddWithValue("@SName_Upper", Site.SName.ToString().ToUpper());
+                            command_site.Parameters.AddWithValue("@SName_Upper", Site.SName.ToUpper());
                             command_site.Parameters.AddWithValue("@STown", Site.STown);
                             command_site.Parameters.AddWithValue("@SDepartment", Site.SDepartment);
                             command_site.Parameters.AddWithValue("@SCountry", Site.SCountry);

@@ -137,8 +137,8 @@ namespace DaltaBex
                         // in-memory table, with the new id as its first column.
                         Pub.DT_Bibliography.Rows.Add(new object[] { ret.ToString(),
                                                                     bd.BAuthor,
-                                                                    bd.BTitle.ToString(),
-                                                                    bd.BKeywords.ToString()
+                                                                    bd.BTitle,
+                                                                    bd.BKeywords
                                                                   });
                     }
                 }
@@ -255,14 +255,14 @@ namespace DaltaBex
                     // conversion, so each line break counts as two characters. Example: "Quarry"
                     // and "Shale" give "Quarry\r\nShale", 13 characters.
                     string description = reader["description"].ToString().Trim() + "\n" + reader["geology"].ToString().Trim();
-                    description = description.ToString().Replace("\n", Environment.NewLine);
-                    if (description.ToString().Length > 4000)
+                    description = description.Replace("\n", Environment.NewLine);
+                    if (description.Length > 4000)
                     {
-                        st.SDescription = description.ToString().Substring(0, 4000);
+                        st.SDescription = description.Substring(0, 4000);
                     }
                     else
                     {
-                        st.SDescription = description.ToString();
+                        st.SDescription = description;
                     }
                 }
                 catch
@@ -325,13 +325,13 @@ namespace DaltaBex
                     string contacts = reader["contact"].ToString().Trim().Replace("\n", Environment.NewLine);
                     // Contacts are limited to 2000 characters, counted after line breaks are
                     // converted.
-                    if (contacts.ToString().Length >= 2000)
+                    if (contacts.Length >= 2000)
                     {
                         st.SContacts = contacts.Substring(0, 2000);
                     }
                     else
                     {
-                        st.SContacts = contacts.ToString();
+                        st.SContacts = contacts;
                     }
                 }
                 catch
@@ -363,7 +363,7 @@ namespace DaltaBex
                 // The site name is the key here, because fossils find their site later through
                 // get_ID_From_SiteName on the same name. A positive id sends st to UpdateSite;
                 // otherwise addSite runs.
-                ret = get_ID_From_SiteName(st.SName.ToString());
+                ret = get_ID_From_SiteName(st.SName);
                 if (ret > 0)
                 {
                     UpdateSite(st);
@@ -564,16 +564,16 @@ namespace DaltaBex
                         string[] stratums = entry.Split(';');
                         if (stratums.Length > 4 && !Found)
                         {
-                            string ag = stratums[3].Trim().ToString();
+                            string ag = stratums[3].Trim();
                             if (ag != "")
                             {
                                 if (ff.FGeology.IndexOf(ag, 0, StringComparison.CurrentCultureIgnoreCase) != -1)
                                 {
                                     Found = true;
-                                    ff.FEra = stratums[0].Trim().ToString();
-                                    ff.FPeriod = stratums[1].Trim().ToString();
-                                    ff.FEpoch = stratums[2].Trim().ToString();
-                                    ff.FAge = stratums[3].Trim().ToString();
+                                    ff.FEra = stratums[0].Trim();
+                                    ff.FPeriod = stratums[1].Trim();
+                                    ff.FEpoch = stratums[2].Trim();
+                                    ff.FAge = stratums[3].Trim();
                                     break;
                                 }
                             }
@@ -587,15 +587,15 @@ namespace DaltaBex
                             string[] stratums = entry.Split(';');
                             if (stratums.Length > 4 && !Found)
                             {
-                                string ep = stratums[2].Trim().ToString();
+                                string ep = stratums[2].Trim();
                                 if (ep != "")
                                 {
                                     if (ff.FGeology.IndexOf(ep, 0, StringComparison.CurrentCultureIgnoreCase) != -1)
                                     {
                                         Found = true;
-                                        ff.FEra = stratums[0].Trim().ToString();
-                                        ff.FPeriod = stratums[1].Trim().ToString();
-                                        ff.FEpoch = stratums[2].Trim().ToString();
+                                        ff.FEra = stratums[0].Trim();
+                                        ff.FPeriod = stratums[1].Trim();
+                                        ff.FEpoch = stratums[2].Trim();
                                         break;
                                     }
                                 }
@@ -609,14 +609,14 @@ namespace DaltaBex
                             string[] stratums = entry.Split(';');
                             if (stratums.Length > 4 && !Found)
                             {
-                                string pe = stratums[1].Trim().ToString();
+                                string pe = stratums[1].Trim();
                                 if (pe != "")
                                 {
                                     if (ff.FGeology.IndexOf(pe, 0, StringComparison.CurrentCultureIgnoreCase) != -1)
                                     {
                                         Found = true;
-                                        ff.FEra = stratums[0].Trim().ToString();
-                                        ff.FPeriod = stratums[1].Trim().ToString();
+                                        ff.FEra = stratums[0].Trim();
+                                        ff.FPeriod = stratums[1].Trim();
                                         break;
                                     }
                                 }
@@ -630,13 +630,13 @@ namespace DaltaBex
                             string[] stratums = entry.Split(';');
                             if (stratums.Length > 4 && !Found)
                             {
-                                string er = stratums[0].Trim().ToString();
+                                string er = stratums[0].Trim();
                                 if (er != "")
                                 {
                                     if (ff.FGeology.IndexOf(er, 0, StringComparison.CurrentCultureIgnoreCase) != -1)
                                     {
                                         Found = true;
-                                        ff.FEra = stratums[0].Trim().ToString();
+                                        ff.FEra = stratums[0].Trim();
                                         break;
                                     }
                                 }
@@ -819,12 +819,12 @@ namespace DaltaBex
                         // Contains("") is true.
                         for (int i = 0; i < authors.Count; i++)
                         {
-                            if (reader["D_Biblio"].ToString().ToLower().Contains(authors[i].ToString().ToLower()) && reader["D_Biblio"].ToString().ToLower().Contains(titles[i].ToString().ToLower()))
+                            if (reader["D_Biblio"].ToString().ToLower().Contains(authors[i].ToLower()) && reader["D_Biblio"].ToString().ToLower().Contains(titles[i].ToLower()))
                             {
                                 // The id is looked up again by author and title in the current
                                 // database. The index in authors cannot be used as an id, because
                                 // authors also holds entries that were not newly inserted.
-                                idBibliography = ReadbibliographyAuthorTitle(authors[i].ToString(), titles[i].ToString());
+                                idBibliography = ReadbibliographyAuthorTitle(authors[i], titles[i]);
                                 if (idBibliography > 0)
                                 {
                                     bt.Id_Item = fo.Id_Item;

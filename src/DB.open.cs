@@ -114,7 +114,7 @@ namespace DaltaBex
 					if (Pub.formMain != null)
 					{
 						// Puts the folder back as <AppPath> for display only.
-						Pub.formMain.toolStripStatusLabel1.Text = Pub.FireBirdLocation.ToString().Replace(Application.StartupPath.ToString(), "<AppPath>");
+						Pub.formMain.toolStripStatusLabel1.Text = Pub.FireBirdLocation.Replace(Application.StartupPath, "<AppPath>");
 						Pub.formMain.toolStripStatusLabel2.Text = "*";
 						Pub.formMain.Refresh();
 					}

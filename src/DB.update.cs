@@ -65,7 +65,7 @@ namespace DaltaBex
                         mySQLReader.Close();
                         // The command and its parameter are reused and only the value changes. The
                         // id is passed as text, exactly as it came from the ParentId column.
-                        mySQLCmd.Parameters["?Id_Storage"].Value = tmpstorageID.ToString();
+                        mySQLCmd.Parameters["?Id_Storage"].Value = tmpstorageID;
                         mySQLReader = mySQLCmd.ExecuteReader();
                         while (mySQLReader.Read())
                         {
@@ -87,7 +87,7 @@ namespace DaltaBex
                     if ((tmpstorageID != "0") && (tmpstorageID != ""))
                     {
                         mySQLReader.Close();
-                        mySQLCmd.Parameters["?Id_Storage"].Value = tmpstorageID.ToString();
+                        mySQLCmd.Parameters["?Id_Storage"].Value = tmpstorageID;
                         mySQLReader = mySQLCmd.ExecuteReader();
                         while (mySQLReader.Read())
                         {
@@ -132,7 +132,7 @@ namespace DaltaBex
                         // The previous reader must be closed before the command is executed again
                         // on this connection.
                         DBReader.Close();
-                        DBCmd.Parameters["@Id_Storage"].Value = tmpstorageID.ToString();
+                        DBCmd.Parameters["@Id_Storage"].Value = tmpstorageID;
                         DBReader = DBCmd.ExecuteReader();
                         while (DBReader.Read())
                         {
@@ -152,7 +152,7 @@ namespace DaltaBex
                     if ((tmpstorageID != "0") && (tmpstorageID != ""))
                     {
                         DBReader.Close();
-                        DBCmd.Parameters["@Id_Storage"].Value = tmpstorageID.ToString();
+                        DBCmd.Parameters["@Id_Storage"].Value = tmpstorageID;
                         DBReader = DBCmd.ExecuteReader();
                         while (DBReader.Read())
                         {
@@ -236,7 +236,7 @@ namespace DaltaBex
                     // INumber_Upper is always rewritten from INumber, never taken from the item.
                     // Example: "tb-0042a" is stored as "TB-0042A". ToUpper uses the current
                     // culture.
-                    mySQLCmd.Parameters.AddWithValue("?INumber_Upper", myItem.INumber.ToString().ToUpper());
+                    mySQLCmd.Parameters.AddWithValue("?INumber_Upper", myItem.INumber.ToUpper());
                     mySQLCmd.Parameters.AddWithValue("?IOldNumber", myItem.IOldNumber);
                     mySQLCmd.Parameters.AddWithValue("?IType", myItem.IType);
                     mySQLCmd.Parameters.AddWithValue("?IName", myItem.IName);
@@ -245,7 +245,7 @@ namespace DaltaBex
                     mySQLCmd.Parameters.AddWithValue("?ICreatedDate", myItem.ICreatedDate);
                     // IModifDate is always set to the local time of this save, whatever the item
                     // holds. ICreatedDate, in contrast, is written back unchanged from the item.
-                    mySQLCmd.Parameters.AddWithValue("?IModifDate", System.Convert.ToDateTime(DateTime.Now));
+                    mySQLCmd.Parameters.AddWithValue("?IModifDate", DateTime.Now);
                     mySQLCmd.Parameters.AddWithValue("?IEnterer", myItem.IEnterer);
                     mySQLCmd.Parameters.AddWithValue("?IDescription", myItem.IDescription);
                     mySQLCmd.Parameters.AddWithValue("?IDimensions", myItem.IDimensions);
@@ -329,14 +329,14 @@ namespace DaltaBex
                     myCommandLine = myCommandLine + "WHERE Id_Item = @Id_Item";
                     DBCmd.CommandText = myCommandLine;
                     DBCmd.Parameters.AddWithValue("@INumber", myItem.INumber);
-                    DBCmd.Parameters.AddWithValue("@INumber_Upper", myItem.INumber.ToString().ToUpper());
+                    DBCmd.Parameters.AddWithValue("@INumber_Upper", myItem.INumber.ToUpper());
                     DBCmd.Parameters.AddWithValue("@IOldNumber", myItem.IOldNumber);
                     DBCmd.Parameters.AddWithValue("@IType", myItem.IType);
                     DBCmd.Parameters.AddWithValue("@IName", myItem.IName);
                     DBCmd.Parameters.AddWithValue("@Id_Site", myItem.Id_Site);
                     DBCmd.Parameters.AddWithValue("@Id_Storage", myItem.Id_Storage);
                     DBCmd.Parameters.AddWithValue("@ICreatedDate", myItem.ICreatedDate);
-                    DBCmd.Parameters.AddWithValue("@IModifDate", System.Convert.ToDateTime(DateTime.Now));
+                    DBCmd.Parameters.AddWithValue("@IModifDate", DateTime.Now);
                     DBCmd.Parameters.AddWithValue("@IEnterer", myItem.IEnterer);
                     DBCmd.Parameters.AddWithValue("@IDescription", myItem.IDescription);
                     DBCmd.Parameters.AddWithValue("@IDimensions", myItem.IDimensions);

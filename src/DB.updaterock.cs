@@ -159,7 +159,7 @@ namespace DaltaBex
                     // GroupName_Upper holds the upper-cased name, so "Trilobites" and "TRILOBITES"
                     // are treated as the same group name.
                     myCommand.CommandText = "Select Id_Group from TTGroups where GroupName_Upper = ?GroupNameSearch";
-                    myCommand.Parameters.AddWithValue("?GroupNameSearch", GroupName.ToString().ToUpper());
+                    myCommand.Parameters.AddWithValue("?GroupNameSearch", GroupName.ToUpper());
                     // ?OldIdGroup is unused by this SELECT. It is added now because the same
                     // command object is reused, with its parameters, for the UPDATE and DELETE
                     // statements below.
@@ -173,7 +173,7 @@ namespace DaltaBex
                     catch { Id_Group_Existing = 0; }
                     if (Id_Group_Existing > 0 && Id_Group_Existing.ToString() != Id_Group.ToString())
                     {
-                        if (MessageBox.Show("WARNING : A group with the name '" + GroupName.ToString() + "' already exists." + System.Environment.NewLine + "Do you want to merge the items of the 2 groups together?", "ZaltaLix", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                        if (MessageBox.Show("WARNING : A group with the name '" + GroupName + "' already exists." + System.Environment.NewLine + "Do you want to merge the items of the 2 groups together?", "ZaltaLix", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                         {
                             // Items are moved to the surviving group before the old group row is
                             // deleted, so no TTGroup_Item row is left pointing at a missing group.
@@ -226,8 +226,8 @@ namespace DaltaBex
                     myCommand.CommandText = sqlText;
                     // ToUpper uses the current culture. This is the same call the lookup uses, so
                     // the stored and searched values match.
-                    myCommand.Parameters.AddWithValue("?GroupName", GroupName.ToString());
-                    myCommand.Parameters.AddWithValue("?GroupName_Upper", GroupName.ToString().ToUpper());
+                    myCommand.Parameters.AddWithValue("?GroupName", GroupName);
+                    myCommand.Parameters.AddWithValue("?GroupName_Upper", GroupName.ToUpper());
                     try
                     {
                         myCommand.ExecuteNonQuery();
@@ -240,7 +240,7 @@ namespace DaltaBex
                     // Same flow as the MySQL branch, using @ placeholders. The lookup, merge and
                     // rename steps must stay in the same order as above.
                     myCommand.CommandText = "Select Id_Group from TTGroups where GroupName_Upper = @GroupNameSearch";
-                    myCommand.Parameters.AddWithValue("@GroupNameSearch", GroupName.ToString().ToUpper());
+                    myCommand.Parameters.AddWithValue("@GroupNameSearch", GroupName.ToUpper());
                     // This parameter is added early because the command and its parameters are
                     // reused by the merge and rename statements.
                     myCommand.Parameters.AddWithValue("@OldIdGroup", Id_Group.ToString());
@@ -253,7 +253,7 @@ namespace DaltaBex
                     catch { Id_Group_Existing = 0; }
                     if (Id_Group_Existing > 0 && Id_Group_Existing.ToString() != Id_Group.ToString())
                     {
-                        if (MessageBox.Show("WARNING : A group with the name '" + GroupName.ToString() + "' already exists." + System.Environment.NewLine + "Do you want to merge the items of the 2 groups together?", "ZaltaLix", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                        if (MessageBox.Show("WARNING : A group with the name '" + GroupName + "' already exists." + System.Environment.NewLine + "Do you want to merge the items of the 2 groups together?", "ZaltaLix", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                         {
                             // Items are moved before the old group is deleted, as in the MySQL
                             // branch.
@@ -296,8 +296,8 @@ namespace DaltaBex
                     sqlText = sqlText + "GroupName_Upper = @GroupName_Upper";
                     sqlText = sqlText + " WHERE Id_Group = @OldIdGroup";
                     myCommand.CommandText = sqlText;
-                    myCommand.Parameters.AddWithValue("@GroupName", GroupName.ToString());
-                    myCommand.Parameters.AddWithValue("@GroupName_Upper", GroupName.ToString().ToUpper());
+                    myCommand.Parameters.AddWithValue("@GroupName", GroupName);
+                    myCommand.Parameters.AddWithValue("@GroupName_Upper", GroupName.ToUpper());
                     try
                     {
                         myCommand.ExecuteNonQuery();
@@ -350,8 +350,8 @@ namespace DaltaBex
                         // A NULL or unparseable date falls back to the current time instead of
                         // failing. The round trip through ToString() and Convert.ToDateTime
                         // depends on the current culture.
-                        try { myItem.ICreatedDate = Convert.ToDateTime(myRecs1["ICreatedDate"].ToString()); } catch { myItem.ICreatedDate = Convert.ToDateTime(DateTime.Now); }
-                        try { myItem.IModifDate = Convert.ToDateTime(myRecs1["IModifDate"].ToString()); } catch { myItem.IModifDate = Convert.ToDateTime(DateTime.Now); }
+                        try { myItem.ICreatedDate = Convert.ToDateTime(myRecs1["ICreatedDate"].ToString()); } catch { myItem.ICreatedDate = DateTime.Now; }
+                        try { myItem.IModifDate = Convert.ToDateTime(myRecs1["IModifDate"].ToString()); } catch { myItem.IModifDate = DateTime.Now; }
                         myItem.IEnterer = myRecs1["IEnterer"].ToString();
                         myItem.IDescription = myRecs1["IDescription"].ToString();
                         myItem.IDimensions = myRecs1["IDimensions"].ToString();
@@ -427,8 +427,8 @@ namespace DaltaBex
                         myItem.Id_Site = Convert.ToInt64(myRecs2["Id_Site"].ToString());
                         myItem.Id_Storage = Convert.ToInt64(myRecs2["Id_Storage"].ToString());
                         // NULL or unparseable dates become the current time.
-                        try { myItem.ICreatedDate = Convert.ToDateTime(myRecs2["ICreatedDate"].ToString()); } catch { myItem.ICreatedDate = Convert.ToDateTime(DateTime.Now); }
-                        try { myItem.IModifDate = Convert.ToDateTime(myRecs2["IModifDate"].ToString()); } catch { myItem.IModifDate = Convert.ToDateTime(DateTime.Now); }
+                        try { myItem.ICreatedDate = Convert.ToDateTime(myRecs2["ICreatedDate"].ToString()); } catch { myItem.ICreatedDate = DateTime.Now; }
+                        try { myItem.IModifDate = Convert.ToDateTime(myRecs2["IModifDate"].ToString()); } catch { myItem.IModifDate = DateTime.Now; }
                         myItem.IEnterer = myRecs2["IEnterer"].ToString();
                         myItem.IDescription = myRecs2["IDescription"].ToString();
                         myItem.IDimensions = myRecs2["IDimensions"].ToString();
