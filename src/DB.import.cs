@@ -437,7 +437,7 @@ namespace DaltaBex
                 gr.Id_Group = 0;
                 gr.GroupName = reader["group_name"].ToString();
                 Pub.formMain.labelImportOldDatabase.Text = string.Format("Reading group : {0}", reader["group_name"].ToString());
-                Int64 ret = TTGroup.AddNew(gr, false);
+                TTGroup.AddNew(gr, false);
             }
 
 

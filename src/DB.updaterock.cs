@@ -317,8 +317,8 @@ namespace DaltaBex
         /// </summary>
         public static Int64 ReadMineral(string id, TTItem myItem, TTMineral myMineral)
         {
-            // new Int64() is 0. It counts rows read rather than holding an id.
-            Int64 returnvalue = new Int64();
+            // It counts rows read rather than holding an id.
+            Int64 returnvalue = 0;
             if (DB.openDB() == true)
             {
                 if (Pub.DataBase_Type.ToString() == "mySQL")
