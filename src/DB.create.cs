@@ -375,8 +375,8 @@ namespace DaltaBex
 
                 // FbConnection.CreateDatabase is called only when the file is absent. An existing
                 // catalogue file is opened and upgraded, never recreated.
-                FileInfo tempFile = new System.IO.FileInfo(Pub.FireBirdLocation);
-                if (tempFile.Exists == false)
+                FileInfo databaseFile = new System.IO.FileInfo(Pub.FireBirdLocation);
+                if (databaseFile.Exists == false)
                 {
                     // If the database does not exists - create it. The client takes the connection
                     // charset as the file's default one; UTF8 there puts the wide varchar columns

@@ -47,24 +47,24 @@ namespace DaltaBex
 						// Shows only the first two ';'-separated parts:
 						// "Server=h;Database=d;Uid=u" shows "Server=h;Database=d". The string
 						// needs at least one ';'.
-						string[] array = mySQLConnectionString.Split(';');
-						Pub.formMain.toolStripStatusLabel1.Text = "MySQL database : " + array[0] + ";" + array[1];
+						string[] parts = mySQLConnectionString.Split(';');
+						Pub.formMain.toolStripStatusLabel1.Text = "MySQL database : " + parts[0] + ";" + parts[1];
 						Pub.formMain.toolStripStatusLabel2.Text = "*";
 					}
 				}
-				catch (MySqlException ex2)
+				catch (MySqlException ex)
 				{
-					switch (ex2.Number)
+					switch (ex.Number)
 					{
 					case 0:
-						MessageBox.Show($"Cannot connect to the mySQL server : {ex2.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show($"Cannot connect to the mySQL server : {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						break;
 					// 1045 is MySQL's access-denied error.
 					case 1045:
 						MessageBox.Show("Error connecting to the mySQL database : Invalid username/password, please try again", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						break;
 					default:
-						MessageBox.Show($"Error connecting to the mySQL database : {ex2.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show($"Error connecting to the mySQL database : {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						break;
 					}
 					return false;
@@ -119,15 +119,15 @@ namespace DaltaBex
 						Pub.formMain.Refresh();
 					}
 				}
-				catch (FbException ex3)
+				catch (FbException ex)
 				{
-					if (ex3.ErrorCode == 0)
+					if (ex.ErrorCode == 0)
 					{
-						MessageBox.Show($"Cannot connect to the FireBird database : {ex3.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show($"Cannot connect to the FireBird database : {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 					else
 					{
-						MessageBox.Show($"Error connecting to the FireBird database : {ex3.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show($"Error connecting to the FireBird database : {ex.Message}", "ZaltaLix", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 					return false;
 				}
