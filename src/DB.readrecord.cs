@@ -143,25 +143,25 @@ namespace DaltaBex
                 {
                     // The Firebird branch runs the same query and reads the same column names, so
                     // a column change must be made in both branches.
-                    FbCommand MySqlSelectCommand = new FbCommand("", FirebirdConnection);
-                    MySqlSelectCommand.CommandText = "SELECT * FROM TTItems left join TTFossil on TTItems.Id_Item = TTFossil.Id_Fossil where TTItems.Id_Item = @id";
-                    MySqlSelectCommand.Parameters.AddWithValue("@id", id.ToString());
-                    FbDataReader MySqlSelectReader = MySqlSelectCommand.ExecuteReader();
-                    while (MySqlSelectReader.Read())
+                    FbCommand FbSelectCommand = new FbCommand("", FirebirdConnection);
+                    FbSelectCommand.CommandText = "SELECT * FROM TTItems left join TTFossil on TTItems.Id_Item = TTFossil.Id_Fossil where TTItems.Id_Item = @id";
+                    FbSelectCommand.Parameters.AddWithValue("@id", id.ToString());
+                    FbDataReader FbSelectReader = FbSelectCommand.ExecuteReader();
+                    while (FbSelectReader.Read())
                     {
                         nbre++;
                         //TTItems
-                        myItem.Id_Item = Convert.ToInt64(MySqlSelectReader["Id_Item"].ToString().Trim());
-                        myItem.INumber = MySqlSelectReader["INumber"].ToString().Trim();
-                        myItem.INumber_Upper = MySqlSelectReader["INumber_Upper"].ToString().Trim();
-                        myItem.IOldNumber = MySqlSelectReader["IOldNumber"].ToString().Trim();
-                        myItem.IType = Convert.ToChar(MySqlSelectReader["IType"].ToString().Trim());
-                        myItem.IName = MySqlSelectReader["IName"].ToString().Trim();
-                        myItem.Id_Site = Convert.ToInt64(MySqlSelectReader["Id_Site"].ToString().Trim());
-                        myItem.Id_Storage = Convert.ToInt64(MySqlSelectReader["Id_Storage"].ToString().Trim());
+                        myItem.Id_Item = Convert.ToInt64(FbSelectReader["Id_Item"].ToString().Trim());
+                        myItem.INumber = FbSelectReader["INumber"].ToString().Trim();
+                        myItem.INumber_Upper = FbSelectReader["INumber_Upper"].ToString().Trim();
+                        myItem.IOldNumber = FbSelectReader["IOldNumber"].ToString().Trim();
+                        myItem.IType = Convert.ToChar(FbSelectReader["IType"].ToString().Trim());
+                        myItem.IName = FbSelectReader["IName"].ToString().Trim();
+                        myItem.Id_Site = Convert.ToInt64(FbSelectReader["Id_Site"].ToString().Trim());
+                        myItem.Id_Storage = Convert.ToInt64(FbSelectReader["Id_Storage"].ToString().Trim());
                         try
                         {
-                            myItem.ICreatedDate = Convert.ToDateTime(MySqlSelectReader["ICreatedDate"].ToString().Trim());
+                            myItem.ICreatedDate = Convert.ToDateTime(FbSelectReader["ICreatedDate"].ToString().Trim());
                         }
                         catch
                         {
@@ -169,34 +169,34 @@ namespace DaltaBex
                         }
                         try
                         {
-                            myItem.IModifDate = Convert.ToDateTime(MySqlSelectReader["IModifDate"].ToString().Trim());
+                            myItem.IModifDate = Convert.ToDateTime(FbSelectReader["IModifDate"].ToString().Trim());
                         }
                         catch
                         {
                             myItem.IModifDate = Convert.ToDateTime(DateTime.Now);
                         }
-                        myItem.IEnterer = MySqlSelectReader["IEnterer"].ToString().Trim();
-                        myItem.IDescription = MySqlSelectReader["IDescription"].ToString().Trim();
-                        myItem.IDimensions = MySqlSelectReader["IDimensions"].ToString().Trim();
-                        myItem.IWeight = MySqlSelectReader["IWeight"].ToString().Trim();
-                        myItem.ISite = MySqlSelectReader["ISite"].ToString().Trim();
-                        myItem.IFound = Convert.ToChar(MySqlSelectReader["IFound"].ToString().Trim());
-                        myItem.IBought = Convert.ToChar(MySqlSelectReader["IBought"].ToString().Trim());
-                        myItem.ITraded = Convert.ToChar(MySqlSelectReader["ITraded"].ToString().Trim());
-                        myItem.IGift = Convert.ToChar(MySqlSelectReader["IGift"].ToString().Trim());
-                        myItem.IForSale = Convert.ToChar(MySqlSelectReader["IForSale"].ToString().Trim());
-                        myItem.IForTrade = Convert.ToChar(MySqlSelectReader["IForTrade"].ToString().Trim());
-                        myItem.IPrice = MySqlSelectReader["IPrice"].ToString().Trim();
-                        myItem.IAcquisitionDate = MySqlSelectReader["IAcquisitionDate"].ToString().Trim();
-                        myItem.ISalePrice = MySqlSelectReader["ISalePrice"].ToString().Trim();
-                        myItem.IComments = MySqlSelectReader["IComments"].ToString().Trim();
-                        myItem.INbrOfItems = MySqlSelectReader["INbrOfItems"].ToString().Trim();
-                        myItem.IRating = Convert.ToInt16(MySqlSelectReader["IRating"].ToString().Trim());
-                        myItem.IProtections = MySqlSelectReader["IProtections"].ToString().Trim();
-                        myItem.IGPS = MySqlSelectReader["IGPS"].ToString().Trim();
-                        myItem.IOtherCoordinates = MySqlSelectReader["IOtherCoordinates"].ToString().Trim();
-                        myItem.IReferences = MySqlSelectReader["IReferences"].ToString().Trim();
-                        myItem.IReferencesRTF = MySqlSelectReader["IReferencesRTF"].ToString().Trim();
+                        myItem.IEnterer = FbSelectReader["IEnterer"].ToString().Trim();
+                        myItem.IDescription = FbSelectReader["IDescription"].ToString().Trim();
+                        myItem.IDimensions = FbSelectReader["IDimensions"].ToString().Trim();
+                        myItem.IWeight = FbSelectReader["IWeight"].ToString().Trim();
+                        myItem.ISite = FbSelectReader["ISite"].ToString().Trim();
+                        myItem.IFound = Convert.ToChar(FbSelectReader["IFound"].ToString().Trim());
+                        myItem.IBought = Convert.ToChar(FbSelectReader["IBought"].ToString().Trim());
+                        myItem.ITraded = Convert.ToChar(FbSelectReader["ITraded"].ToString().Trim());
+                        myItem.IGift = Convert.ToChar(FbSelectReader["IGift"].ToString().Trim());
+                        myItem.IForSale = Convert.ToChar(FbSelectReader["IForSale"].ToString().Trim());
+                        myItem.IForTrade = Convert.ToChar(FbSelectReader["IForTrade"].ToString().Trim());
+                        myItem.IPrice = FbSelectReader["IPrice"].ToString().Trim();
+                        myItem.IAcquisitionDate = FbSelectReader["IAcquisitionDate"].ToString().Trim();
+                        myItem.ISalePrice = FbSelectReader["ISalePrice"].ToString().Trim();
+                        myItem.IComments = FbSelectReader["IComments"].ToString().Trim();
+                        myItem.INbrOfItems = FbSelectReader["INbrOfItems"].ToString().Trim();
+                        myItem.IRating = Convert.ToInt16(FbSelectReader["IRating"].ToString().Trim());
+                        myItem.IProtections = FbSelectReader["IProtections"].ToString().Trim();
+                        myItem.IGPS = FbSelectReader["IGPS"].ToString().Trim();
+                        myItem.IOtherCoordinates = FbSelectReader["IOtherCoordinates"].ToString().Trim();
+                        myItem.IReferences = FbSelectReader["IReferences"].ToString().Trim();
+                        myItem.IReferencesRTF = FbSelectReader["IReferencesRTF"].ToString().Trim();
                         if (myItem.IFound == 0) { myItem.IFound = '0'; }
                         if (myItem.IBought == 0) { myItem.IBought = '0'; }
                         if (myItem.ITraded == 0) { myItem.ITraded = '0'; }
@@ -204,29 +204,29 @@ namespace DaltaBex
                         if (myItem.IForSale == 0) { myItem.IForSale = '0'; }
                         if (myItem.IForTrade == 0) { myItem.IForTrade = '0'; }
                         //TTFossil
-                        myFossil.Id_Fossil = Convert.ToInt64(MySqlSelectReader["Id_Item"].ToString().Trim());
+                        myFossil.Id_Fossil = Convert.ToInt64(FbSelectReader["Id_Item"].ToString().Trim());
                         // Same left-join rule as in the MySQL branch: fossil columns are empty
                         // strings when there is no TTFossil row.
-                        myFossil.FGeology = MySqlSelectReader["FGeology"].ToString().Trim();
-                        myFossil.FEra = MySqlSelectReader["FEra"].ToString().Trim();
-                        myFossil.FPeriod = MySqlSelectReader["FPeriod"].ToString().Trim();
-                        myFossil.FEpoch = MySqlSelectReader["FEpoch"].ToString().Trim();
-                        myFossil.FAge = MySqlSelectReader["FAge"].ToString().Trim();
-                        myFossil.FMap = MySqlSelectReader["FMap"].ToString().Trim();
-                        myFossil.FKingdom = MySqlSelectReader["FKingdom"].ToString().Trim();
-                        myFossil.FPhylum = MySqlSelectReader["FPhylum"].ToString().Trim();
-                        myFossil.FSubPhylum = MySqlSelectReader["FSubPhylum"].ToString().Trim();
-                        myFossil.FClass = MySqlSelectReader["FClass"].ToString().Trim();
-                        myFossil.FSubClass = MySqlSelectReader["FSubClass"].ToString().Trim();
-                        myFossil.FSuperOrder = MySqlSelectReader["FSuperOrder"].ToString().Trim();
-                        myFossil.FOrder = MySqlSelectReader["FOrder"].ToString().Trim();
-                        myFossil.FInfraOrder = MySqlSelectReader["FInfraOrder"].ToString().Trim();
-                        myFossil.FSubOrder = MySqlSelectReader["FSubOrder"].ToString().Trim();
-                        myFossil.FSuperFamily = MySqlSelectReader["FSuperFamily"].ToString().Trim();
-                        myFossil.FFamily = MySqlSelectReader["FFamily"].ToString().Trim();
-                        myFossil.FGenus = MySqlSelectReader["FGenus"].ToString().Trim();
-                        myFossil.FSubGenus = MySqlSelectReader["FSubGenus"].ToString().Trim();
-                        myFossil.FSpecies = MySqlSelectReader["FSpecies"].ToString().Trim();
+                        myFossil.FGeology = FbSelectReader["FGeology"].ToString().Trim();
+                        myFossil.FEra = FbSelectReader["FEra"].ToString().Trim();
+                        myFossil.FPeriod = FbSelectReader["FPeriod"].ToString().Trim();
+                        myFossil.FEpoch = FbSelectReader["FEpoch"].ToString().Trim();
+                        myFossil.FAge = FbSelectReader["FAge"].ToString().Trim();
+                        myFossil.FMap = FbSelectReader["FMap"].ToString().Trim();
+                        myFossil.FKingdom = FbSelectReader["FKingdom"].ToString().Trim();
+                        myFossil.FPhylum = FbSelectReader["FPhylum"].ToString().Trim();
+                        myFossil.FSubPhylum = FbSelectReader["FSubPhylum"].ToString().Trim();
+                        myFossil.FClass = FbSelectReader["FClass"].ToString().Trim();
+                        myFossil.FSubClass = FbSelectReader["FSubClass"].ToString().Trim();
+                        myFossil.FSuperOrder = FbSelectReader["FSuperOrder"].ToString().Trim();
+                        myFossil.FOrder = FbSelectReader["FOrder"].ToString().Trim();
+                        myFossil.FInfraOrder = FbSelectReader["FInfraOrder"].ToString().Trim();
+                        myFossil.FSubOrder = FbSelectReader["FSubOrder"].ToString().Trim();
+                        myFossil.FSuperFamily = FbSelectReader["FSuperFamily"].ToString().Trim();
+                        myFossil.FFamily = FbSelectReader["FFamily"].ToString().Trim();
+                        myFossil.FGenus = FbSelectReader["FGenus"].ToString().Trim();
+                        myFossil.FSubGenus = FbSelectReader["FSubGenus"].ToString().Trim();
+                        myFossil.FSpecies = FbSelectReader["FSpecies"].ToString().Trim();
                     }
                 }
                 // Reached only when every row converted without throwing.
@@ -353,27 +353,27 @@ namespace DaltaBex
                 else
                 {
                     // Same query and column list as the MySQL branch. Keep both branches in step.
-                    FbCommand MySqlSelectCommand = new FbCommand("", FirebirdConnection);
-                    MySqlSelectCommand.CommandText = "SELECT * FROM TTItems left join TTArtefact on TTItems.Id_Item = TTArtefact.Id_Artefact where TTItems.Id_Item = @id";
-                    MySqlSelectCommand.Parameters.AddWithValue("@id", id.ToString());
-                    FbDataReader MySqlSelectReader = MySqlSelectCommand.ExecuteReader();
-                    while (MySqlSelectReader.Read())
+                    FbCommand FbSelectCommand = new FbCommand("", FirebirdConnection);
+                    FbSelectCommand.CommandText = "SELECT * FROM TTItems left join TTArtefact on TTItems.Id_Item = TTArtefact.Id_Artefact where TTItems.Id_Item = @id";
+                    FbSelectCommand.Parameters.AddWithValue("@id", id.ToString());
+                    FbDataReader FbSelectReader = FbSelectCommand.ExecuteReader();
+                    while (FbSelectReader.Read())
                     {
                         nbre++;
                         //TTItems
-                        myItem.Id_Item = Convert.ToInt64(MySqlSelectReader["Id_Item"].ToString().Trim());
-                        myItem.INumber = MySqlSelectReader["INumber"].ToString().Trim();
-                        myItem.INumber_Upper = MySqlSelectReader["INumber_Upper"].ToString().Trim();
-                        myItem.IOldNumber = MySqlSelectReader["IOldNumber"].ToString().Trim();
+                        myItem.Id_Item = Convert.ToInt64(FbSelectReader["Id_Item"].ToString().Trim());
+                        myItem.INumber = FbSelectReader["INumber"].ToString().Trim();
+                        myItem.INumber_Upper = FbSelectReader["INumber_Upper"].ToString().Trim();
+                        myItem.IOldNumber = FbSelectReader["IOldNumber"].ToString().Trim();
                         // One-character rule for IType, as in the MySQL branch.
-                        myItem.IType = Convert.ToChar(MySqlSelectReader["IType"].ToString().Trim());
-                        myItem.IName = MySqlSelectReader["IName"].ToString().Trim();
-                        myItem.Id_Site = Convert.ToInt64(MySqlSelectReader["Id_Site"].ToString().Trim());
-                        myItem.Id_Storage = Convert.ToInt64(MySqlSelectReader["Id_Storage"].ToString().Trim());
+                        myItem.IType = Convert.ToChar(FbSelectReader["IType"].ToString().Trim());
+                        myItem.IName = FbSelectReader["IName"].ToString().Trim();
+                        myItem.Id_Site = Convert.ToInt64(FbSelectReader["Id_Site"].ToString().Trim());
+                        myItem.Id_Storage = Convert.ToInt64(FbSelectReader["Id_Storage"].ToString().Trim());
                         // Same date fallback to the current time as in the MySQL branch.
                         try
                         {
-                            myItem.ICreatedDate = Convert.ToDateTime(MySqlSelectReader["ICreatedDate"].ToString().Trim());
+                            myItem.ICreatedDate = Convert.ToDateTime(FbSelectReader["ICreatedDate"].ToString().Trim());
                         }
                         catch
                         {
@@ -381,36 +381,36 @@ namespace DaltaBex
                         }
                         try
                         {
-                            myItem.IModifDate = Convert.ToDateTime(MySqlSelectReader["IModifDate"].ToString().Trim());
+                            myItem.IModifDate = Convert.ToDateTime(FbSelectReader["IModifDate"].ToString().Trim());
                         }
                         catch
                         {
                             myItem.IModifDate = Convert.ToDateTime(DateTime.Now);
                         }
-                        myItem.IEnterer = MySqlSelectReader["IEnterer"].ToString().Trim();
-                        myItem.IDescription = MySqlSelectReader["IDescription"].ToString().Trim();
-                        myItem.IDimensions = MySqlSelectReader["IDimensions"].ToString().Trim();
-                        myItem.IWeight = MySqlSelectReader["IWeight"].ToString().Trim();
-                        myItem.ISite = MySqlSelectReader["ISite"].ToString().Trim();
+                        myItem.IEnterer = FbSelectReader["IEnterer"].ToString().Trim();
+                        myItem.IDescription = FbSelectReader["IDescription"].ToString().Trim();
+                        myItem.IDimensions = FbSelectReader["IDimensions"].ToString().Trim();
+                        myItem.IWeight = FbSelectReader["IWeight"].ToString().Trim();
+                        myItem.ISite = FbSelectReader["ISite"].ToString().Trim();
                         // Same one-character rule for the flags as in the MySQL branch.
-                        myItem.IFound = Convert.ToChar(MySqlSelectReader["IFound"].ToString().Trim());
-                        myItem.IBought = Convert.ToChar(MySqlSelectReader["IBought"].ToString().Trim());
-                        myItem.ITraded = Convert.ToChar(MySqlSelectReader["ITraded"].ToString().Trim());
-                        myItem.IGift = Convert.ToChar(MySqlSelectReader["IGift"].ToString().Trim());
-                        myItem.IForSale = Convert.ToChar(MySqlSelectReader["IForSale"].ToString().Trim());
-                        myItem.IForTrade = Convert.ToChar(MySqlSelectReader["IForTrade"].ToString().Trim());
-                        myItem.IPrice = MySqlSelectReader["IPrice"].ToString().Trim();
-                        myItem.IAcquisitionDate = MySqlSelectReader["IAcquisitionDate"].ToString().Trim();
-                        myItem.ISalePrice = MySqlSelectReader["ISalePrice"].ToString().Trim();
-                        myItem.IComments = MySqlSelectReader["IComments"].ToString().Trim();
-                        myItem.INbrOfItems = MySqlSelectReader["INbrOfItems"].ToString().Trim();
+                        myItem.IFound = Convert.ToChar(FbSelectReader["IFound"].ToString().Trim());
+                        myItem.IBought = Convert.ToChar(FbSelectReader["IBought"].ToString().Trim());
+                        myItem.ITraded = Convert.ToChar(FbSelectReader["ITraded"].ToString().Trim());
+                        myItem.IGift = Convert.ToChar(FbSelectReader["IGift"].ToString().Trim());
+                        myItem.IForSale = Convert.ToChar(FbSelectReader["IForSale"].ToString().Trim());
+                        myItem.IForTrade = Convert.ToChar(FbSelectReader["IForTrade"].ToString().Trim());
+                        myItem.IPrice = FbSelectReader["IPrice"].ToString().Trim();
+                        myItem.IAcquisitionDate = FbSelectReader["IAcquisitionDate"].ToString().Trim();
+                        myItem.ISalePrice = FbSelectReader["ISalePrice"].ToString().Trim();
+                        myItem.IComments = FbSelectReader["IComments"].ToString().Trim();
+                        myItem.INbrOfItems = FbSelectReader["INbrOfItems"].ToString().Trim();
                         // Same Int16 range rule for IRating.
-                        myItem.IRating = Convert.ToInt16(MySqlSelectReader["IRating"].ToString().Trim());
-                        myItem.IProtections = MySqlSelectReader["IProtections"].ToString().Trim();
-                        myItem.IGPS = MySqlSelectReader["IGPS"].ToString().Trim();
-                        myItem.IOtherCoordinates = MySqlSelectReader["IOtherCoordinates"].ToString().Trim();
-                        myItem.IReferences = MySqlSelectReader["IReferences"].ToString().Trim();
-                        myItem.IReferencesRTF = MySqlSelectReader["IReferencesRTF"].ToString().Trim();
+                        myItem.IRating = Convert.ToInt16(FbSelectReader["IRating"].ToString().Trim());
+                        myItem.IProtections = FbSelectReader["IProtections"].ToString().Trim();
+                        myItem.IGPS = FbSelectReader["IGPS"].ToString().Trim();
+                        myItem.IOtherCoordinates = FbSelectReader["IOtherCoordinates"].ToString().Trim();
+                        myItem.IReferences = FbSelectReader["IReferences"].ToString().Trim();
+                        myItem.IReferencesRTF = FbSelectReader["IReferencesRTF"].ToString().Trim();
                         // NUL flags become '0', as in the MySQL branch.
                         if (myItem.IFound == 0) { myItem.IFound = '0'; }
                         if (myItem.IBought == 0) { myItem.IBought = '0'; }
@@ -419,19 +419,19 @@ namespace DaltaBex
                         if (myItem.IForSale == 0) { myItem.IForSale = '0'; }
                         if (myItem.IForTrade == 0) { myItem.IForTrade = '0'; }
                         //TTArtefact
-                        myArtefact.Id_Artefact = Convert.ToInt64(MySqlSelectReader["Id_Item"].ToString().Trim());
+                        myArtefact.Id_Artefact = Convert.ToInt64(FbSelectReader["Id_Item"].ToString().Trim());
                         // Same left-join rule as in the MySQL branch: artefact columns are empty
                         // strings when there is no TTArtefact row.
-                        myArtefact.AType = MySqlSelectReader["AType"].ToString().Trim();
-                        myArtefact.AMaterial = MySqlSelectReader["AMaterial"].ToString().Trim();
-                        myArtefact.APeriod = MySqlSelectReader["APeriod"].ToString().Trim();
-                        myArtefact.ACulture = MySqlSelectReader["ACulture"].ToString().Trim();
-                        myArtefact.ADiscovery = MySqlSelectReader["ADiscovery"].ToString().Trim();
-                        myArtefact.ACoordinates = MySqlSelectReader["ACoordinates"].ToString().Trim();
-                        myArtefact.AManufactureMethod = MySqlSelectReader["AManufactureMethod"].ToString().Trim();
-                        myArtefact.ADecorationMethod = MySqlSelectReader["ADecorationMethod"].ToString().Trim();
-                        myArtefact.AInscription1 = MySqlSelectReader["AInscription1"].ToString().Trim();
-                        myArtefact.AInscription2 = MySqlSelectReader["AInscription2"].ToString().Trim();
+                        myArtefact.AType = FbSelectReader["AType"].ToString().Trim();
+                        myArtefact.AMaterial = FbSelectReader["AMaterial"].ToString().Trim();
+                        myArtefact.APeriod = FbSelectReader["APeriod"].ToString().Trim();
+                        myArtefact.ACulture = FbSelectReader["ACulture"].ToString().Trim();
+                        myArtefact.ADiscovery = FbSelectReader["ADiscovery"].ToString().Trim();
+                        myArtefact.ACoordinates = FbSelectReader["ACoordinates"].ToString().Trim();
+                        myArtefact.AManufactureMethod = FbSelectReader["AManufactureMethod"].ToString().Trim();
+                        myArtefact.ADecorationMethod = FbSelectReader["ADecorationMethod"].ToString().Trim();
+                        myArtefact.AInscription1 = FbSelectReader["AInscription1"].ToString().Trim();
+                        myArtefact.AInscription2 = FbSelectReader["AInscription2"].ToString().Trim();
                     }
                 }
                 // Reached only when all rows converted without throwing.
