@@ -636,11 +636,11 @@ namespace DaltaBex
         }
 
         /// <summary>
-        /// Counts the images of one item. Id_Idem must not be null, since its ToString call sits
+        /// Counts the images of one item. Id_Item must not be null, since its ToString call sits
         /// outside the try and would throw. Returns 0 on a failed query or when the database cannot
         /// be opened.
         /// </summary>
-        public static long GetNbrOfImagesForItem(string Id_Idem)
+        public static long GetNbrOfImagesForItem(string Id_Item)
         {
             long count = 0;
 
@@ -649,7 +649,7 @@ namespace DaltaBex
                 if (Pub.DataBase_Type.ToString() == "mySQL")
                 {
                     MySqlCommand cmd = new MySqlCommand("select Count(*) from TTImages where Id_Item = @Id_Item", mySQLConnection);
-                    cmd.Parameters.AddWithValue("@Id_Item", Id_Idem.ToString());
+                    cmd.Parameters.AddWithValue("@Id_Item", Id_Item.ToString());
                     try
                     {
                         count = Convert.ToInt64(cmd.ExecuteScalar().ToString());
@@ -662,7 +662,7 @@ namespace DaltaBex
                 else
                 {
                     FbCommand cmd = new FbCommand("select Count(*) from TTImages where Id_Item = @Id_Item", FirebirdConnection);
-                    cmd.Parameters.AddWithValue("@Id_Item", Id_Idem.ToString());
+                    cmd.Parameters.AddWithValue("@Id_Item", Id_Item.ToString());
                     try
                     {
                         count = Convert.ToInt64(cmd.ExecuteScalar().ToString());
@@ -681,10 +681,10 @@ namespace DaltaBex
         }
 
         /// <summary>
-        /// Counts the group links of one item in TTGroup_Item. Id_Idem must not be null, for the
+        /// Counts the group links of one item in TTGroup_Item. Id_Item must not be null, for the
         /// same reason as in GetNbrOfImagesForItem. Returns 0 on failure.
         /// </summary>
-        public static long GetNbrOfGroupsForItem(string Id_Idem)
+        public static long GetNbrOfGroupsForItem(string Id_Item)
         {
             long count = 0;
 
@@ -693,7 +693,7 @@ namespace DaltaBex
                 if (Pub.DataBase_Type.ToString() == "mySQL")
                 {
                     MySqlCommand cmd = new MySqlCommand("select Count(*) from TTGroup_Item where Id_Item = @Id_Item", mySQLConnection);
-                    cmd.Parameters.AddWithValue("@Id_Item", Id_Idem.ToString());
+                    cmd.Parameters.AddWithValue("@Id_Item", Id_Item.ToString());
                     try
                     {
                         count = Convert.ToInt64(cmd.ExecuteScalar().ToString());
@@ -706,7 +706,7 @@ namespace DaltaBex
                 else
                 {
                     FbCommand cmd = new FbCommand("select Count(*) from TTGroup_Item where Id_Item = @Id_Item", FirebirdConnection);
-                    cmd.Parameters.AddWithValue("@Id_Item", Id_Idem.ToString());
+                    cmd.Parameters.AddWithValue("@Id_Item", Id_Item.ToString());
                     try
                     {
                         count = Convert.ToInt64(cmd.ExecuteScalar().ToString());
