@@ -29,18 +29,18 @@ namespace DaltaBex
                         cmd.Parameters.AddWithValue("@Id_Type", id_type.ToString());
                     }
 
-                    MySqlDataReader rehreader = cmd.ExecuteReader();
+                    MySqlDataReader reader = cmd.ExecuteReader();
 
-                    while (rehreader.Read())
+                    while (reader.Read())
                     {
                         {
                             BiblioList.Add(new TTbibliography());
-                            BiblioList[BiblioList.Count - 1].Id_Bibliography = Convert.ToInt64(rehreader["Id_Bibliography"].ToString());
-                            BiblioList[BiblioList.Count - 1].BAuthor = rehreader["BAuthor"].ToString();
-                            BiblioList[BiblioList.Count - 1].BTitle = rehreader["BTitle"].ToString();
+                            BiblioList[BiblioList.Count - 1].Id_Bibliography = Convert.ToInt64(reader["Id_Bibliography"].ToString());
+                            BiblioList[BiblioList.Count - 1].BAuthor = reader["BAuthor"].ToString();
+                            BiblioList[BiblioList.Count - 1].BTitle = reader["BTitle"].ToString();
                             // The page field of the model is fed from Biblio_Info. Any rename must
                             // keep this mapping in both branches.
-                            BiblioList[BiblioList.Count - 1].BPageNumber = rehreader["Biblio_Info"].ToString();
+                            BiblioList[BiblioList.Count - 1].BPageNumber = reader["Biblio_Info"].ToString();
                         }
                     }
                 }
@@ -54,16 +54,16 @@ namespace DaltaBex
                         FIREBIRDcmd.Parameters.AddWithValue("@Id_Type", id_type.ToString());
                     }
 
-                    FbDataReader FIREBIRDrehreader = FIREBIRDcmd.ExecuteReader();
+                    FbDataReader FIREBIRDreader = FIREBIRDcmd.ExecuteReader();
 
-                    while (FIREBIRDrehreader.Read())
+                    while (FIREBIRDreader.Read())
                     {
                         {
                             BiblioList.Add(new TTbibliography());
-                            BiblioList[BiblioList.Count - 1].Id_Bibliography = Convert.ToInt64(FIREBIRDrehreader["Id_Bibliography"].ToString());
-                            BiblioList[BiblioList.Count - 1].BAuthor = FIREBIRDrehreader["BAuthor"].ToString();
-                            BiblioList[BiblioList.Count - 1].BTitle = FIREBIRDrehreader["BTitle"].ToString();
-                            BiblioList[BiblioList.Count - 1].BPageNumber = FIREBIRDrehreader["Biblio_Info"].ToString();
+                            BiblioList[BiblioList.Count - 1].Id_Bibliography = Convert.ToInt64(FIREBIRDreader["Id_Bibliography"].ToString());
+                            BiblioList[BiblioList.Count - 1].BAuthor = FIREBIRDreader["BAuthor"].ToString();
+                            BiblioList[BiblioList.Count - 1].BTitle = FIREBIRDreader["BTitle"].ToString();
+                            BiblioList[BiblioList.Count - 1].BPageNumber = FIREBIRDreader["Biblio_Info"].ToString();
                         }
                     }
                 }
@@ -92,16 +92,16 @@ namespace DaltaBex
                         cmd.Parameters.AddWithValue("@Id_Type", Id_Type ?? "");
                     }
 
-                    MySqlDataReader rehreader = cmd.ExecuteReader();
+                    MySqlDataReader reader = cmd.ExecuteReader();
 
-                    while (rehreader.Read())
+                    while (reader.Read())
                     {
                         {
                             BiblioList.Add(new TTbibliography());
-                            BiblioList[BiblioList.Count - 1].Id_Bibliography = Convert.ToInt64(rehreader["Id_Bibliography"].ToString());
-                            BiblioList[BiblioList.Count - 1].BAuthor = rehreader["BAuthor"].ToString();
-                            BiblioList[BiblioList.Count - 1].BTitle = rehreader["BTitle"].ToString();
-                            BiblioList[BiblioList.Count - 1].BPageNumber = rehreader["Biblio_Info"].ToString();
+                            BiblioList[BiblioList.Count - 1].Id_Bibliography = Convert.ToInt64(reader["Id_Bibliography"].ToString());
+                            BiblioList[BiblioList.Count - 1].BAuthor = reader["BAuthor"].ToString();
+                            BiblioList[BiblioList.Count - 1].BTitle = reader["BTitle"].ToString();
+                            BiblioList[BiblioList.Count - 1].BPageNumber = reader["Biblio_Info"].ToString();
                         }
                     }
                 }
@@ -115,16 +115,16 @@ namespace DaltaBex
                         FIREBIRDcmd.Parameters.AddWithValue("@Id_Type", Id_Type ?? "");
                     }
 
-                    FbDataReader FIREBIRDrehreader = FIREBIRDcmd.ExecuteReader();
+                    FbDataReader FIREBIRDreader = FIREBIRDcmd.ExecuteReader();
 
-                    while (FIREBIRDrehreader.Read())
+                    while (FIREBIRDreader.Read())
                     {
                         {
                             BiblioList.Add(new TTbibliography());
-                            BiblioList[BiblioList.Count - 1].Id_Bibliography = Convert.ToInt64(FIREBIRDrehreader["Id_Bibliography"].ToString());
-                            BiblioList[BiblioList.Count - 1].BAuthor = FIREBIRDrehreader["BAuthor"].ToString();
-                            BiblioList[BiblioList.Count - 1].BTitle = FIREBIRDrehreader["BTitle"].ToString();
-                            BiblioList[BiblioList.Count - 1].BPageNumber = FIREBIRDrehreader["Biblio_Info"].ToString();
+                            BiblioList[BiblioList.Count - 1].Id_Bibliography = Convert.ToInt64(FIREBIRDreader["Id_Bibliography"].ToString());
+                            BiblioList[BiblioList.Count - 1].BAuthor = FIREBIRDreader["BAuthor"].ToString();
+                            BiblioList[BiblioList.Count - 1].BTitle = FIREBIRDreader["BTitle"].ToString();
+                            BiblioList[BiblioList.Count - 1].BPageNumber = FIREBIRDreader["Biblio_Info"].ToString();
                         }
                     }
                 }
@@ -149,15 +149,15 @@ namespace DaltaBex
                         cmd.CommandText = "select * from TTGroups g inner join TTGroup_Item gi on g.Id_Group = gi.Id_group where gi.Id_Item = @Id_Item";
                         cmd.Parameters.AddWithValue("@Id_Item", Id_Item.ToString());
                     }
-                    MySqlDataReader rehreader = cmd.ExecuteReader();
+                    MySqlDataReader reader = cmd.ExecuteReader();
 
-                    while (rehreader.Read())
+                    while (reader.Read())
                     {
                         {
                             GroupList.Add(new TTGroup());
-                            GroupList[GroupList.Count - 1].Id_Group = Convert.ToInt64(rehreader["Id_Group"].ToString());
-                            GroupList[GroupList.Count - 1].GroupName = rehreader["GroupName"].ToString();
-                            GroupList[GroupList.Count - 1].GroupDescription = rehreader["GroupDescription"].ToString();
+                            GroupList[GroupList.Count - 1].Id_Group = Convert.ToInt64(reader["Id_Group"].ToString());
+                            GroupList[GroupList.Count - 1].GroupName = reader["GroupName"].ToString();
+                            GroupList[GroupList.Count - 1].GroupDescription = reader["GroupDescription"].ToString();
                         }
                     }
                 }
@@ -168,15 +168,15 @@ namespace DaltaBex
                         cmd.CommandText = "select * from TTGroups g inner join TTGroup_Item gi on g.Id_Group = gi.Id_group where gi.Id_Item = @Id_Item";
                         cmd.Parameters.AddWithValue("@Id_Item", Id_Item.ToString());
                     }
-                    FbDataReader rehreader = cmd.ExecuteReader();
+                    FbDataReader reader = cmd.ExecuteReader();
 
-                    while (rehreader.Read())
+                    while (reader.Read())
                     {
                         {
                             GroupList.Add(new TTGroup());
-                            GroupList[GroupList.Count - 1].Id_Group = Convert.ToInt64(rehreader["Id_Group"].ToString());
-                            GroupList[GroupList.Count - 1].GroupName = rehreader["GroupName"].ToString();
-                            GroupList[GroupList.Count - 1].GroupDescription = rehreader["GroupDescription"].ToString();
+                            GroupList[GroupList.Count - 1].Id_Group = Convert.ToInt64(reader["Id_Group"].ToString());
+                            GroupList[GroupList.Count - 1].GroupName = reader["GroupName"].ToString();
+                            GroupList[GroupList.Count - 1].GroupDescription = reader["GroupDescription"].ToString();
                         }
                     }
                 }
