@@ -18,7 +18,7 @@ namespace DaltaBex {
             // searchstring throws here, before any connection is opened.
             String[] words = searchstring.ToString().Trim().Split(' ');
             Boolean ItemInList = false;
-            String Strng;
+            String SQL;
 
             if (openDB()) {
                 String Filter;
@@ -82,11 +82,11 @@ namespace DaltaBex {
                             // fields are NULL, so only the TTItems fields can select them. The
                             // order by INumber holds within this one query, not across the whole
                             // result list.
-                            Strng = "SELECT TTItems.Id_Item, TTItems.IType, TTItems.INumber, TTItems.IName "
+                            SQL = "SELECT TTItems.Id_Item, TTItems.IType, TTItems.INumber, TTItems.IName "
                                     + "FROM TTItems left join TTFossil on TTItems.Id_Item = TTFossil.Id_Fossil where TTItems.IType = 'F' " + Filter + " order by TTItems.INumber";
 
                             if (Pub.DataBase_Type.ToString() == "mySQL") {
-                                mycmd.CommandText = Strng;
+                                mycmd.CommandText = SQL;
                                 // The command object is reused for every word and category, so the
                                 // previous @word parameter is removed before the new one is added.
                                 mycmd.Parameters.Clear();
@@ -125,7 +125,7 @@ namespace DaltaBex {
                                 myrw.Close();
 
                             } else {
-                                fbcmd.CommandText = Strng;
+                                fbcmd.CommandText = SQL;
                                 fbcmd.Parameters.Clear();
                                 // The same steps as the MySQL branch, using the same @word
                                 // parameter name with the Firebird command.
@@ -185,11 +185,11 @@ namespace DaltaBex {
                             Filter = Filter + "(lower(TTMineral.MAccompMinerals) like @word)";
 
                             Filter += ")";
-                            Strng = "SELECT TTItems.Id_Item, TTItems.IType, TTItems.INumber, TTItems.IName "
+                            SQL = "SELECT TTItems.Id_Item, TTItems.IType, TTItems.INumber, TTItems.IName "
                                     + "FROM TTItems left join TTMineral on TTItems.Id_Item = TTMineral.Id_Mineral where TTItems.IType = 'M' " + Filter + " order by TTItems.INumber";
 
                             if (Pub.DataBase_Type.ToString() == "mySQL") {
-                                mycmd.CommandText = Strng;
+                                mycmd.CommandText = SQL;
                                 mycmd.Parameters.Clear();
                                 mycmd.Parameters.AddWithValue("@word", "%" + word.ToString().ToLower() + "%");
                                 myrw = mycmd.ExecuteReader();
@@ -213,7 +213,7 @@ namespace DaltaBex {
                                 myrw.Close();
 
                             } else {
-                                fbcmd.CommandText = Strng;
+                                fbcmd.CommandText = SQL;
                                 fbcmd.Parameters.Clear();
                                 fbcmd.Parameters.AddWithValue("@word", "%" + word.ToString().ToLower() + "%");
                                 fbrw = fbcmd.ExecuteReader();
@@ -267,11 +267,11 @@ namespace DaltaBex {
                             Filter = Filter + "(lower(TTArtefact.AInscription2) like @word)";
 
                             Filter += ")";
-                            Strng = "SELECT TTItems.Id_Item, TTItems.IType, TTItems.INumber, TTItems.IName "
+                            SQL = "SELECT TTItems.Id_Item, TTItems.IType, TTItems.INumber, TTItems.IName "
                                     + "FROM TTItems left join TTArtefact on TTItems.Id_Item = TTArtefact.Id_Artefact where TTItems.IType = 'A' " + Filter + " order by TTItems.INumber";
 
                             if (Pub.DataBase_Type.ToString() == "mySQL") {
-                                mycmd.CommandText = Strng;
+                                mycmd.CommandText = SQL;
                                 mycmd.Parameters.Clear();
                                 mycmd.Parameters.AddWithValue("@word", "%" + word.ToString().ToLower() + "%");
                                 myrw = mycmd.ExecuteReader();
@@ -295,7 +295,7 @@ namespace DaltaBex {
                                 myrw.Close();
 
                             } else {
-                                fbcmd.CommandText = Strng;
+                                fbcmd.CommandText = SQL;
                                 fbcmd.Parameters.Clear();
                                 fbcmd.Parameters.AddWithValue("@word", "%" + word.ToString().ToLower() + "%");
                                 fbrw = fbcmd.ExecuteReader();
@@ -342,11 +342,11 @@ namespace DaltaBex {
                             Filter = Filter + "(lower(TTRock.RProperties) like @word)";
 
                             Filter += ")";
-                            Strng = "SELECT TTItems.Id_Item, TTItems.IType, TTItems.INumber, TTItems.IName "
+                            SQL = "SELECT TTItems.Id_Item, TTItems.IType, TTItems.INumber, TTItems.IName "
                                     + "FROM TTItems left join TTRock on TTItems.Id_Item = TTRock.Id_Rock where TTItems.IType = 'R' " + Filter + " order by TTItems.INumber";
 
                             if (Pub.DataBase_Type.ToString() == "mySQL") {
-                                mycmd.CommandText = Strng;
+                                mycmd.CommandText = SQL;
                                 mycmd.Parameters.Clear();
                                 mycmd.Parameters.AddWithValue("@word", "%" + word.ToString().ToLower() + "%");
                                 myrw = mycmd.ExecuteReader();
@@ -370,7 +370,7 @@ namespace DaltaBex {
                                 myrw.Close();
 
                             } else {
-                                fbcmd.CommandText = Strng;
+                                fbcmd.CommandText = SQL;
                                 fbcmd.Parameters.Clear();
                                 fbcmd.Parameters.AddWithValue("@word", "%" + word.ToString().ToLower() + "%");
                                 fbrw = fbcmd.ExecuteReader();
