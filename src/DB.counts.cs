@@ -456,7 +456,7 @@ namespace DaltaBex
                         {
                             item = item + " : " + dr["IName"].ToString();
                         }
-                        items.Add(item.ToString());
+                        items.Add(item);
                     }
                 }
                 else
@@ -472,7 +472,7 @@ namespace DaltaBex
                         {
                             item = item + " : " + dr["IName"].ToString();
                         }
-                        items.Add(item.ToString());
+                        items.Add(item);
                     }
                 }
             }

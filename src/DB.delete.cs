@@ -942,7 +942,7 @@ namespace DaltaBex
                     BiblioList[BiblioList.Count - 1].Id_Item = Convert.ToInt64(Reader["Id_Item"].ToString());
                     // Biblio_Info is not trimmed, unlike the text fields in the other readers.
                     BiblioList[BiblioList.Count - 1].Biblio_Info = Reader["Biblio_Info"].ToString();
-                    BiblioList[BiblioList.Count - 1].Id_Type = "Item".ToString();
+                    BiblioList[BiblioList.Count - 1].Id_Type = "Item";
                 }
             }
             else
@@ -958,7 +958,7 @@ namespace DaltaBex
                     BiblioList[BiblioList.Count - 1].Id_Bibliography = Convert.ToInt64(Reader["Id_Bibliography"].ToString());
                     BiblioList[BiblioList.Count - 1].Id_Item = Convert.ToInt64(Reader["Id_Item"].ToString());
                     BiblioList[BiblioList.Count - 1].Biblio_Info = Reader["Biblio_Info"].ToString();
-                    BiblioList[BiblioList.Count - 1].Id_Type = "Item".ToString();
+                    BiblioList[BiblioList.Count - 1].Id_Type = "Item";
                 }
             }
             closeDB();
