@@ -298,9 +298,7 @@ namespace DaltaBex
                     cmd.Parameters.AddWithValue("@IName", myItem.IName);
                     cmd.Parameters.AddWithValue("@Id_Site", myItem.Id_Site);
                     cmd.Parameters.AddWithValue("@Id_Storage", myItem.Id_Storage);
-                    // Convert.ToDateTime on a DateTime returns the same value, so the local
-                    // current time is stored.
-                    cmd.Parameters.AddWithValue("@ICreatedDate", Convert.ToDateTime(System.DateTime.Now));
+                    cmd.Parameters.AddWithValue("@ICreatedDate", System.DateTime.Now);
                     cmd.Parameters.AddWithValue("@IModifDate", myItem.IModifDate);
                     cmd.Parameters.AddWithValue("@IEnterer", myItem.IEnterer);
                     cmd.Parameters.AddWithValue("@IDescription", myItem.IDescription);

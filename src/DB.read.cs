@@ -77,14 +77,13 @@ namespace DaltaBex
                         myItem.ICreatedDate = Convert.ToDateTime(reader["ICreatedDate"].ToString().Trim());
                     }
                     catch {
-                        // Convert.ToDateTime on DateTime.Now returns it unchanged, so the fallback
-                        // is the moment of the read, not a stored value.
-                        myItem.ICreatedDate = Convert.ToDateTime(DateTime.Now);
+                        // The fallback is the moment of the read, not a stored value.
+                        myItem.ICreatedDate = DateTime.Now;
                     }
                     try {
                         myItem.IModifDate = Convert.ToDateTime(reader["IModifDate"].ToString().Trim());
                     } catch {
-                        myItem.IModifDate = Convert.ToDateTime(DateTime.Now);
+                        myItem.IModifDate = DateTime.Now;
                     }
 
                     myItem.IEnterer = reader["IEnterer"].ToString().Trim();
@@ -172,7 +171,7 @@ namespace DaltaBex
                     }
                     catch
                     {
-                        myItem.ICreatedDate = Convert.ToDateTime(DateTime.Now);
+                        myItem.ICreatedDate = DateTime.Now;
                     }
                     try
                     {
@@ -180,7 +179,7 @@ namespace DaltaBex
                     }
                     catch
                     {
-                        myItem.IModifDate = Convert.ToDateTime(DateTime.Now);
+                        myItem.IModifDate = DateTime.Now;
                     }
 
                     myItem.IEnterer = reader["IEnterer"].ToString().Trim();
@@ -290,7 +289,7 @@ namespace DaltaBex
                     }
                     catch
                     {
-                        myItem.ICreatedDate = Convert.ToDateTime(DateTime.Now);
+                        myItem.ICreatedDate = DateTime.Now;
                     }
                     try
                     {
@@ -298,7 +297,7 @@ namespace DaltaBex
                     }
                     catch
                     {
-                        myItem.IModifDate = Convert.ToDateTime(DateTime.Now);
+                        myItem.IModifDate = DateTime.Now;
                     }
 
                     myItem.IEnterer = reader["IEnterer"].ToString().Trim();
@@ -371,7 +370,7 @@ namespace DaltaBex
                     }
                     catch
                     {
-                        myItem.ICreatedDate = Convert.ToDateTime(DateTime.Now);
+                        myItem.ICreatedDate = DateTime.Now;
                     }
                     try
                     {
@@ -379,7 +378,7 @@ namespace DaltaBex
                     }
                     catch
                     {
-                        myItem.IModifDate = Convert.ToDateTime(DateTime.Now);
+                        myItem.IModifDate = DateTime.Now;
                     }
 
                     myItem.IEnterer = reader["IEnterer"].ToString().Trim();

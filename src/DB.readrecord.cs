@@ -63,7 +63,7 @@ namespace DaltaBex
                         }
                         catch
                         {
-                            myItem.ICreatedDate = Convert.ToDateTime(DateTime.Now);
+                            myItem.ICreatedDate = DateTime.Now;
                         }
                         try
                         {
@@ -71,7 +71,7 @@ namespace DaltaBex
                         }
                         catch
                         {
-                            myItem.IModifDate = Convert.ToDateTime(DateTime.Now);
+                            myItem.IModifDate = DateTime.Now;
                         }
                          myItem.IEnterer = MySqlSelectReader["IEnterer"].ToString().Trim();
                         myItem.IDescription = MySqlSelectReader["IDescription"].ToString().Trim();
@@ -165,7 +165,7 @@ namespace DaltaBex
                         }
                         catch
                         {
-                            myItem.ICreatedDate = Convert.ToDateTime(DateTime.Now);
+                            myItem.ICreatedDate = DateTime.Now;
                         }
                         try
                         {
@@ -173,7 +173,7 @@ namespace DaltaBex
                         }
                         catch
                         {
-                            myItem.IModifDate = Convert.ToDateTime(DateTime.Now);
+                            myItem.IModifDate = DateTime.Now;
                         }
                         myItem.IEnterer = FbSelectReader["IEnterer"].ToString().Trim();
                         myItem.IDescription = FbSelectReader["IDescription"].ToString().Trim();
@@ -289,7 +289,7 @@ namespace DaltaBex
                         }
                         catch
                         {
-                            myItem.ICreatedDate = Convert.ToDateTime(DateTime.Now);
+                            myItem.ICreatedDate = DateTime.Now;
                         }
                         try
                         {
@@ -297,7 +297,7 @@ namespace DaltaBex
                         }
                         catch
                         {
-                            myItem.IModifDate = Convert.ToDateTime(DateTime.Now);
+                            myItem.IModifDate = DateTime.Now;
                         }
                         myItem.IEnterer = MySqlSelectReader["IEnterer"].ToString().Trim();
                         myItem.IDescription = MySqlSelectReader["IDescription"].ToString().Trim();
@@ -377,7 +377,7 @@ namespace DaltaBex
                         }
                         catch
                         {
-                            myItem.ICreatedDate = Convert.ToDateTime(DateTime.Now);
+                            myItem.ICreatedDate = DateTime.Now;
                         }
                         try
                         {
@@ -385,7 +385,7 @@ namespace DaltaBex
                         }
                         catch
                         {
-                            myItem.IModifDate = Convert.ToDateTime(DateTime.Now);
+                            myItem.IModifDate = DateTime.Now;
                         }
                         myItem.IEnterer = FbSelectReader["IEnterer"].ToString().Trim();
                         myItem.IDescription = FbSelectReader["IDescription"].ToString().Trim();
