@@ -1194,18 +1194,18 @@ namespace DaltaBex
 						for(A = Pub.DT_Storage.Rows.Count-1; A >= 0; A--)
 						{
 							// go over all second level items (cabinets) belonging to this first level
-							if (Pub.DT_Storage.Rows[A][1].ToString() == (string)FirstLevel)
+							if (Pub.DT_Storage.Rows[A][1].ToString() == FirstLevel)
 							{
 								SecondLevel = Pub.DT_Storage.Rows[A][0].ToString();
 								for(B= Pub.DT_Storage.Rows.Count-1; B >= 0; B--)
 								{
-									if (Pub.DT_Storage.Rows[B][1].ToString() == (string)SecondLevel)
+									if (Pub.DT_Storage.Rows[B][1].ToString() == SecondLevel)
 									{
 										ThirdLevel = Pub.DT_Storage.Rows[B][0].ToString();
 										for(C = Pub.DT_Storage.Rows.Count-1; C >= 0; C--)
 										{
 											// el nivel 4 no tiene items, asi q eliminarlos
-											if (Pub.DT_Storage.Rows[C][1].ToString() == (string)ThirdLevel)
+											if (Pub.DT_Storage.Rows[C][1].ToString() == ThirdLevel)
 											{
 												DB.DeleteStorageItem(Pub.DT_Storage.Rows[C][0].ToString());
 												Pub.DT_Storage.Rows[C].Delete();
@@ -1225,7 +1225,7 @@ namespace DaltaBex
 						}
 						// The selected row itself is removed only after all of its descendants.
 						for(A = Pub.DT_Storage.Rows.Count-1; A >= 0; A--)
-							if(Pub.DT_Storage.Rows[A][0].ToString() == (string)FirstLevel)
+							if(Pub.DT_Storage.Rows[A][0].ToString() == FirstLevel)
 								{
 									DB.DeleteStorageItem(Pub.DT_Storage.Rows[A][0].ToString());
 									Pub.DT_Storage.Rows[A].Delete();

@@ -211,7 +211,7 @@ namespace DaltaBex
         /// </summary>
         private void olvSites_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DataRowView dr = (DataRowView)((ObjectListView)olvSites).SelectedObject;
+            DataRowView dr = (DataRowView)olvSites.SelectedObject;
             string name = "";
             if (dr == null)
             {
@@ -308,7 +308,7 @@ namespace DaltaBex
                     }
                 }
             }
-            toolStripStatusLabel3.Text = string.Format("Selected {0} of {1} items", name, ((ObjectListView)olvSites).Items.Count);
+            toolStripStatusLabel3.Text = string.Format("Selected {0} of {1} items", name, olvSites.Items.Count);
         }
 
         /// <summary>
@@ -446,7 +446,7 @@ namespace DaltaBex
         /// </summary>
         private void olvStorage_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DataRowView dr = (DataRowView)((ObjectListView)olvStorage).SelectedObject;
+            DataRowView dr = (DataRowView)olvStorage.SelectedObject;
             string name = "";
             if (dr == null)
             {
@@ -495,7 +495,7 @@ namespace DaltaBex
                     }
                 }
             }
-            toolStripStatusLabel3.Text = string.Format("Selected {0} of {1} items", name, ((ObjectListView)olvStorage).Items.Count);
+            toolStripStatusLabel3.Text = string.Format("Selected {0} of {1} items", name, olvStorage.Items.Count);
         }
 
         /// <summary>
@@ -740,7 +740,7 @@ namespace DaltaBex
         /// </summary>
         private void olvMinerals_SelectedIndexChanged(object sender, EventArgs e)
         {
-            olvMineral dr = (olvMineral)((ObjectListView)olvMinerals).SelectedObject;
+            olvMineral dr = (olvMineral)olvMinerals.SelectedObject;
             string name = "";
             if (dr == null)
             {
