@@ -717,8 +717,8 @@ namespace DaltaBex
 					frmS.Tag = "FormRenameSite";
 					// A row must be selected. SelectedObject is null otherwise, and indexing it
 					// throws. The window receives the full key, such as "Site:12".
-					DataRowView Img = (DataRowView)olvSites.SelectedObject;
-					frmS.AccessibleDescription = Img[0].ToString();
+					DataRowView SiteRow = (DataRowView)olvSites.SelectedObject;
+					frmS.AccessibleDescription = SiteRow[0].ToString();
 					frmS.Show();
 					frmS.Activate();
 					return;

@@ -39,10 +39,10 @@ namespace DaltaBex
                 {
                     // Id_Group must have the form "Type:Id", for example "Fossil:42". Part [1] is
                     // read below for every type except "Group".
-                    string[] IdSiteSiteName = dr["Id_Group"].ToString().Split(':');
+                    string[] IdGroupGroupName = dr["Id_Group"].ToString().Split(':');
                     // Rows of type "Group" have no detail form, so a double click on them does
                     // nothing.
-                    if (IdSiteSiteName[0] == "Group")
+                    if (IdGroupGroupName[0] == "Group")
                     {
                         return;
                     }
@@ -54,10 +54,10 @@ namespace DaltaBex
                     {
                         if (frm.Tag != null)
                         {
-                            if (((IdSiteSiteName[0].ToString() == "Fossil") && (frm.Tag.ToString() == "FormFossil")) ||
-                                ((IdSiteSiteName[0].ToString() == "Mineral") && (frm.Tag.ToString() == "FormMineral")) ||
-                                ((IdSiteSiteName[0].ToString() == "Artefact") && (frm.Tag.ToString() == "FormArtefact")) ||
-                                ((IdSiteSiteName[0].ToString() == "Rock") && (frm.Tag.ToString() == "FormRock")))
+                            if (((IdGroupGroupName[0].ToString() == "Fossil") && (frm.Tag.ToString() == "FormFossil")) ||
+                                ((IdGroupGroupName[0].ToString() == "Mineral") && (frm.Tag.ToString() == "FormMineral")) ||
+                                ((IdGroupGroupName[0].ToString() == "Artefact") && (frm.Tag.ToString() == "FormArtefact")) ||
+                                ((IdGroupGroupName[0].ToString() == "Rock") && (frm.Tag.ToString() == "FormRock")))
                             {
                                 IsOpen = true;
                                 // Images open for the previous record are closed before the form
@@ -65,7 +65,7 @@ namespace DaltaBex
                                 Pub.CloseAllImages();
                                 // The record id is handed to the form through
                                 // AccessibleDescription, and Refresh redraws the form for it.
-                                frm.AccessibleDescription = IdSiteSiteName[1].ToString();
+                                frm.AccessibleDescription = IdGroupGroupName[1].ToString();
                                 frm.Refresh();
                                 frm.Activate();
                                 // timer1 raises this form once the mouse handling has finished;
@@ -80,40 +80,40 @@ namespace DaltaBex
                     {
                         // These four checks are independent. Only the branch matching the prefix
                         // creates a form, and any other prefix creates none.
-                        if (IdSiteSiteName[0].ToString() == "Fossil")
+                        if (IdGroupGroupName[0].ToString() == "Fossil")
                         {
                             FormFossil frm = new FormFossil();
                             frm.Tag = "FormFossil";
-                            frm.AccessibleDescription = IdSiteSiteName[1].ToString();
+                            frm.AccessibleDescription = IdGroupGroupName[1].ToString();
                             frm.Show();
                             frm.Activate();
                             timer1.Tag = "FormFossil";
                         }
-                        if (IdSiteSiteName[0].ToString() == "Mineral")
+                        if (IdGroupGroupName[0].ToString() == "Mineral")
                         {
                             FormMineral frm = new FormMineral();
                             frm.Tag = "FormMineral";
-                            frm.AccessibleDescription = IdSiteSiteName[1].ToString();
+                            frm.AccessibleDescription = IdGroupGroupName[1].ToString();
                             frm.Show();
                             frm.Activate();
                             frm.BringToFront();
                             timer1.Tag = "FormMineral";
                         }
-                        if (IdSiteSiteName[0].ToString() == "Artefact")
+                        if (IdGroupGroupName[0].ToString() == "Artefact")
                         {
                             FormArtefact frm = new FormArtefact();
                             frm.Tag = "FormArtefact";
-                            frm.AccessibleDescription = IdSiteSiteName[1].ToString();
+                            frm.AccessibleDescription = IdGroupGroupName[1].ToString();
                             frm.Show();
                             frm.Activate();
                             frm.BringToFront();
                             timer1.Tag = "FormArtefact";
                         }
-                        if (IdSiteSiteName[0].ToString() == "Rock")
+                        if (IdGroupGroupName[0].ToString() == "Rock")
                         {
                             FormRock frm = new FormRock();
                             frm.Tag = "FormRock";
-                            frm.AccessibleDescription = IdSiteSiteName[1].ToString();
+                            frm.AccessibleDescription = IdGroupGroupName[1].ToString();
                             frm.Show();
                             frm.Activate();
                             frm.BringToFront();
@@ -282,12 +282,12 @@ namespace DaltaBex
                     name = dr["olvSiteName"].ToString();
                     // The list shows the inventory number, and the database id is derived from it.
                     // Only a positive id is looked up.
-                    long Id_Site = DB.get_ID_From_INumber(name);
-                    if (Id_Site > 0)
+                    long Id_Item = DB.get_ID_From_INumber(name);
+                    if (Id_Item > 0)
                     {
                         try
                         {
-                            var img = TTImage.ReadFirstImage(Id_Site, true);
+                            var img = TTImage.ReadFirstImage(Id_Item, true);
                             // The stream is not disposed, because an Image made by
                             // Image.FromStream needs its stream for as long as the image exists.
                             MemoryStream ms = new MemoryStream(img);
@@ -472,12 +472,12 @@ namespace DaltaBex
                     name = dr["olvColumnStorage"].ToString();
                     // The list shows the inventory number, and only a positive id leads to an
                     // image read.
-                    var Id_Storage = DB.get_ID_From_INumber(name);
-                    if (Id_Storage > 0)
+                    var Id_Item = DB.get_ID_From_INumber(name);
+                    if (Id_Item > 0)
                     {
                         try
                         {
-                            var img = TTImage.ReadFirstImage(Id_Storage, true);
+                            var img = TTImage.ReadFirstImage(Id_Item, true);
                             // The stream must stay open while the Image made from it is shown.
                             MemoryStream ms = new MemoryStream(img);
                             pictureBoxMain.Image = Image.FromStream(ms);
