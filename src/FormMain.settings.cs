@@ -301,19 +301,19 @@ namespace DaltaBex
 
             // Set when the database type or its location changes. Only then are the lists torn
             // down and read again.
-            bool isWarned = false;
+            bool databaseChanged = false;
             
             // The non-short-circuit & is harmless here because both sides are plain bools.
             if (radioButtonFireBird.Checked & Pub.DataBase_Type != "FireBird")
             {
-                isWarned = true;
+                databaseChanged = true;
                 Pub.DataBase_Type = "FireBird";
             }
             // This is compared whatever the selected type is, so editing the FireBird location
             // while mySQL is active still forces a reload.
             if (Pub.FireBirdLocation != textBoxFireBirdLocation.Text.ToString())
             {
-                isWarned = true;
+                databaseChanged = true;
                 Pub.FireBirdLocation = textBoxFireBirdLocation.Text.ToString();
                 
             }
@@ -321,13 +321,13 @@ namespace DaltaBex
             
             if (radioButtonmySQL.Checked & Pub.DataBase_Type != "mySQL")
             {
-                isWarned = true;
+                databaseChanged = true;
                 Pub.DataBase_Type = "mySQL";
             }
             // The same applies to the mySQL string while FireBird is active.
             if (Pub.mySQLConnectionString != textBoxmySQLConnectionString.Text.ToString())
             {
-                isWarned = true;
+                databaseChanged = true;
                 Pub.mySQLConnectionString = textBoxmySQLConnectionString.Text.ToString();
              
             }
@@ -347,7 +347,7 @@ namespace DaltaBex
             Pub.WriteConfiguration();
 
 
-            if (isWarned)
+            if (databaseChanged)
             {
                 // first test if a database is connectable
                 Application.UseWaitCursor = true;
