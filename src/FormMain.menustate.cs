@@ -11,10 +11,10 @@ namespace DaltaBex
             // Application.OpenForms is read once here. The Tag of each open form decides which
             // "add to" entries are enabled, and that form's Text is put into the entry's caption.
             var f = Application.OpenForms;
-            // s counts selected record rows (fossil, mineral, artefact, rock) and m counts
+            // The counts of selected record rows (fossil, mineral, artefact, rock) and of
             // selected site or group rows. The site and group cases both use them.
-            short s;
-            short m;
+            short recordCount;
+            short siteOrGroupCount;
             MenuStrip me;
             me = (MenuStrip)sender;
 
@@ -260,47 +260,47 @@ namespace DaltaBex
                     // from an earlier selection. Each entry is the whole column-0 string,
                     // including the "Site:" prefix.
                     Pub.SelectedSites.Clear();
-                    s = 0;
-                    m = 0;
+                    recordCount = 0;
+                    siteOrGroupCount = 0;
                     // The site list mixes site rows and record rows, told apart by the prefix of
                     // column 0. A row whose prefix matches none of the five is counted in neither
-                    // s nor m.
+                    // count.
                     foreach (System.Data.DataRowView r in olvSites.SelectedObjects)
                     {
                         if (r[0].ToString().StartsWith("Site:"))
                         {
                             // Multi-select.
                             Pub.SelectedSites.Add(r[0].ToString());
-                            m += 1;
+                            siteOrGroupCount += 1;
                         }
 
                         if (r[0].ToString().StartsWith("Fossil:"))
                         {
                             // Multi-select.
-                            s += 1;
+                            recordCount += 1;
                         }
 
                         if (r[0].ToString().StartsWith("Mineral:"))
                         {
                             // Multi-select.
-                            s += 1;
+                            recordCount += 1;
                         }
 
                         if (r[0].ToString().StartsWith("Artefact:"))
                         {
                             // Multi-select.
-                            s += 1;
+                            recordCount += 1;
                         }
 
                         if (r[0].ToString().StartsWith("Rock:"))
                         {
                             // Multi-select.
-                            s += 1;
+                            recordCount += 1;
                         }
                     }
 
                     // One or more sites enable print, map, delete and export.
-                    if (m > 0)
+                    if (siteOrGroupCount > 0)
                     {
                         Pub.DisableEnableMenuStrip(me, "PrintSite", true);
                         Pub.DisableEnableMenuStrip(me, "GoogleMapSite", true);
@@ -311,7 +311,7 @@ namespace DaltaBex
 
                     // Record rows alone enable printing, and deleting, which detaches them from
                     // their site (Pub.DeleteSite).
-                    if (s > 0)
+                    if (recordCount > 0)
                     {
                         Pub.DisableEnableMenuStrip(me, "PrintSite", true);
                         Pub.DisableEnableMenuStrip(me, "DeleteSite", true);
@@ -319,7 +319,7 @@ namespace DaltaBex
 
                     // Open, Rename and linking to a record need exactly one site. With two or more
                     // sites selected, only the entries enabled above stay on.
-                    if (m == 1)
+                    if (siteOrGroupCount == 1)
                     {
                         Pub.DisableEnableMenuStrip(me, "OpenSite", true);
                         Pub.DisableEnableMenuStrip(me, "RenameSite", true);
@@ -375,8 +375,8 @@ namespace DaltaBex
                     // The list is rebuilt from the current selection. Entries keep their "Group:"
                     // prefix.
                     Pub.SelectedGroups.Clear();
-                    s = 0;
-                    m = 0;
+                    recordCount = 0;
+                    siteOrGroupCount = 0;
                     // Rows are classified by the prefix of column 0, the same way as in the site
                     // list.
                     foreach (System.Data.DataRowView r in olvGroups.SelectedObjects)
@@ -385,43 +385,43 @@ namespace DaltaBex
                         {
                             // Multi-select.
                             Pub.SelectedGroups.Add(r[0].ToString());
-                            m += 1;
+                            siteOrGroupCount += 1;
                         }
 
                         if (r[0].ToString().StartsWith("Fossil:"))
                         {
                             // Multi-select.
-                            s += 1;
+                            recordCount += 1;
                         }
 
                         if (r[0].ToString().StartsWith("Mineral:"))
                         {
                             // Multi-select.
-                            s += 1;
+                            recordCount += 1;
                         }
 
                         if (r[0].ToString().StartsWith("Artefact:"))
                         {
                             // Multi-select.
-                            s += 1;
+                            recordCount += 1;
                         }
 
                         if (r[0].ToString().StartsWith("Rock:"))
                         {
                             // Multi-select.
-                            s += 1;
+                            recordCount += 1;
                         }
                     }
 
                     // Renaming needs exactly one group.
-                    if (m == 1)
+                    if (siteOrGroupCount == 1)
                     {
                         Pub.DisableEnableMenuStrip(me, "RenameGroup", true);
                     }
 
                     // Unlike sites, several selected groups can be added to an open record form at
                     // once.
-                    if (m > 0)
+                    if (siteOrGroupCount > 0)
                     {
                         Pub.DisableEnableMenuStrip(me, "PrintGroup", true);
                         Pub.DisableEnableMenuStrip(me, "ExportGroup", true);
@@ -459,7 +459,7 @@ namespace DaltaBex
 
                     // Record rows alone also enable print, export and delete. This differs from
                     // the site list, where they enable printing only.
-                    if (s > 0)
+                    if (recordCount > 0)
                     {
                         Pub.DisableEnableMenuStrip(me, "PrintGroup", true);
                         Pub.DisableEnableMenuStrip(me, "ExportGroup", true);
