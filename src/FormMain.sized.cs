@@ -57,10 +57,10 @@ namespace DaltaBex
         private void contextMenu_Click(object sender, EventArgs e)
         {
             FormCollection openForms = Application.OpenForms;
-            // n counts selected container rows (sites or groups) and p counts selected record rows
+            // The counts of selected container rows (sites or groups) and of selected record rows
             // (fossil, mineral, artefact or rock).
-            short n = 0;
-            short p = 0;
+            short siteOrGroupCount = 0;
+            short recordCount = 0;
             ContextMenu thisCm = sender as ContextMenu;
             switch (thisCm.Tag.ToString())
             {
@@ -121,26 +121,26 @@ namespace DaltaBex
                         if (l[0].ToString().StartsWith("Site:"))
                         {
                             Pub.SelectedSites.Add(l[0].ToString());
-                            n++;
+                            siteOrGroupCount++;
                         }
                         if (l[0].ToString().StartsWith("Fossil:"))
                         {
-                            p++;
+                            recordCount++;
                         }
                         if (l[0].ToString().StartsWith("Mineral:"))
                         {
-                            p++;
+                            recordCount++;
                         }
                         if (l[0].ToString().StartsWith("Artefact:"))
                         {
-                            p++;
+                            recordCount++;
                         }
                         if (l[0].ToString().StartsWith("Rock:"))
                         {
-                            p++;
+                            recordCount++;
                         }
                     }
-                    if (n > 0)
+                    if (siteOrGroupCount > 0)
                     {
                         Pub.DisableEnableContextMenuItem(thisCm, "PrintSite", true);
                         Pub.DisableEnableContextMenuItem(thisCm, "GoogleMapSite", true);
@@ -150,7 +150,7 @@ namespace DaltaBex
                     }
                     // Record rows in the sites tree allow printing and deleting (detaching them
                     // from their site) even when no site row itself is selected.
-                    if (p > 0)
+                    if (recordCount > 0)
                     {
                         Pub.DisableEnableContextMenuItem(thisCm, "PrintSite", true);
                         Pub.DisableEnableContextMenuItem(thisCm, "DeleteSite", true);
@@ -158,7 +158,7 @@ namespace DaltaBex
                     // Opening and renaming need exactly one site. Each open record window, found
                     // by its Tag, enables the matching "add site" item. If several windows of one
                     // type are open, the caption comes from the last one in OpenForms order.
-                    if (n == 1)
+                    if (siteOrGroupCount == 1)
                     {
                         Pub.DisableEnableContextMenuItem(thisCm, "OpenSite", true);
                         Pub.DisableEnableContextMenuItem(thisCm, "RenameSite", true);
@@ -203,32 +203,32 @@ namespace DaltaBex
                         if (l[0].ToString().StartsWith("Group:"))
                         {
                             Pub.SelectedGroups.Add(l[0].ToString());
-                            n++;
+                            siteOrGroupCount++;
                         }
                         if (l[0].ToString().StartsWith("Fossil:"))
                         {
-                            p++;
+                            recordCount++;
                         }
                         if (l[0].ToString().StartsWith("Mineral:"))
                         {
-                            p++;
+                            recordCount++;
                         }
                         if (l[0].ToString().StartsWith("Artefact:"))
                         {
-                            p++;
+                            recordCount++;
                         }
                         if (l[0].ToString().StartsWith("Rock:"))
                         {
-                            p++;
+                            recordCount++;
                         }
                     }
                     // Renaming needs exactly one group, but one or more groups can be added to an
                     // open record.
-                    if (n == 1)
+                    if (siteOrGroupCount == 1)
                     {
                         Pub.DisableEnableContextMenuItem(thisCm, "RenameGroup", true);
                     }
-                    if (n >= 1)
+                    if (siteOrGroupCount >= 1)
                     {
                         foreach (Form f in openForms)
                         {
