@@ -1068,7 +1068,7 @@ namespace DaltaBex {
             this.textBoxGPS.Size = new System.Drawing.Size(222, 21);
             this.textBoxGPS.TabIndex = 38;
             this.textBoxGPS.UseSystemPasswordChar = true;
-            this.textBoxGPS.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.textBoxGPS.TextChanged += new System.EventHandler(this.textBoxGPS_TextChanged);
             this.textBoxGPS.DoubleClick += new System.EventHandler(this.textBoxGPS_DoubleClick);
             // 
             // labelGPS

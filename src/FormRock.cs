@@ -1096,7 +1096,7 @@ namespace DaltaBex {
             UpdateGroups();
             UpdateBibliography();
         }
-        private void textBox1_TextChanged(object sender, EventArgs e) {
+        private void textBoxGPS_TextChanged(object sender, EventArgs e) {
             if (myItem.IFirstLoad) {
                 return;
             }
