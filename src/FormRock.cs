@@ -1036,15 +1036,15 @@ namespace DaltaBex {
                     if (labelDragDropBibliography.Visible) {
                         labelDragDropBibliography.Visible = false;
                     }
-                    myBibLabel groupobj = new myBibLabel();
+                    myBibLabel bibobj = new myBibLabel();
 
                     foreach (DataRow r in Pub.DT_Bibliography.Rows) {
                         if (r["Id_Bibliography"].ToString() == itemParam[1].ToString()) {
-                            groupobj._bibAuthor = r["DTAuthor"].ToString();
-                            groupobj._bibTitle = r["DTTitle"].ToString();
-                            groupobj._tag = "Bibliography:" + itemParam[1].ToString() + ":" + myItem.Id_Item.ToString() + ":Item";
+                            bibobj._bibAuthor = r["DTAuthor"].ToString();
+                            bibobj._bibTitle = r["DTTitle"].ToString();
+                            bibobj._tag = "Bibliography:" + itemParam[1].ToString() + ":" + myItem.Id_Item.ToString() + ":Item";
 
-                            flowLayoutPanelBibliography.Controls.Add(groupobj);
+                            flowLayoutPanelBibliography.Controls.Add(bibobj);
 
                             DB.addBiblio_Item(new TTBiblio_Item() {
                                 Id_Item = Convert.ToInt64(labelId_Item.Text.ToString()),
