@@ -18,9 +18,9 @@ namespace DaltaBex
     private FormRock formRock;
     public bool update = true;
     private Dictionary<string, string> dictRocks = new Dictionary<string, string>();
-    private FormRockList.RockNode SelectedNode = (FormRockList.RockNode) null;
+    private FormRockList.RockNode SelectedNode = null;
     private List<FormRockList.RockNode> Rock_Nodes;
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
     private Button buttonClose;
     private Label labelLanguage;
     private ComboBox comboBox1;
@@ -56,7 +56,7 @@ namespace DaltaBex
       string rockFile = Pub.LastRockFile;
       foreach (FileInfo file in directoryInfo.GetFiles("*.txt"))
       {
-        this.comboBox1.Items.Add((object) Path.GetFileNameWithoutExtension(file.Name));
+        this.comboBox1.Items.Add(Path.GetFileNameWithoutExtension(file.Name));
       }
       string[] strArray1 = rockFile.Split('.');
       for (int index = 0; index < this.comboBox1.Items.Count; ++index)
@@ -88,7 +88,7 @@ namespace DaltaBex
       string path = Regex.Replace(Pub.RockFolder, "<AppPath>", Path.GetDirectoryName(Application.ExecutablePath), RegexOptions.IgnoreCase) + "\\" + this.comboBox1.Text.ToString() + ".txt";
       Encoding encoding = Pub.DetectEncoding(path);
       StreamReader streamReader = new StreamReader(path, encoding, false);
-      string str6 = (string) null;
+      string str6 = null;
       // num numbers nodes in file order and is used only as the node ID. The root keeps the
       // current value, which is 0 for the first root.
       short num = 0;
@@ -106,7 +106,7 @@ namespace DaltaBex
           {
             str1 = str6.ToString().Split(';')[1].ToString();
             str5 = str1 + ";";
-            FormRockList.RockNode rockNode1 = new FormRockList.RockNode(num.ToString(), str1.ToString(), str5.ToString(), (short) 0);
+            FormRockList.RockNode rockNode1 = new FormRockList.RockNode(num.ToString(), str1.ToString(), str5.ToString(), 0);
             this.Rock_Nodes.Add(rockNode1);
           }
           if (str6.StartsWith("1;"))
@@ -116,7 +116,7 @@ namespace DaltaBex
             str2 = str5 + str1 + ";";
             str3 = "";
             str4 = "";
-            FormRockList.RockNode rockNode2 = new FormRockList.RockNode(num.ToString(), str1.ToString(), str2.ToString(), (short) 1);
+            FormRockList.RockNode rockNode2 = new FormRockList.RockNode(num.ToString(), str1.ToString(), str2.ToString(), 1);
             // Level-1 entries always go under the first root, so the file must have a "0;" line
             // before its first "1;" line. Likewise, a "2;" or "3;" line needs a parent line above
             // it.
@@ -130,7 +130,7 @@ namespace DaltaBex
             str1 = str6.ToString().Split(';')[1].ToString();
             str3 = str2 + str1 + ";";
             str4 = "";
-            FormRockList.RockNode rockNode3 = new FormRockList.RockNode(num.ToString(), str1.ToString(), str3.ToString(), (short) 2);
+            FormRockList.RockNode rockNode3 = new FormRockList.RockNode(num.ToString(), str1.ToString(), str3.ToString(), 2);
             // AccessibleDescription holds the name to preselect. It is compared case-insensitively
             // at levels 2 and 3, and the last match in the file wins.
             if (str1.ToLower() == this.AccessibleDescription.ToLower())
@@ -144,7 +144,7 @@ namespace DaltaBex
             ++num;
             str1 = str6.Split(';')[1];
             str4 = str3 + str1 + ";";
-            FormRockList.RockNode rockNode4 = new FormRockList.RockNode(num.ToString(), str1, str4, (short) 3);
+            FormRockList.RockNode rockNode4 = new FormRockList.RockNode(num.ToString(), str1, str4, 3);
             if (str1.ToLower() == this.AccessibleDescription.ToLower())
               this.SelectedNode = rockNode4;
             this.Rock_Nodes[0].Children[this.Rock_Nodes[0].Children.Count - 1].Children[this.Rock_Nodes[0].Children[this.Rock_Nodes[0].Children.Count - 1].Children.Count - 1].Children.Add(rockNode4);
@@ -173,21 +173,21 @@ namespace DaltaBex
         }
       }
       streamReader.Close();
-      this.olvRocks.CanExpandGetter = (TreeListView.CanExpandGetterDelegate) (x => ((FormRockList.RockNode) x).Children.Count > 0);
-      this.olvRocks.ChildrenGetter = (TreeListView.ChildrenGetterDelegate) (x => ((FormRockList.RockNode) x).Children);
-      this.olvRocks.Roots = (IEnumerable) this.Rock_Nodes;
+      this.olvRocks.CanExpandGetter = x => ((FormRockList.RockNode) x).Children.Count > 0;
+      this.olvRocks.ChildrenGetter = x => ((FormRockList.RockNode) x).Children;
+      this.olvRocks.Roots = this.Rock_Nodes;
       this.olvRocks.ExpandAll();
       if (this.SelectedNode != null)
       {
         this.olvRocks.Focus();
-        this.olvRocks.EnsureModelVisible((object) this.SelectedNode);
-        this.olvRocks.SelectObject((object) this.SelectedNode);
+        this.olvRocks.EnsureModelVisible(this.SelectedNode);
+        this.olvRocks.SelectObject(this.SelectedNode);
         // This removes any active text filter and its highlight, so the preselected node cannot be
         // hidden by an earlier filter.
-        this.olvRocks.DefaultRenderer = (IRenderer) null;
+        this.olvRocks.DefaultRenderer = null;
         if (this.olvRocks.GetColumn(0).Renderer is HighlightTextRenderer renderer)
-          renderer.Filter = (TextMatchFilter) null;
-        this.olvRocks.AdditionalFilter = (IModelFilter) null;
+          renderer.Filter = null;
+        this.olvRocks.AdditionalFilter = null;
       }
       this.Enabled = true;
       this.Cursor = Cursors.Default;
@@ -224,7 +224,7 @@ namespace DaltaBex
       // Nodes without properties, such as the root, show an empty box.
       string str1 = (this.dictRocks.ContainsKey(selectedObject.RockPath.ToLower()) ? this.dictRocks[selectedObject.RockPath.ToLower()] : "").Replace("|", Environment.NewLine);
       this.richTextBox1.Clear();
-      foreach (string str2 in ((IEnumerable<string>) str1.Split('\n')).ToArray<string>())
+      foreach (string str2 in str1.Split('\n'))
       {
         string str3 = str2.TrimEnd('\r');
         if (str3.StartsWith("4;"))
@@ -271,21 +271,21 @@ namespace DaltaBex
 
     private void Filter(DataTreeListView olv, string txt)
     {
-      TextMatchFilter modelFilter = (TextMatchFilter) null;
+      TextMatchFilter modelFilter = null;
       olv.ExpandAll();
       // Empty text leaves the filter null, which removes both the filter and the highlighting.
       if (!string.IsNullOrEmpty(txt))
-        modelFilter = TextMatchFilter.Contains((ObjectListView) olv, new string[1]
+        modelFilter = TextMatchFilter.Contains(olv, new string[1]
         {
           txt
         });
       if (modelFilter == null)
-        olv.DefaultRenderer = (IRenderer) null;
+        olv.DefaultRenderer = null;
       else
-        olv.DefaultRenderer = (IRenderer) new HighlightTextRenderer(modelFilter);
+        olv.DefaultRenderer = new HighlightTextRenderer(modelFilter);
       if (olv.GetColumn(0).Renderer is HighlightTextRenderer renderer)
         renderer.Filter = modelFilter;
-      olv.AdditionalFilter = (IModelFilter) modelFilter;
+      olv.AdditionalFilter = modelFilter;
     }
 
     private void textBoxFilterRocks_TextChanged(object sender, EventArgs e)
@@ -295,14 +295,14 @@ namespace DaltaBex
       if (this.olvRocks.SelectedObject != null)
       {
         this.SelectedNode = (FormRockList.RockNode) this.olvRocks.SelectedObject;
-        this.olvRocks.SelectedObject = (object) null;
+        this.olvRocks.SelectedObject = null;
       }
       this.Filter(this.olvRocks, this.textBoxFilterRocks.Text);
       if (!(this.textBoxFilterRocks.Text.Trim() == "") || this.SelectedNode == null)
         return;
       this.olvRocks.Focus();
-      this.olvRocks.EnsureModelVisible((object) this.SelectedNode);
-      this.olvRocks.SelectObject((object) this.SelectedNode);
+      this.olvRocks.EnsureModelVisible(this.SelectedNode);
+      this.olvRocks.SelectObject(this.SelectedNode);
     }
 
     private void buttonCopy_Click(object sender, EventArgs e)
@@ -318,15 +318,15 @@ namespace DaltaBex
       // Any failing lookup leaves that label and all following ones with their designer text.
       try
       {
-        this.labelLanguage.Text = Pub.lll[(object) "main_language"].ToString();
-        this.labelFilter.Text = Pub.lll[(object) "main_filter"].ToString() + ":";
-        this.labelName.Text = Pub.lll[(object) "roc_name"].ToString() + ":";
-        this.labelGroup.Text = Pub.lll[(object) "roc_group"].ToString() + ":";
-        this.labelProperties.Text = Pub.lll[(object) "roc_properties"].ToString() + ":";
+        this.labelLanguage.Text = Pub.lll["main_language"].ToString();
+        this.labelFilter.Text = Pub.lll["main_filter"].ToString() + ":";
+        this.labelName.Text = Pub.lll["roc_name"].ToString() + ":";
+        this.labelGroup.Text = Pub.lll["roc_group"].ToString() + ":";
+        this.labelProperties.Text = Pub.lll["roc_properties"].ToString() + ":";
         // AccessibleName fills the {0} placeholder of the translated text.
-        this.labelCopy.Text = string.Format(Pub.lll[(object) "roc_copyrock"].ToString(), (object) this.AccessibleName);
-        this.buttonCopy.Text = Pub.lll[(object) "generic_copy"].ToString();
-        this.buttonClose.Text = Pub.lll[(object) "generic_close"].ToString();
+        this.labelCopy.Text = string.Format(Pub.lll["roc_copyrock"].ToString(), this.AccessibleName);
+        this.buttonCopy.Text = Pub.lll["generic_copy"].ToString();
+        this.buttonClose.Text = Pub.lll["generic_close"].ToString();
       }
       catch
       {
@@ -375,7 +375,7 @@ namespace DaltaBex
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new Container();
+      this.components = new Container();
       this.buttonClose = new Button();
       this.labelLanguage = new Label();
       this.comboBox1 = new ComboBox();
@@ -458,7 +458,7 @@ namespace DaltaBex
       {
         this.olvColumnRocks
       });
-      this.olvRocks.DataSource = (object) null;
+      this.olvRocks.DataSource = null;
       this.olvRocks.EmptyListMsg = "This list is empty.";
       this.olvRocks.Font = new Font("Microsoft Sans Serif", 10.2f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
       this.olvRocks.FullRowSelect = true;
@@ -485,12 +485,12 @@ namespace DaltaBex
       this.olvColumnRocks.Groupable = false;
       this.olvColumnRocks.Text = "Rocks";
       this.olvColumnRocks.Width = 430;
-      this.groupBox3.Controls.Add((Control) this.labelLanguage);
-      this.groupBox3.Controls.Add((Control) this.labelDeleteFilter);
-      this.groupBox3.Controls.Add((Control) this.comboBox1);
-      this.groupBox3.Controls.Add((Control) this.textBoxFilterRocks);
-      this.groupBox3.Controls.Add((Control) this.labelFilter);
-      this.groupBox3.Controls.Add((Control) this.olvRocks);
+      this.groupBox3.Controls.Add(this.labelLanguage);
+      this.groupBox3.Controls.Add(this.labelDeleteFilter);
+      this.groupBox3.Controls.Add(this.comboBox1);
+      this.groupBox3.Controls.Add(this.textBoxFilterRocks);
+      this.groupBox3.Controls.Add(this.labelFilter);
+      this.groupBox3.Controls.Add(this.olvRocks);
       this.groupBox3.Location = new Point(12, 63);
       this.groupBox3.Name = "groupBox3";
       this.groupBox3.Size = new Size(457, 615);
@@ -504,14 +504,14 @@ namespace DaltaBex
       this.labelTitle.TabIndex = 25;
       this.labelTitle.Text = "label1";
       this.labelTitle.TextAlign = ContentAlignment.MiddleCenter;
-      this.groupBox1.Controls.Add((Control) this.labelCopy);
-      this.groupBox1.Controls.Add((Control) this.textBoxGroup);
-      this.groupBox1.Controls.Add((Control) this.textBoxName);
-      this.groupBox1.Controls.Add((Control) this.buttonCopy);
-      this.groupBox1.Controls.Add((Control) this.richTextBox1);
-      this.groupBox1.Controls.Add((Control) this.labelProperties);
-      this.groupBox1.Controls.Add((Control) this.labelGroup);
-      this.groupBox1.Controls.Add((Control) this.labelName);
+      this.groupBox1.Controls.Add(this.labelCopy);
+      this.groupBox1.Controls.Add(this.textBoxGroup);
+      this.groupBox1.Controls.Add(this.textBoxName);
+      this.groupBox1.Controls.Add(this.buttonCopy);
+      this.groupBox1.Controls.Add(this.richTextBox1);
+      this.groupBox1.Controls.Add(this.labelProperties);
+      this.groupBox1.Controls.Add(this.labelGroup);
+      this.groupBox1.Controls.Add(this.labelName);
       this.groupBox1.Location = new Point(475, 63);
       this.groupBox1.Name = "groupBox1";
       this.groupBox1.Size = new Size(457, 561);
@@ -572,10 +572,10 @@ namespace DaltaBex
       this.AutoScaleMode = AutoScaleMode.None;
       this.BackColor = Color.Silver;
       this.ClientSize = new Size(944, 685);
-      this.Controls.Add((Control) this.groupBox1);
-      this.Controls.Add((Control) this.labelTitle);
-      this.Controls.Add((Control) this.groupBox3);
-      this.Controls.Add((Control) this.buttonClose);
+      this.Controls.Add(this.groupBox1);
+      this.Controls.Add(this.labelTitle);
+      this.Controls.Add(this.groupBox3);
+      this.Controls.Add(this.buttonClose);
       this.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
       this.FormBorderStyle = FormBorderStyle.FixedSingle;
       this.MaximizeBox = false;
@@ -600,7 +600,7 @@ namespace DaltaBex
       public string _RockName = "";
       public string _RockPath = "";
       public short _RockLevel = 0;
-      public List<FormRockList.RockNode> _Children = (List<FormRockList.RockNode>) null;
+      public List<FormRockList.RockNode> _Children = null;
 
       public string ID
       {
