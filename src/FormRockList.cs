@@ -15,8 +15,8 @@ namespace DaltaBex
     private FormRock formRock;
     public bool update = true;
     private Dictionary<string, string> dictRocks = new Dictionary<string, string>();
-    private FormRockList.RockNode SelectedNode = null;
-    private List<FormRockList.RockNode> Rock_Nodes;
+    private RockNode SelectedNode = null;
+    private List<RockNode> Rock_Nodes;
     private IContainer components = null;
     private Button buttonClose;
     private Label labelLanguage;
@@ -79,7 +79,7 @@ namespace DaltaBex
       string str3 = "";
       string str4 = "";
       string str5 = "";
-      this.Rock_Nodes = new List<FormRockList.RockNode>();
+      this.Rock_Nodes = new List<RockNode>();
       this.olvRocks.ClearObjects();
       this.dictRocks.Clear();
       string path = Regex.Replace(Pub.RockFolder, "<AppPath>", Path.GetDirectoryName(Application.ExecutablePath), RegexOptions.IgnoreCase) + "\\" + this.comboBox1.Text.ToString() + ".txt";
@@ -103,7 +103,7 @@ namespace DaltaBex
           {
             str1 = str6.ToString().Split(';')[1].ToString();
             str5 = str1 + ";";
-            FormRockList.RockNode rockNode1 = new FormRockList.RockNode(num.ToString(), str1.ToString(), str5.ToString(), 0);
+            RockNode rockNode1 = new RockNode(num.ToString(), str1.ToString(), str5.ToString(), 0);
             this.Rock_Nodes.Add(rockNode1);
           }
           if (str6.StartsWith("1;"))
@@ -113,7 +113,7 @@ namespace DaltaBex
             str2 = str5 + str1 + ";";
             str3 = "";
             str4 = "";
-            FormRockList.RockNode rockNode2 = new FormRockList.RockNode(num.ToString(), str1.ToString(), str2.ToString(), 1);
+            RockNode rockNode2 = new RockNode(num.ToString(), str1.ToString(), str2.ToString(), 1);
             // Level-1 entries always go under the first root, so the file must have a "0;" line
             // before its first "1;" line. Likewise, a "2;" or "3;" line needs a parent line above
             // it.
@@ -127,7 +127,7 @@ namespace DaltaBex
             str1 = str6.ToString().Split(';')[1].ToString();
             str3 = str2 + str1 + ";";
             str4 = "";
-            FormRockList.RockNode rockNode3 = new FormRockList.RockNode(num.ToString(), str1.ToString(), str3.ToString(), 2);
+            RockNode rockNode3 = new RockNode(num.ToString(), str1.ToString(), str3.ToString(), 2);
             // AccessibleDescription holds the name to preselect. It is compared case-insensitively
             // at levels 2 and 3, and the last match in the file wins.
             if (str1.ToLower() == this.AccessibleDescription.ToLower())
@@ -141,7 +141,7 @@ namespace DaltaBex
             ++num;
             str1 = str6.Split(';')[1];
             str4 = str3 + str1 + ";";
-            FormRockList.RockNode rockNode4 = new FormRockList.RockNode(num.ToString(), str1, str4, 3);
+            RockNode rockNode4 = new RockNode(num.ToString(), str1, str4, 3);
             if (str1.ToLower() == this.AccessibleDescription.ToLower())
               this.SelectedNode = rockNode4;
             this.Rock_Nodes[0].Children[this.Rock_Nodes[0].Children.Count - 1].Children[this.Rock_Nodes[0].Children[this.Rock_Nodes[0].Children.Count - 1].Children.Count - 1].Children.Add(rockNode4);
@@ -170,8 +170,8 @@ namespace DaltaBex
         }
       }
       streamReader.Close();
-      this.olvRocks.CanExpandGetter = x => ((FormRockList.RockNode) x).Children.Count > 0;
-      this.olvRocks.ChildrenGetter = x => ((FormRockList.RockNode) x).Children;
+      this.olvRocks.CanExpandGetter = x => ((RockNode) x).Children.Count > 0;
+      this.olvRocks.ChildrenGetter = x => ((RockNode) x).Children;
       this.olvRocks.Roots = this.Rock_Nodes;
       this.olvRocks.ExpandAll();
       if (this.SelectedNode != null)
@@ -192,7 +192,7 @@ namespace DaltaBex
 
     private void olvRocks_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (!(this.olvRocks.SelectedObject is FormRockList.RockNode selectedObject))
+      if (!(this.olvRocks.SelectedObject is RockNode selectedObject))
         return;
       // RockPath ends with ";", so Split yields one more part than the node's depth.
       // "Rocks;Igneous;Granite;" gives 4 parts: group is "Igneous", name is "Granite". A level-3
@@ -291,7 +291,7 @@ namespace DaltaBex
       // is restored and scrolled into view.
       if (this.olvRocks.SelectedObject != null)
       {
-        this.SelectedNode = (FormRockList.RockNode) this.olvRocks.SelectedObject;
+        this.SelectedNode = (RockNode) this.olvRocks.SelectedObject;
         this.olvRocks.SelectedObject = null;
       }
       this.Filter(this.olvRocks, this.textBoxFilterRocks.Text);
@@ -597,7 +597,7 @@ namespace DaltaBex
       public string _RockName = "";
       public string _RockPath = "";
       public short _RockLevel = 0;
-      public List<FormRockList.RockNode> _Children = null;
+      public List<RockNode> _Children = null;
 
       public string ID
       {
@@ -623,7 +623,7 @@ namespace DaltaBex
         set => this._RockLevel = value;
       }
 
-      public List<FormRockList.RockNode> Children
+      public List<RockNode> Children
       {
         get => this._Children;
         set => this._Children = value;
@@ -636,7 +636,7 @@ namespace DaltaBex
         this.RockPath = RockPath;
         this.RockLevel = RockLevel;
         // Children is never null, which the CanExpandGetter relies on.
-        this.Children = new List<FormRockList.RockNode>();
+        this.Children = new List<RockNode>();
       }
     }
   }
