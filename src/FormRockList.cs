@@ -55,13 +55,13 @@ namespace DaltaBex
       {
         this.comboBox1.Items.Add(Path.GetFileNameWithoutExtension(file.Name));
       }
-      string[] strArray1 = rockFile.Split('.');
+      string[] rockFileParts = rockFile.Split('.');
       for (int index = 0; index < this.comboBox1.Items.Count; ++index)
       {
         // Each assignment raises SelectedIndexChanged, so every catalogue up to the remembered one
         // is parsed in turn. If none matches, the last file stays loaded.
         this.comboBox1.SelectedIndex = index;
-        if (strArray1[0].ToLower() == this.comboBox1.SelectedItem.ToString().ToLower())
+        if (rockFileParts[0].ToLower() == this.comboBox1.SelectedItem.ToString().ToLower())
         {
           this.comboBox1.SelectedIndex = index;
           index = 100;
@@ -74,98 +74,98 @@ namespace DaltaBex
 
     private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
     {
-      string str1 = "";
-      string str2 = "";
-      string str3 = "";
-      string str4 = "";
-      string str5 = "";
+      string name = "";
+      string level1Path = "";
+      string level2Path = "";
+      string level3Path = "";
+      string rootPath = "";
       this.Rock_Nodes = new List<RockNode>();
       this.olvRocks.ClearObjects();
       this.dictRocks.Clear();
       string path = Regex.Replace(Pub.RockFolder, "<AppPath>", Path.GetDirectoryName(Application.ExecutablePath), RegexOptions.IgnoreCase) + "\\" + this.comboBox1.Text.ToString() + ".txt";
       Encoding encoding = Pub.DetectEncoding(path);
       StreamReader streamReader = new StreamReader(path, encoding, false);
-      string str6 = null;
-      // num numbers nodes in file order and is used only as the node ID. The root keeps the
+      string line = null;
+      // nodeId numbers nodes in file order and is used only as the node ID. The root keeps the
       // current value, which is 0 for the first root.
-      short num = 0;
-      while ((str6 = streamReader.ReadLine()) != null)
+      short nodeId = 0;
+      while ((line = streamReader.ReadLine()) != null)
       {
-        str6 = str6.Trim();
+        line = line.Trim();
         // Lines starting with "!" are skipped.
-        if (!str6.StartsWith("!"))
+        if (!line.StartsWith("!"))
         {
-          if (str6.ToLower().StartsWith("<title>"))
-            this.labelTitle.Text = str6.Substring(7).Trim();
+          if (line.ToLower().StartsWith("<title>"))
+            this.labelTitle.Text = line.Substring(7).Trim();
           // Path keys accumulate the names from the root down. "0;Rocks" then "1;Igneous" gives
           // "Rocks;Igneous;". Dictionary keys are lowercased, and lookups must lowercase too.
-          if (str6.StartsWith("0;"))
+          if (line.StartsWith("0;"))
           {
-            str1 = str6.ToString().Split(';')[1].ToString();
-            str5 = str1 + ";";
-            RockNode rockNode1 = new RockNode(num.ToString(), str1.ToString(), str5.ToString(), 0);
+            name = line.ToString().Split(';')[1].ToString();
+            rootPath = name + ";";
+            RockNode rockNode1 = new RockNode(nodeId.ToString(), name.ToString(), rootPath.ToString(), 0);
             this.Rock_Nodes.Add(rockNode1);
           }
-          if (str6.StartsWith("1;"))
+          if (line.StartsWith("1;"))
           {
-            ++num;
-            str1 = str6.ToString().Split(';')[1].ToString();
-            str2 = str5 + str1 + ";";
-            str3 = "";
-            str4 = "";
-            RockNode rockNode2 = new RockNode(num.ToString(), str1.ToString(), str2.ToString(), 1);
+            ++nodeId;
+            name = line.ToString().Split(';')[1].ToString();
+            level1Path = rootPath + name + ";";
+            level2Path = "";
+            level3Path = "";
+            RockNode rockNode2 = new RockNode(nodeId.ToString(), name.ToString(), level1Path.ToString(), 1);
             // Level-1 entries always go under the first root, so the file must have a "0;" line
             // before its first "1;" line. Likewise, a "2;" or "3;" line needs a parent line above
             // it.
             this.Rock_Nodes[0].Children.Add(rockNode2);
-            if (!this.dictRocks.ContainsKey(str2.ToLower()))
-              this.dictRocks.Add(str2.ToLower(), "");
+            if (!this.dictRocks.ContainsKey(level1Path.ToLower()))
+              this.dictRocks.Add(level1Path.ToLower(), "");
           }
-          if (str6.StartsWith("2;"))
+          if (line.StartsWith("2;"))
           {
-            ++num;
-            str1 = str6.ToString().Split(';')[1].ToString();
-            str3 = str2 + str1 + ";";
-            str4 = "";
-            RockNode rockNode3 = new RockNode(num.ToString(), str1.ToString(), str3.ToString(), 2);
+            ++nodeId;
+            name = line.ToString().Split(';')[1].ToString();
+            level2Path = level1Path + name + ";";
+            level3Path = "";
+            RockNode rockNode3 = new RockNode(nodeId.ToString(), name.ToString(), level2Path.ToString(), 2);
             // AccessibleDescription holds the name to preselect. It is compared case-insensitively
             // at levels 2 and 3, and the last match in the file wins.
-            if (str1.ToLower() == this.AccessibleDescription.ToLower())
+            if (name.ToLower() == this.AccessibleDescription.ToLower())
               this.SelectedNode = rockNode3;
             this.Rock_Nodes[0].Children[this.Rock_Nodes[0].Children.Count - 1].Children.Add(rockNode3);
-            if (!this.dictRocks.ContainsKey(str3.ToLower()))
-              this.dictRocks.Add(str3.ToLower(), "");
+            if (!this.dictRocks.ContainsKey(level2Path.ToLower()))
+              this.dictRocks.Add(level2Path.ToLower(), "");
           }
-          if (str6.StartsWith("3;"))
+          if (line.StartsWith("3;"))
           {
-            ++num;
-            str1 = str6.Split(';')[1];
-            str4 = str3 + str1 + ";";
-            RockNode rockNode4 = new RockNode(num.ToString(), str1, str4, 3);
-            if (str1.ToLower() == this.AccessibleDescription.ToLower())
+            ++nodeId;
+            name = line.Split(';')[1];
+            level3Path = level2Path + name + ";";
+            RockNode rockNode4 = new RockNode(nodeId.ToString(), name, level3Path, 3);
+            if (name.ToLower() == this.AccessibleDescription.ToLower())
               this.SelectedNode = rockNode4;
             this.Rock_Nodes[0].Children[this.Rock_Nodes[0].Children.Count - 1].Children[this.Rock_Nodes[0].Children[this.Rock_Nodes[0].Children.Count - 1].Children.Count - 1].Children.Add(rockNode4);
-            if (!this.dictRocks.ContainsKey(str4.ToLower()))
-              this.dictRocks.Add(str4.ToLower(), "");
+            if (!this.dictRocks.ContainsKey(level3Path.ToLower()))
+              this.dictRocks.Add(level3Path.ToLower(), "");
           }
           // Property lines (4, 5, 6) attach to the deepest path seen so far. A "1;" line clears
-          // str3 and str4 and a "2;" line clears str4, so properties after a group line attach to
-          // the group and not to an earlier rock.
-          if (str6.StartsWith("4;") | str6.StartsWith("5;") | str6.StartsWith("6;"))
+          // level2Path and level3Path and a "2;" line clears level3Path, so properties after a
+          // group line attach to the group and not to an earlier rock.
+          if (line.StartsWith("4;") | line.StartsWith("5;") | line.StartsWith("6;"))
           {
-            string index;
-            if (str4 != "")
-              index = str4;
-            else if (str3 != "")
+            string key;
+            if (level3Path != "")
+              key = level3Path;
+            else if (level2Path != "")
             {
-              index = str3;
+              key = level2Path;
             }
             else
             {
-              index = str2;
+              key = level1Path;
             }
-            if (this.dictRocks.TryGetValue(index.ToLower(), out string str7))
-              this.dictRocks[index.ToLower()] = str7 + str6.Trim() + "|";
+            if (this.dictRocks.TryGetValue(key.ToLower(), out string properties))
+              this.dictRocks[key.ToLower()] = properties + line.Trim() + "|";
           }
         }
       }
@@ -197,61 +197,61 @@ namespace DaltaBex
       // RockPath ends with ";", so Split yields one more part than the node's depth.
       // "Rocks;Igneous;Granite;" gives 4 parts: group is "Igneous", name is "Granite". A level-3
       // path gives 5 parts, and its group shows both parent names.
-      string[] strArray = selectedObject.RockPath.ToString().Split(';');
-      if (strArray.Length <= 2)
+      string[] pathParts = selectedObject.RockPath.ToString().Split(';');
+      if (pathParts.Length <= 2)
       {
         this.textBoxGroup.Text = "";
         this.textBoxName.Text = "";
       }
-      if (strArray.Length == 3)
+      if (pathParts.Length == 3)
       {
-        this.textBoxGroup.Text = strArray[1];
+        this.textBoxGroup.Text = pathParts[1];
         this.textBoxName.Text = "";
       }
-      if (strArray.Length == 4)
+      if (pathParts.Length == 4)
       {
-        this.textBoxGroup.Text = strArray[1];
-        this.textBoxName.Text = strArray[2];
+        this.textBoxGroup.Text = pathParts[1];
+        this.textBoxName.Text = pathParts[2];
       }
-      if (strArray.Length == 5)
+      if (pathParts.Length == 5)
       {
-        this.textBoxGroup.Text = strArray[1] + Environment.NewLine + strArray[2];
-        this.textBoxName.Text = strArray[3];
+        this.textBoxGroup.Text = pathParts[1] + Environment.NewLine + pathParts[2];
+        this.textBoxName.Text = pathParts[3];
       }
       // Nodes without properties, such as the root, show an empty box.
-      string str1 = (this.dictRocks.ContainsKey(selectedObject.RockPath.ToLower()) ? this.dictRocks[selectedObject.RockPath.ToLower()] : "").Replace("|", Environment.NewLine);
+      string properties = (this.dictRocks.ContainsKey(selectedObject.RockPath.ToLower()) ? this.dictRocks[selectedObject.RockPath.ToLower()] : "").Replace("|", Environment.NewLine);
       this.richTextBox1.Clear();
-      foreach (string str2 in str1.Split('\n'))
+      foreach (string rawLine in properties.Split('\n'))
       {
-        string str3 = str2.TrimEnd('\r');
-        if (str3.StartsWith("4;"))
+        string line = rawLine.TrimEnd('\r');
+        if (line.StartsWith("4;"))
         {
-          string str4 = str3.Substring(2).Trim();
+          string text = line.Substring(2).Trim();
           // Selection formatting applies to the text appended next, so it must be set before
           // AppendText.
           this.richTextBox1.SelectionBullet = false;
           this.richTextBox1.SelectionIndent = 0;
           this.richTextBox1.SelectionFont = new Font(this.richTextBox1.Font, FontStyle.Regular);
-          this.richTextBox1.AppendText(str4 + Environment.NewLine);
+          this.richTextBox1.AppendText(text + Environment.NewLine);
         }
-        else if (str3.StartsWith("5;"))
+        else if (line.StartsWith("5;"))
         {
-          string str5 = str3.Substring(2).Trim();
+          string text = line.Substring(2).Trim();
           this.richTextBox1.SelectionBullet = false;
           this.richTextBox1.SelectionIndent = 0;
           this.richTextBox1.SelectionFont = new Font(this.richTextBox1.Font, FontStyle.Bold);
-          this.richTextBox1.AppendText(str5 + Environment.NewLine);
+          this.richTextBox1.AppendText(text + Environment.NewLine);
         }
-        else if (str3.StartsWith("6;"))
+        else if (line.StartsWith("6;"))
         {
-          string str6 = str3.Substring(2).Trim();
+          string text = line.Substring(2).Trim();
           // An empty "6;" line gives a blank, unbulleted line.
-          if (str6 != "")
+          if (text != "")
           {
             this.richTextBox1.SelectionFont = new Font(this.richTextBox1.Font, FontStyle.Regular);
             this.richTextBox1.SelectionIndent = 20;
             this.richTextBox1.SelectionBullet = true;
-            this.richTextBox1.AppendText(str6 + Environment.NewLine);
+            this.richTextBox1.AppendText(text + Environment.NewLine);
             // Bullet is turned off again so the following lines are not bulleted.
             this.richTextBox1.SelectionBullet = false;
           }
