@@ -126,10 +126,10 @@ namespace DaltaBex {
                         }
                     }
                     if (!lFormExists) {
-                        FormAddRock frmAddLoc = new FormAddRock();
-                        frmAddLoc.Tag = "FormAddRock";
-                        frmAddLoc.Show();
-                        frmAddLoc.Activate();
+                        FormAddRock formAddRock = new FormAddRock();
+                        formAddRock.Tag = "FormAddRock";
+                        formAddRock.Show();
+                        formAddRock.Activate();
                     }
                     return;
                 case "DeleteRock":
