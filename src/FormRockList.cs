@@ -55,13 +55,12 @@ namespace DaltaBex
       {
         this.comboBox1.Items.Add(Path.GetFileNameWithoutExtension(file.Name));
       }
-      string[] rockFileParts = rockFile.Split('.');
       for (int index = 0; index < this.comboBox1.Items.Count; ++index)
       {
         // Each assignment raises SelectedIndexChanged, so every catalogue up to the remembered one
         // is parsed in turn. If none matches, the last file stays loaded.
         this.comboBox1.SelectedIndex = index;
-        if (rockFileParts[0].ToLower() == this.comboBox1.SelectedItem.ToString().ToLower())
+        if (Path.GetFileNameWithoutExtension(rockFile).ToLower() == this.comboBox1.SelectedItem.ToString().ToLower())
         {
           this.comboBox1.SelectedIndex = index;
           index = 100;

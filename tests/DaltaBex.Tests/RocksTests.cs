@@ -273,6 +273,23 @@ namespace DaltaBex.Tests
             }
         }
 
+        [Fact]
+        public void TheRememberedCatalogueIsChosenAlsoWhenItsNameHasMoreDots()
+        {
+            Start("FireBird");
+            Pub.RockFolder = Path.Combine(Path.GetTempPath(), "daltabex_rocks_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Pub.RockFolder);
+            foreach (string name in new[] { "Mine.v1.txt", "Mine.v2.txt" })
+                File.WriteAllLines(Path.Combine(Pub.RockFolder, name), new[] { "0;Rocks", "1;Igneous" });
+            // Not the last file listed: when none matches, the last one stays chosen.
+            Pub.LastRockFile = new DirectoryInfo(Pub.RockFolder).GetFiles("*.txt")[0].Name;
+            using (FormRockList list = new FormRockList(null) { AccessibleDescription = "" })
+            {
+                Click(list, "FormRockList_Load");
+                Assert.Equal(Path.GetFileNameWithoutExtension(Pub.LastRockFile), Field<ComboBox>(list, "comboBox1").Text);
+            }
+        }
+
         [Theory]
         [InlineData("FireBird")]
         [InlineData("mySQL")]
